@@ -1,0 +1,151 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Enemy skill projectile aimed at "PLAYERMM". Its force is negated, so it travels along its local
+/// left axis.
+/// </summary>
+public class Bim_Trigger_Enemy_Skill : MonoBehaviour
+{
+	/// <summary>
+	/// 2-Skill
+	/// </summary>
+	public bool PASS;
+
+	public bool EXPLOSION;
+	
+	public bool Skill_Not_move_Bool;
+	
+	public GameObject FX_HIT;
+
+	public int Type_This;
+	
+	int Pass_Number;
+	int Critical_Bool;
+
+	int Damage;
+	
+	public float Speed;
+
+	public float Des_Time = 3f;
+
+	public bool Wait_Collider_On;
+	public float Wait_Collider;
+	public Collider2D Collider_This;
+
+	public Rigidbody2D rg;
+
+	public float SP_INDEX;
+	public float SP_TIME;
+	public int SP_PERSENT;
+
+	void Start()
+	{
+		this.GetComponent<Rigidbody2D>().AddForce(transform.right * Speed * -1);
+		Destroy(gameObject, Des_Time);
+
+		// The collider starts disabled and turns on after Wait_Collider seconds, which delays the
+		// first possible hit.
+		if (Wait_Collider_On)
+		{
+			StartCoroutine("Wait_Collider_Active");
+		}
+	}
+
+	IEnumerator Wait_Collider_Active()
+	{
+		Collider_This.enabled = false;
+		yield return new WaitForSeconds(Wait_Collider);
+		Collider_This.enabled = true;
+	}
+
+	float[] outfloat = new float[6];
+
+	float[] SP_SEND = new float[2];
+
+	float[] send_bim_data = new float[5];
+	
+	public void SET_DAMAGE(float[] getdam_int_)
+	{
+		send_bim_data[0] = getdam_int_[0];
+		send_bim_data[1] = getdam_int_[1];
+		send_bim_data[2] = getdam_int_[2];
+		send_bim_data[3] = getdam_int_[3];
+		send_bim_data[4] = getdam_int_[4];
+	}
+	
+	void OnTriggerEnter2D(Collider2D other)
+	{
+		if(other.tag == "PLAYERMM")
+		{
+			Transform hit = null;
+			
+			if(!Skill_Not_move_Bool)
+			{
+				hit = transform;
+			}
+			else
+			{
+				hit = other.transform;
+			}
+
+			// Without explosion, damage goes through GetDam_Array_Magic. With explosion, the
+			// spawned FX_HIT receives the damage, so FX_HIT is required in that mode.
+			if(!EXPLOSION)
+			{
+				other.gameObject.SendMessage("GetDam_Array_Magic", send_bim_data, SendMessageOptions.DontRequireReceiver);
+
+
+
+				if(SP_INDEX != 0)
+				{
+					int GetRan = Random.Range(1, 101);
+					
+					if (GetRan <= SP_PERSENT)
+					{
+						SP_SEND[0] = SP_INDEX;
+						
+						SP_SEND[1] = SP_TIME;
+						
+						other.gameObject.SendMessage("Condition_Hit", SP_SEND, SendMessageOptions.DontRequireReceiver);
+					}
+				}
+
+
+
+				if(FX_HIT && PlayerPrefs.GetInt("effect2d_on") == 0)
+				{
+					Instantiate(FX_HIT, hit.position, transform.rotation);
+				}
+			}
+			else
+			{
+
+				GameObject outbj = Instantiate(FX_HIT, hit.position, transform.rotation) as GameObject;
+				outbj.SendMessage("SET_DAMAGE", send_bim_data, SendMessageOptions.DontRequireReceiver);
+				
+			}
+			
+			
+			
+			// A non-moving skill is never destroyed here and only expires after Des_Time, so it
+			// can hit each target that enters it.
+			if(!Skill_Not_move_Bool)
+			{
+				if(!PASS)
+				{ Destroy(gameObject); }
+			}
+			else
+			{
+				
+			}
+			
+			
+			
+			
+		}
+		
+	}
+
+
+}
