@@ -4,7 +4,7 @@ public class DamageText_Script : MonoBehaviour {
 
     public TextMesh Label_DamageTextLabel;
 
-    void SetDamageText(int Damage_int)
+    void SetTextData(int Damage_int)
     {
         Label_DamageTextLabel.text = "" + Damage_int;
     }

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from a fresh PlayerPrefs file and a reset engine holding the host's scenes.</summary>
+public abstract class GameTest : IDisposable
+{
+	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+
+	protected GameTest()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
+		Program.Start();
+	}
+
+	public void Dispose()
+	{
+		Engine.Reset();
+		File.Delete(prefs);
+		File.Delete(prefs + ".snapshots");
+	}
+
+	protected static T Find<T>() where T : Component
+	{
+		return Engine.All().Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
+	}
+
+	protected static DataManager.GameData Saved { get { return PlayerPrefsPro2.GetClass<DataManager.GameData>("gameData"); } }
+
+	/// <summary>Types a command into the host, as the player would, and returns what it printed.</summary>
+	protected static string Do(string command)
+	{
+		StringWriter output = new StringWriter();
+		Program.Execute(command, output);
+		return output.ToString();
+	}
+}

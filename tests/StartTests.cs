@@ -1,0 +1,94 @@
+using UnityEngine;
+using Xunit;
+
+public class StartTests : GameTest
+{
+	[Fact]
+	public void FirstStartCreatesTheStarterSaveAndTheNextStartLoadsIt()
+	{
+		Engine.Frame();
+		DataManager.GameData save = Saved;
+		Assert.Equal(2, save.Now_Egg);
+		Assert.Equal(12, save.Index_MM_Rare[0]);
+		Assert.Equal(10, save.SoulStone);
+		Assert.Equal(1, save.Season);
+		Assert.Equal(PlayerPrefs.GetString("USERID"), save.playerName);
+		Assert.EndsWith("Player", save.playerName);
+
+		DataManager.Instance.gameData.Gem = 77;
+		DataManager.Instance.SaveData();
+		Program.Start();
+		Engine.Frame();
+		Assert.Equal(77, DataManager.Instance.gameData.Gem);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
+	public void StartingInASceneOtherThanThisSceneCreatesNoSave()
+	{
+		Find<DataManager>().ThisScene = "Gameplay";
+		Engine.Frame();
+		Assert.False(PlayerPrefsPro2.HasKey("gameData"));
+	}
+
+	[Fact]
+	public void TitleShowsForLanguagesOneToThreeAndLeadsOnOnceAfterTimeNext()
+	{
+		Engine.Frame();
+		for (int language = 0; language <= 3; language++)
+		{
+			PlayerPrefs.SetInt("Language", language);
+			Program.Start();
+			int loads = 0;
+			Engine.AddScene("Gameplay", () => loads++);
+			Engine.Frame();
+			Assert.Equal(language != 0, Find<loading_tofirst>().OB_TEXT_TITLE.activeSelf);
+			Engine.Run(1.8f);
+			Assert.Equal(0, loads);
+			Engine.Run(3f);
+			Assert.Equal(1, loads);
+			Assert.Equal("Gameplay", Application.loadedLevelName);
+		}
+	}
+
+	[Theory]
+	[InlineData("BAN_USER", true, false)]
+	[InlineData("BAN_USER_OUT", true, true)]
+	[InlineData("", false, false)]
+	public void BanCheckZeroesInappOnlyForListedUsers(string list, bool zeroed, bool quits)
+	{
+		Engine.Frame();
+		for (int i = 0; i < 7; i++) DataManager.Instance.gameData.INAPP[i] = 1;
+		DataManager.Instance.SaveData();
+		Program.Start();
+		Check_Reset_User check = Find<Check_Reset_User>();
+		string id = PlayerPrefs.GetString("USERID");
+		if (list == "BAN_USER") check.BAN_USER = new[] { "someone", id };
+		if (list == "BAN_USER_OUT") check.BAN_USER_OUT = new[] { id };
+		if (list == "") check.BAN_USER = new[] { "1" + id };
+		Engine.Frame();
+		for (int i = 0; i < 7; i++) Assert.Equal(zeroed ? 0 : 1, Saved.INAPP[i]);
+		Assert.Equal(quits, Engine.QuitRequested);
+	}
+
+	[Fact]
+	public void SaveFormatKeepsArraysDoublesBoolsAndStrings()
+	{
+		DataManager.GameData data = new DataManager.GameData();
+		data.Gold = 123456789012.5;
+		data.playerName = "Tester";
+		data.MergeMon_Bool[7] = true;
+		data.Cristal[3] = 2.25;
+		data.Index_MM_Normal[49] = 11;
+		data.Time_Egg = 1.5f;
+		PlayerPrefsPro2.SetClass("gameData", data);
+		DataManager.GameData back = PlayerPrefsPro2.GetClass<DataManager.GameData>("gameData");
+		Assert.Equal(123456789012.5, back.Gold);
+		Assert.Equal("Tester", back.playerName);
+		Assert.True(back.MergeMon_Bool[7]);
+		Assert.Equal(2.25, back.Cristal[3]);
+		Assert.Equal(11, back.Index_MM_Normal[49]);
+		Assert.Equal(1.5f, back.Time_Egg);
+		Assert.Equal(50, back.Index_MM_Normal.Length);
+	}
+}
