@@ -73,7 +73,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		Singleton<DataManager>.Instance.gameData.playerExp = (int)EXP;
 		Singleton<DataManager>.Instance.gameData.Gold = (double)GOLD;
 		Singleton<DataManager>.Instance.gameData.Gem = (int)GEM;
-		Singleton<DataManager>.Instance.gameData.Mileage = (double)MILEAGE;
+		Singleton<DataManager>.Instance.gameData.Mileage = (int)MILEAGE;
 		Singleton<DataManager>.Instance.gameData.Ruby = (int)RUBY;
 		Singleton<DataManager>.Instance.gameData.SoulStone = (double)SOULSTONE;
 		Singleton<DataManager>.Instance.gameData.Now_Stage = (int)NOW_STAGE;
@@ -166,7 +166,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		Label_Cristal_5.text = string.Empty + DataBaseScript.instance.Get_String_Number_Gold(Cristacl[5]);
 		Label_Mileage.text = string.Empty + DataBaseScript.instance.Get_String_Number_Gold(MILEAGE);
 		Label_Lv.text = string.Empty + LV;
-		Now_Exp = EXP;
+		Now_Exp = (float)EXP;
 		Need_Exp = DataBaseScript.instance.Need_Exp((int)LV);
 		// This assumes Need_Exp is never 0. Now_Exp and Need_Exp take part in a float division
 		// here.

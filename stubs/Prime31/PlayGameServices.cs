@@ -1,5 +1,6 @@
-// Stand-in for Prime31's Google Play Games plug-in (a sign-in service): signed out until authenticate();
-// snapshots are kept in a local file beside the PlayerPrefs file.
+// Stand-in for Prime31's Google Play Games plug-in (a sign-in service): signed out until authenticate(),
+// which always succeeds; snapshots are kept in a local file beside the PlayerPrefs file, and their
+// save and load results come back through the two events; scores and achievements are only recorded.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,12 +10,30 @@ namespace Prime31
 {
 	public enum GPGSnapshotConflictPolicy { Manual, LongestPlaytime, LastKnownGood, MostRecentlyModified }
 
+	public class GPGPlayerInfo
+	{
+		public string name;
+	}
+
 	public static class PlayGameServices
 	{
 		static bool signedIn;
-		internal static void SignOut() { signedIn = false; }
+		/// <summary>A snapshot save finished (true) or failed (false).</summary>
+		public static event Action<bool> snapshotSaved;
+		/// <summary>A snapshot load finished: its bytes, or null when there is no such snapshot.</summary>
+		public static event Action<byte[]> snapshotLoaded;
+		/// <summary>What was reported, newest last: "score board value" and "achievement id".</summary>
+		public static readonly List<string> Reported = new List<string>();
 
-		internal static string SnapshotFile
+		internal static void SignOut()
+		{
+			signedIn = false;
+			snapshotSaved = null;
+			snapshotLoaded = null;
+			Reported.Clear();
+		}
+
+		static string SnapshotFile
 		{
 			get
 			{
@@ -23,17 +42,43 @@ namespace Prime31
 			}
 		}
 
+		static Dictionary<string, string> Snapshots()
+		{
+			return File.Exists(SnapshotFile)
+				? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(SnapshotFile))
+				: new Dictionary<string, string>();
+		}
+
 		public static bool isSignedIn() { return signedIn; }
 		public static void authenticate() { signedIn = true; }
+		public static GPGPlayerInfo getLocalPlayerInfo() { return new GPGPlayerInfo { name = "Player" }; }
+		public static void showAchievements() { Console.WriteLine("[Play Games achievements]"); }
+		public static void showLeaderboards() { Console.WriteLine("[Play Games leaderboards]"); }
+		public static void showSnapshotList(int maxSnapshots, string title, bool allowAdd, bool allowDelete)
+		{
+			Console.WriteLine("[Play Games saved games: " + string.Join(", ", Snapshots().Keys) + "]");
+		}
+		public static void submitScore(string leaderboardId, long score) { Reported.Add("score " + leaderboardId + " " + score); }
+		public static void unlockAchievement(string achievementId) { Reported.Add("achievement " + achievementId); }
 
 		public static void saveSnapshot(string snapshotName, bool createIfMissing, byte[] data, string description,
 			GPGSnapshotConflictPolicy conflictPolicy, long playedTime, long progressValue)
 		{
-			Dictionary<string, string> all = File.Exists(SnapshotFile)
-				? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(SnapshotFile))
-				: new Dictionary<string, string>();
-			all[snapshotName] = Convert.ToBase64String(data);
-			File.WriteAllText(SnapshotFile, JsonSerializer.Serialize(all));
+			Dictionary<string, string> all = Snapshots();
+			bool ok = signedIn && (createIfMissing || all.ContainsKey(snapshotName));
+			if (ok)
+			{
+				all[snapshotName] = Convert.ToBase64String(data);
+				File.WriteAllText(SnapshotFile, JsonSerializer.Serialize(all));
+			}
+			if (snapshotSaved != null) snapshotSaved(ok);
+		}
+
+		public static void loadSnapshot(string snapshotName)
+		{
+			string data;
+			byte[] bytes = signedIn && Snapshots().TryGetValue(snapshotName, out data) ? Convert.FromBase64String(data) : null;
+			if (snapshotLoaded != null) snapshotLoaded(bytes);
 		}
 	}
 }

@@ -55,6 +55,10 @@ namespace UnityEngine
 	{
 		/// <summary>The last clip played, for anyone who wants to know what would be heard.</summary>
 		public AudioClip LastPlayed { get; private set; }
+		public AudioClip clip;
+		public bool isPlaying { get; private set; }
 		public void PlayOneShot(AudioClip clip) { LastPlayed = clip; }
+		public void Play() { isPlaying = true; LastPlayed = clip; }
+		public void Stop() { isPlaying = false; }
 	}
 }

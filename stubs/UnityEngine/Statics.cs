@@ -55,6 +55,8 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; } = "";
 		public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;
+		/// <summary>Kept only: the host's frame step is fixed.</summary>
+		public static int targetFrameRate = -1;
 		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
 		public static void Quit() { Engine.QuitRequested = true; }
 		public static void OpenURL(string url) { Console.WriteLine("open URL " + url); }

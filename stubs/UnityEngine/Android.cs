@@ -1,0 +1,28 @@
+// Stand-ins for Unity's bridge to Android's Java classes. There is no Java machine here: the objects
+// only keep their class name, and a static field read gives nothing.
+namespace UnityEngine
+{
+	public class AndroidJavaObject
+	{
+		public readonly string className;
+		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className) { }
+		public T GetStatic<T>(string fieldName) { return default(T); }
+	}
+}
+
+namespace UnityEngine.UI
+{
+	/// <summary>The game names this namespace in a using; nothing of Unity's own UI is called.</summary>
+	public static class Unused { }
+}
+
+namespace UnityEngine.SocialPlatforms
+{
+	/// <summary>The game names this namespace in a using; nothing of it is called.</summary>
+	public static class Unused { }
+}
