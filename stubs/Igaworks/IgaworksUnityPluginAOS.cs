@@ -15,6 +15,7 @@ namespace IgaworksUnityAOS
 		public static onDidGiveRewardItemRequestResult OnDidGiveRewardItemRequestResult;
 
 		static readonly List<string[]> pending = new List<string[]>();
+		internal static void Reset() { pending.Clear(); OnClosedOfferwallPage = null; OnGetRewardInfo = null; OnDidGiveRewardItemRequestResult = null; }
 
 		/// <summary>A reward the offerwall will hand back: campaign key, name, quantity, cv, reward key.</summary>
 		public static void QueueReward(string campaignkey, string campaignname, int quantity, string rewardkey)

@@ -46,6 +46,7 @@ namespace UnityEngine
 			Random.Seed(seed);
 			PlayerPrefs.Reload();
 			Prime31.PlayGameServices.SignOut();
+			IgaworksUnityAOS.IgaworksUnityPluginAOS.Reset();
 		}
 
 		public static void AddScene(string name, Action builder)
