@@ -18,6 +18,10 @@ public static class Scenes
 	static void Logo()
 	{
 		Add<DataManager>("DataManager").ThisScene = "0_Logo";
+		Add<DataTableManager>("DataTableManager");
+		// Sets its instance in Start: it comes before every script whose Start reads it.
+		Add<DataBaseScript>("DataBaseScript");
+		Add<FontManager>("FontManager");
 		loading_tofirst title = Add<loading_tofirst>("Loading");
 		title.NextScene = "Gameplay";
 		title.Time_Next = 2;

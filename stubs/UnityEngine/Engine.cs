@@ -34,7 +34,11 @@ namespace UnityEngine
 		/// <summary>Forgets every object, scene, prefab and setting, and reloads PlayerPrefs from its file.</summary>
 		public static void Reset(int seed = 0)
 		{
-			foreach (GameObject go in objects) go.destroyed = true;
+			foreach (GameObject go in objects)
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear(); behaviours.Clear(); scenes.Clear(); destroyQueue.Clear(); delayed.Clear();
 			Physics2D.Reset();
 			built = null; pendingScene = null;
