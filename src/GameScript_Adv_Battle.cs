@@ -1043,6 +1043,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
     void Update()
     {
         SetHP_Bars();
+        Stream_Skill_Bar();
     }
     void to_mm_skill(int numb_)
     {

@@ -539,6 +539,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 
 	void Update () {
 		SetHP_Bars ();
+		Stream_Skill_Bar ();
 	}
 
 	// to mm skill

@@ -1141,6 +1141,7 @@ public class Player_Mergemon : MonoBehaviour
 				gameObject2.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
 			}
 			Crazy_Attack();
+			check_sk_passive();
 		}
 	}
 
