@@ -7,11 +7,24 @@ public static class Scenes
 	public static void Register()
 	{
 		Engine.AddScene("0_Logo", Logo);
+		Engine.AddScene("Gameplay", Lobby);
+		Engine.AddScene("4_Loading_togame", () => Loading<loading_togame>("Adventure"));
+		Engine.AddScene("5_Loading_tolobby", () => Loading<loading_tolobby>("Gameplay"));
+		Engine.AddScene("5_Loading_tolobby_move", () => Loading<loading_tolobby>("Gameplay"));
+		Engine.AddScene("8_Loading_toselectmap", () => Loading<loading_tomapselect>("SelectMap"));
+		Engine.AddScene("Adventure", Adventure);
+		Engine.AddScene("SelectMap", SelectMap);
 	}
 
 	static T Add<T>(string name) where T : Component
 	{
 		return new GameObject(name).AddComponent<T>();
+	}
+
+	/// <summary>An inspector value of a field that scripts of different classes share by name.</summary>
+	static void Set(Component c, string field, object value)
+	{
+		c.GetType().GetField(field).SetValue(c, value);
 	}
 
 	/// <summary>The persistent managers in script-execution order, then the title that leads on.</summary>
@@ -24,5 +37,174 @@ public static class Scenes
 		Check_Reset_User ban = Add<Check_Reset_User>("Check_Reset_User");
 		ban.BAN_USER = new string[0];
 		ban.BAN_USER_OUT = new string[0];
+		Add<DataStreamManager>("DataStreamManager");
+		Add<AudioSource>("BGM_MANAGER").gameObject.AddComponent<BGM_MANAGER>();
+		Add<FrameManager>("FrameManager");
+	}
+
+	/// <summary>The lobby: board, lobby battle, shop, options and the managers their scripts reach.</summary>
+	static void Lobby()
+	{
+		Shop_Script shop = Add<Shop_Script>("Shop_Script");
+		shop.BTN_ONEBUY = new GameObject[13];
+		shop.BTN_ONEBUY_BUYED = new GameObject[13];
+		shop.GOAL_LV = new[] { 5, 10, 15, 20, 25 };
+		Managers();
+		Items();
+		Add<Unlock_Lv_Manager>("Unlock_Lv_Manager");
+		Add<Quest_Script>("Quest_Script");
+		Add<Check_7>("Check_7");
+		Global_GameData urls = Add<Global_GameData>("Global_GameData");
+		urls.URL_REVIEW = "https://example.com/review";
+		urls.URL_FACEBOOK = "https://example.com/community";
+		urls.URL_NAVER = "https://example.com/cafe";
+		urls.URL_MOREGAMES = "https://example.com/games";
+		Add<FullAD_Ingame>("FullAD_Ingame");
+		Add<Lobby_UI_Script>("Lobby_UI_Script");
+		Game_Option option = Add<Game_Option>("Game_Option");
+		option.Sprite_Fps = new UISprite[2];
+		option.Language_Selected = new GameObject[10];
+		Tank_Script tank = Tank();
+		Battle(Add<GameScript_Lobby_Battle>("GameScript_Lobby_Battle"));
+		GameScript_Lobby_RENVATEC lobby = Add<GameScript_Lobby_RENVATEC>("GameScript_Lobby_RENVATEC");
+		lobby.Player_Tank = tank.gameObject;
+		lobby.Player_Tank_Script = tank;
+		lobby.Label_Elemental_Stone = new UILabel[6];
+		Engine.LeaveEmpty(lobby, "OB_MM_Normal_Merge");
+	}
+
+	/// <summary>The managers every play scene reaches through their instances.</summary>
+	static void Managers()
+	{
+		EffectManager effects = Add<EffectManager>("EffectManager");
+		effects.OB_GET_Mergemon = Engine.Prefab("OB_GET_Mergemon");
+		effects.OB_GET_Mergemon_With_Egg = Engine.Prefab("OB_GET_Mergemon_With_Egg");
+		effects.OB_GET_Mergemon_With_Evol = Engine.Prefab("OB_GET_Mergemon_With_Evol");
+		Add<AudioSource>("EffectManager_Click").gameObject.AddComponent<EffectManager_Click>();
+		EffectManager_Game game = Add<EffectManager_Game>("EffectManager_Game");
+		game.Effect_UI = Prefabs("Effect_UI", 1);
+		game.Effect_UI_ALPHA = Prefabs("Effect_UI_ALPHA", 2);
+		game.Effect_1 = Prefabs("Effect_1", 3);
+		game.FX_DUST = Prefabs("FX_DUST", 1);
+		Add<UIEF_W_Script>("UIEF_W_Script");
+		Add<SocialManager>("SocialManager");
+		Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
+	}
+
+	/// <summary>The prefab holder: board monsters by tier and the team's monsters by index.</summary>
+	static void Items()
+	{
+		ItemManager items = Add<ItemManager>("ItemManager");
+		items.OB_Merge_Mon = new GameObject[12];
+		for (int t = 1; t < items.OB_Merge_Mon.Length; t++) items.OB_Merge_Mon[t] = BoardMonster(t);
+		GameObject shot = Shot<Bim_Trigger>("Bim"), skill = Shot<Bim_Trigger_Skill>("Skill");
+		items.OB_PLAYER_MERGEMON = new GameObject[39];
+		for (int i = 1; i < items.OB_PLAYER_MERGEMON.Length; i++) items.OB_PLAYER_MERGEMON[i] = TeamMonster(i, shot, skill);
+	}
+
+	/// <summary>The tank beside the battle line: tapped (tag "TANK") it fires when charged.</summary>
+	static Tank_Script Tank()
+	{
+		Tank_Script tank = Add<Tank_Script>("Tank");
+		tank.tag = "TANK";
+		tank.gameObject.AddComponent<BoxCollider2D>();
+		tank.transform.position = new Vector3(-8, 1.5f, 0);
+		tank.Tank_Ob_Top = new GameObject[4];
+		tank.Tank_Ob_Bot = new GameObject[4];
+		return tank;
+	}
+
+	/// <summary>Blank effect prefabs (nothing of them but their look).</summary>
+	static GameObject[] Prefabs(string name, int n)
+	{
+		GameObject[] all = new GameObject[n];
+		for (int i = 0; i < n; i++) all[i] = Engine.Prefab(name + "_" + i);
+		return all;
+	}
+
+	static Transform At(string name, float x, float y)
+	{
+		Transform t = new GameObject(name).transform;
+		t.position = new Vector3(x, y, 0);
+		return t;
+	}
+
+	/// <summary>A battle: its line (team from the left, enemies from the right) and its lists of the
+	/// monsters it spawns, which the scene leaves empty for the battle to fill (up to 50 from the board,
+	/// 6 from the team, 10 enemies and a boss).</summary>
+	static void Battle(MonoBehaviour battle)
+	{
+		Set(battle, "Pos_P_MM", At("Pos_P_MM", -5, 0));
+		Set(battle, "Pos_E_MM", At("Pos_E_MM", 5, 0));
+		Set(battle, "INS_OB_IN_PLAYERMM", new GameObject[50]);
+		Set(battle, "INS_OB_IN_PLAYERMM_RARE", new GameObject[6]);
+		Set(battle, "INS_OB_IN_ENEMYMM", new GameObject[10]);
+		Engine.LeaveEmpty(battle, "INS_OB_IN_PLAYERMM", "INS_OB_IN_PLAYERMM_RARE", "INS_OB_IN_PLAYERMM_RARE_Compo", "INS_OB_IN_ENEMYMM", "INS_OB_IN_ENEMYMM_BOSS");
+	}
+
+	/// <summary>A board monster of tier t: the lobby's raycast picks up tag "DRAG", M_Merge merges it.</summary>
+	static GameObject BoardMonster(int tier)
+	{
+		GameObject mon = Engine.Prefab("Merge_Mon_" + tier);
+		mon.tag = "DRAG";
+		mon.AddComponent<BoxCollider2D>();
+		mon.AddComponent<M_Merge>().Tier = tier;
+		return mon;
+	}
+
+	/// <summary>A team monster: it fights in the battles (tag "PLAYERMM") with its shot and skill prefabs;
+	/// the board's tiers 1..11 are merge monsters (Mix_Mon: no grade), 12 on the rare ones.</summary>
+	static GameObject TeamMonster(int index, GameObject shot, GameObject skill)
+	{
+		GameObject mon = Engine.Prefab("Player_Mergemon_" + index);
+		mon.tag = "PLAYERMM";
+		mon.AddComponent<Rigidbody2D>();
+		mon.AddComponent<BoxCollider2D>();
+		Player_Mergemon pm = mon.AddComponent<Player_Mergemon>();
+		pm.Mix_Mon = index < 12;
+		pm.BIMOB_CHOOSE = new[] { shot, shot, shot, shot, shot };
+		pm.SKILLOB_CHOOSE = new[] { skill, skill, skill, skill, skill };
+		pm.EF_CONDITION = new GameObject[pm.BOOL_CONDITION.Length];
+		return mon;
+	}
+
+	/// <summary>A shot: a trigger collider on a body that flies along its right axis.</summary>
+	static GameObject Shot<T>(string name) where T : MonoBehaviour
+	{
+		GameObject shot = Engine.Prefab(name);
+		shot.AddComponent<Rigidbody2D>();
+		shot.AddComponent<CircleCollider2D>().radius = 0.3f;
+		Set(shot.AddComponent<T>(), "Speed", 500f);
+		return shot;
+	}
+
+	/// <summary>A loading screen: a tip while its loader waits Time_Next seconds, then NextScene.</summary>
+	static void Loading<T>(string next) where T : Component
+	{
+		T load = Add<T>("Loading");
+		Set(load, "NextScene", next);
+		Set(load, "Time_Next", 2f);
+		Add<TipText>("TipText");
+	}
+
+	/// <summary>An adventure stage (mode and number from PlayerPrefs "MODE" and "STAGE_NUMB").</summary>
+	static void Adventure()
+	{
+		Managers();
+		Items();
+		Add<UIEF_Battle_Script>("UIEF_Battle_Script");
+		Tank_Script tank = Tank();
+		GameScript_Adv_Battle battle = Add<GameScript_Adv_Battle>("GameScript_Adv_Battle");
+		Battle(battle);
+		battle.Pos_E_MM_Tower = At("Pos_E_MM_Tower", 5, 0);
+		battle.TAMING_POS = At("TAMING_POS", 0, 1);
+		GameScript_Adv_RENVATEC adv = Add<GameScript_Adv_RENVATEC>("GameScript_Adv_RENVATEC");
+		adv.Player_Tank = tank.gameObject;
+		adv.Player_Tank_Script = tank;
+	}
+
+	static void SelectMap()
+	{
+		Add<Script_Select_Area>("Script_Select_Area");
 	}
 }

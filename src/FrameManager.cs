@@ -12,6 +12,7 @@ public class FrameManager : MonoBehaviour {
 	void Awake()
 	{
 		instance = this;
+		DontDestroyOnLoad(this);
 		SetFrame();
 	}
 

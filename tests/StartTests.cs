@@ -24,11 +24,13 @@ public class StartTests : GameTest
 	}
 
 	[Fact]
-	public void StartingInASceneOtherThanThisSceneCreatesNoSave()
+	public void StartingInASceneOtherThanThisSceneCreatesNoStarterSave()
 	{
 		Find<DataManager>().ThisScene = "Gameplay";
 		Engine.Frame();
-		Assert.False(PlayerPrefsPro2.HasKey("gameData"));
+		// DataStreamManager's season check still saves the blank data it fills the magic shop into.
+		Assert.Null(Saved.playerName);
+		Assert.Equal(0, Saved.Now_Egg);
 	}
 
 	[Fact]

@@ -26,6 +26,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> delayed = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo[]>> methodCache = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
 		static List<Component> built;
+		static readonly HashSet<(Component, string)> leftEmpty = new HashSet<(Component, string)>();
 		static string pendingScene;
 		static int serials;
 
@@ -37,7 +38,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects) go.destroyed = true;
 			objects.Clear(); behaviours.Clear(); scenes.Clear(); destroyQueue.Clear(); delayed.Clear();
 			Physics2D.Reset();
-			built = null; pendingScene = null;
+			built = null; pendingScene = null; leftEmpty.Clear();
 			Errors = 0; FrameCount = 0; Now = 0; QuitRequested = false;
 			Time.timeScale = 1f; Time.deltaTime = 0f;
 			Input.EndFrame();
@@ -84,6 +85,7 @@ namespace UnityEngine
 			try { scene.Value(); }
 			catch (Exception e) { LogException(e); }
 			for (int i = 0; i < built.Count; i++) Fill(built[i]);
+			leftEmpty.Clear();
 			List<Component> done = built;
 			built = null;
 			foreach (Component c in done)
@@ -209,6 +211,13 @@ namespace UnityEngine
 		// ---------------------------------------------------------------- the inspector fill
 		static bool IsEngineType(Type t) { return t.Assembly == typeof(Engine).Assembly; }
 
+		/// <summary>Fields the scene leaves empty (None, or an array of None slots) because the game fills
+		/// them while it runs: the fill passes them by.</summary>
+		public static void LeaveEmpty(Component c, params string[] fields)
+		{
+			foreach (string f in fields) leftEmpty.Add((c, f));
+		}
+
 		/// <summary>Fills the serialized fields an unedited scene of blank placeholders would set.</summary>
 		static void Fill(Component c)
 		{
@@ -216,7 +225,7 @@ namespace UnityEngine
 			if (IsEngineType(type) || c.destroyed) return;
 			foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
-				if (IsEngineType(f.DeclaringType) || f.IsInitOnly || f.IsDefined(typeof(HideInInspector), true)) continue;
+				if (IsEngineType(f.DeclaringType) || f.IsInitOnly || f.IsDefined(typeof(HideInInspector), true) || leftEmpty.Contains((c, f.Name))) continue;
 				Type ft = f.FieldType;
 				object value = f.GetValue(c);
 				if (ft.IsArray && Fillable(ft.GetElementType()))
