@@ -1,5 +1,12 @@
 using UnityEngine;
+using System.Collections;
 
+/// <summary>
+/// 로비의 알림과 효과음. SystemMessage* 는 Label_Message 에 글을 띄우고 Time_Message 초 뒤에 숨긴다.
+/// 튜토리얼 창(Sprite_Tuto)과 레벨업 창(Label_Lvup)은 눌러서 닫을 때까지 떠 있고, 닫으면 로비가
+/// 그 튜토리얼의 화면(ViewTutorial_Set)이나 새 레벨에서 열린 것(Open_New_Lv)을 연다.
+/// 효과음은 effectoff 가 0 일 때만 낸다.
+/// </summary>
 public class EffectManager : MonoBehaviour {
 
 	public static EffectManager instance;
@@ -8,28 +15,136 @@ public class EffectManager : MonoBehaviour {
 	public GameObject OB_GET_Mergemon_With_Egg;
 	public GameObject OB_GET_Mergemon_With_Evol;
 
+	public AudioClip[] Sound_Effect;
+	public AudioClip[] Sound_Success;
+
+	public UILabel Label_Message;
+	public float Time_Message = 2.5f;
+	public UISprite Sprite_Tuto;	// 튜토리얼 창 (그림 "tuto_" + 번호). 누르면 Close_Tuto
+	public UILabel Label_Lvup;		// 레벨업 창. 누르면 Close_Lvup
+
+	private int Message_Numb;
+	private int Tuto_Numb;
+	private int Lvup_Lv;
+
 	void Awake()
 	{
 		instance = this;
+		Label_Message.gameObject.SetActive(false);
+		Sprite_Tuto.gameObject.SetActive(false);
+		Label_Lvup.gameObject.SetActive(false);
 	}
 
-	public void AudioPlay(int AN) { }
-	public void AudioPlay_Success(int AN) { }
-	public void SystemMessage(string text_, int kind_) { }
-	public void SystemMessage_Gem(string text_, int kind_) { }
-	public void SystemMessage_Gold(string text_, int kind_) { }
-	public void SystemMessage_Ruby(string text_, int kind_) { }
-	public void SystemMessage_Soulstone(string text_, int kind_) { }
-	public void SystemMessage_Cristal(string text_, int cristal_index_) { }
-	public void SystemMessage_Tuto_View(int tuto_numb_) { }
-	public void SystemMessage_GET_SHOP_PACK(int pack_numb_) { }
-	public void SystemMessage_GET_GOAL_PACK(int pack_numb_) { }
-	public void SystemMessage_Skin(int skin_index_) { }
-	public void SystemMessage_Lvup(int lv_) { }
-	public void SystemMessage_Skin_11x(int[] skin_index_) { }
-	public void SystemMessage_Skin_Mix(int skin_index_, int number_) { }
-	public void SystemMessage_Skin_11x_Mix(int[] skin_index_, int[] number_) { }
-	public void SystemMessage_Clear() { }
-	public void SystemMessage_Fail() { }
-	public void SystemMessage_BossWarning() { }
+	public void AudioPlay(int AN)
+	{
+		if (PlayerPrefs.GetInt("effectoff") == 0)
+		{
+			GetComponent<AudioSource>().PlayOneShot(Sound_Effect[AN]);
+		}
+	}
+
+	public void AudioPlay_Success(int AN)
+	{
+		if (PlayerPrefs.GetInt("effectoff") == 0)
+		{
+			GetComponent<AudioSource>().PlayOneShot(Sound_Success[AN]);
+		}
+	}
+
+	// kind_ 는 부르는 쪽마다 뜻이 달라 글에는 쓰지 않는다.
+	public void SystemMessage(string text_, int kind_) { Show_Message(text_); }
+	public void SystemMessage_Gem(string text_, int kind_) { Show_Message(text_ + " Gem"); }
+	public void SystemMessage_Gold(string text_, int kind_) { Show_Message(text_ + " Gold"); }
+	public void SystemMessage_Ruby(string text_, int kind_) { Show_Message(text_ + " Ruby"); }
+	public void SystemMessage_Soulstone(string text_, int kind_) { Show_Message(text_ + " Soulstone"); }
+	public void SystemMessage_Cristal(string text_, int cristal_index_) { Show_Message(text_ + " Cristal(" + cristal_index_ + ")"); }
+
+	// 패키지를 받은 알림은 상점이 다른 구매 끝에 띄우는 글(268)과 같다.
+	public void SystemMessage_GET_SHOP_PACK(int pack_numb_) { Show_Message(DataTableManager.Instance.GetLanguageData(268)); }
+	public void SystemMessage_GET_GOAL_PACK(int pack_numb_) { Show_Message(DataTableManager.Instance.GetLanguageData(268)); }
+
+	public void SystemMessage_Skin(int skin_index_) { Show_Message(Skin_Name(skin_index_)); }
+
+	public void SystemMessage_Skin_11x(int[] skin_index_)
+	{
+		string text_ = "";
+		for (int i = 0; i < skin_index_.Length; i++)
+		{
+			if (i > 0) text_ += ", ";
+			text_ += Skin_Name(skin_index_[i]);
+		}
+		Show_Message(text_);
+	}
+
+	// number_ 는 합성으로 오른 별 수다.
+	public void SystemMessage_Skin_Mix(int skin_index_, int number_) { Show_Message(Skin_Name(skin_index_) + " (+" + number_ + ")"); }
+
+	public void SystemMessage_Skin_11x_Mix(int[] skin_index_, int[] number_)
+	{
+		string text_ = "";
+		for (int i = 0; i < skin_index_.Length; i++)
+		{
+			if (i > 0) text_ += ", ";
+			text_ += Skin_Name(skin_index_[i]) + " (+" + number_[i] + ")";
+		}
+		Show_Message(text_);
+	}
+
+	public void SystemMessage_Clear() { Show_Message("CLEAR"); }
+	public void SystemMessage_Fail() { Show_Message("FAIL"); }
+	public void SystemMessage_BossWarning() { Show_Message("BOSS WARNING"); }
+
+	public void SystemMessage_Tuto_View(int tuto_numb_)
+	{
+		Tuto_Numb = tuto_numb_;
+		Sprite_Tuto.spriteName = "tuto_" + tuto_numb_;
+		Sprite_Tuto.gameObject.SetActive(true);
+	}
+
+	public void Close_Tuto()
+	{
+		if (!Sprite_Tuto.gameObject.activeSelf) return;
+		Sprite_Tuto.gameObject.SetActive(false);
+		EffectManager_Click.instance.AudioPlay_Click(0);
+		GameScript_Lobby_RENVATEC.instance.ViewTutorial_Set(Tuto_Numb);
+	}
+
+	/// <summary>
+	/// GetExp 는 LV 를 올리기 전에 부르므로 새 레벨은 lv_ + 1 이다. 그 레벨에서 열리는 것도 함께 적는다.
+	/// </summary>
+	public void SystemMessage_Lvup(int lv_)
+	{
+		Lvup_Lv = lv_ + 1;
+		string[] unlock_ = Unlock_Lv_Manager.instance.Get_Unlock_String_By_Level(Lvup_Lv);
+		Label_Lvup.text = ("LEVEL UP  Lv." + Lvup_Lv + "  " + unlock_[0] + " " + unlock_[1] + " " + unlock_[2]).Trim();
+		Label_Lvup.gameObject.SetActive(true);
+	}
+
+	public void Close_Lvup()
+	{
+		if (!Label_Lvup.gameObject.activeSelf) return;
+		Label_Lvup.gameObject.SetActive(false);
+		EffectManager_Click.instance.AudioPlay_Click(0);
+		GameScript_Lobby_RENVATEC.instance.Open_New_Lv(Lvup_Lv);
+	}
+
+	string Skin_Name(int skin_index_)
+	{
+		return DataTableManager.Instance.GetData_Name(DataTableManager.Instance.refSkin[skin_index_].B_NAME);
+	}
+
+	void Show_Message(string text_)
+	{
+		Label_Message.text = text_;
+		Label_Message.gameObject.SetActive(true);
+		Message_Numb++;
+		StartCoroutine("Hide_Message", Message_Numb);
+	}
+
+	IEnumerator Hide_Message(int numb_)
+	{
+		yield return new WaitForSeconds(Time_Message);
+		// 그 사이에 새 글이 떴으면 그 글의 시간이 끝날 때 숨긴다.
+		if (numb_ == Message_Numb) Label_Message.gameObject.SetActive(false);
+	}
 }

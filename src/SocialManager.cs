@@ -1,14 +1,70 @@
 using UnityEngine;
+using Prime31;
 
+/// <summary>
+/// Play Games 보고. 로그인했을 때만 순위(Leaderboard_ID[board])와 업적(Achievement_ID[n])을 올린다.
+/// 클라우드 저장/불러오기의 결과는 옵션 창(Game_Option)의 saveend, loadend, loadend_error 로 넘긴다.
+/// </summary>
 public class SocialManager : MonoBehaviour {
 
 	public static SocialManager instance;
+
+	public string[] Leaderboard_ID;	// 0 전투력, 1 레벨, 2 최고 스테이지, 3~5 모드 0~2, 6 타워, 7 명예
+	public string[] Achievement_ID;	// 0~4 레벨 5, 10, 15, 20, 25
 
 	void Awake()
 	{
 		instance = this;
 	}
 
-	public void RankEnd(int board_, int score_) { }
-	public void AchieveEnd(int achieve_) { }
+	void OnEnable()
+	{
+		PlayGameServices.snapshotSaved += snapshotSaved;
+		PlayGameServices.snapshotLoaded += snapshotLoaded;
+	}
+
+	void OnDisable()
+	{
+		PlayGameServices.snapshotSaved -= snapshotSaved;
+		PlayGameServices.snapshotLoaded -= snapshotLoaded;
+	}
+
+	public void RankEnd(int board_, int score_)
+	{
+		if (PlayGameServices.isSignedIn())
+		{
+			PlayGameServices.submitScore(Leaderboard_ID[board_], score_);
+		}
+	}
+
+	public void AchieveEnd(int achieve_)
+	{
+		if (PlayGameServices.isSignedIn())
+		{
+			PlayGameServices.unlockAchievement(Achievement_ID[achieve_]);
+		}
+	}
+
+	// 저장에 실패하면 옵션 창은 기다림(State_All 3)에 남고, 닫기(tox)로 나온다.
+	void snapshotSaved(bool success_)
+	{
+		if (success_ && Game_Option.instance)
+		{
+			Game_Option.instance.SendMessage("saveend");
+		}
+	}
+
+	// 받은 바이트는 SaveData_Cloud 가 올린 글(UTF8)이다. 없으면 불러올 데이터가 없는 것이다.
+	void snapshotLoaded(byte[] data_)
+	{
+		if (!Game_Option.instance) return;
+		if (data_ == null)
+		{
+			Game_Option.instance.SendMessage("loadend_error");
+		}
+		else
+		{
+			Game_Option.instance.SendMessage("loadend", System.Text.Encoding.UTF8.GetString(data_));
+		}
+	}
 }
