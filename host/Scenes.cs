@@ -21,6 +21,14 @@ public static class Scenes
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	/// <summary>A script that plays its clips through the AudioSource beside it.</summary>
+	static T Sounding<T>(string name) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		go.AddComponent<AudioSource>();
+		return go.AddComponent<T>();
+	}
+
 	/// <summary>An inspector value of a field that scripts of different classes share by name.</summary>
 	static void Set(Component c, string field, object value)
 	{
@@ -42,7 +50,7 @@ public static class Scenes
 		ban.BAN_USER = new string[0];
 		ban.BAN_USER_OUT = new string[0];
 		Add<DataStreamManager>("DataStreamManager");
-		Add<AudioSource>("BGM_MANAGER").gameObject.AddComponent<BGM_MANAGER>();
+		Sounding<BGM_MANAGER>("BGM_MANAGER");
 		Add<FrameManager>("FrameManager");
 	}
 
@@ -75,16 +83,33 @@ public static class Scenes
 		lobby.Player_Tank_Script = tank;
 		lobby.Label_Elemental_Stone = new UILabel[6];
 		Engine.LeaveEmpty(lobby, "OB_MM_Normal_Merge");
+		// The panels that fill themselves when they open: the notice on the main screen (State_All 0);
+		// in the open screen (State_All 1) the return (State_UI 9), the info tabs and the skin collection.
+		lobby.UI_ALL = new GameObject[8];
+		lobby.UI_ALL[0] = Panel<Lobby_Event>(null, "UI_ALL[0]");
+		GameObject screen = lobby.UI_ALL[1] = new GameObject("UI_ALL[1]");
+		lobby.UI_INVEN = new GameObject[10];
+		lobby.UI_INVEN[9] = Panel<Lobby_Return_Data>(screen, "UI_INVEN[9]");
+		lobby.UI_INVEN_INFOR = new[] { Panel<Lobby_Infor_Data>(screen, "UI_INVEN_INFOR[0]"), Panel<Lobby_Infor_Data_Property>(screen, "UI_INVEN_INFOR[1]"), Panel<Lobby_Infor_Detail>(screen, "UI_INVEN_INFOR[2]") };
+		lobby.UI_INVEN_SKIN = new GameObject[4];
+		lobby.UI_INVEN_SKIN[1] = Panel<Lobby_Skin_Data>(screen, "UI_INVEN_SKIN[1]");
+	}
+
+	static GameObject Panel<T>(GameObject screen, string name) where T : Component
+	{
+		T panel = Add<T>(name);
+		if (screen != null) panel.transform.parent = screen.transform;
+		return panel.gameObject;
 	}
 
 	/// <summary>The managers every play scene reaches through their instances.</summary>
 	static void Managers()
 	{
-		EffectManager effects = Add<EffectManager>("EffectManager");
+		EffectManager effects = Sounding<EffectManager>("EffectManager");
 		effects.OB_GET_Mergemon = Engine.Prefab("OB_GET_Mergemon");
 		effects.OB_GET_Mergemon_With_Egg = Engine.Prefab("OB_GET_Mergemon_With_Egg");
 		effects.OB_GET_Mergemon_With_Evol = Engine.Prefab("OB_GET_Mergemon_With_Evol");
-		Add<AudioSource>("EffectManager_Click").gameObject.AddComponent<EffectManager_Click>();
+		Sounding<EffectManager_Click>("EffectManager_Click");
 		EffectManager_Game game = Add<EffectManager_Game>("EffectManager_Game");
 		game.Effect_UI = Prefabs("Effect_UI", 1);
 		game.Effect_UI_ALPHA = Prefabs("Effect_UI_ALPHA", 2);

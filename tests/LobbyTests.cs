@@ -97,6 +97,7 @@ public class LobbyTests : GameTest, IDisposable
 	public void LoadingScenesLeadOnAfterTimeNext(string loading, string next, bool inLobbyBefore, bool inLobbyAfter)
 	{
 		Do("wait 3");
+		PlayerPrefs.SetInt("STAGE_NUMB", 1);
 		DataStreamManager.instance.InLobby = inLobbyBefore;
 		Application.LoadLevel(loading);
 		Do("wait 1.9");
