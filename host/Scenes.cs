@@ -129,6 +129,56 @@ public static class Scenes
 		GameObject shot = Shot<Bim_Trigger>("Bim"), skill = Shot<Bim_Trigger_Skill>("Skill");
 		items.OB_PLAYER_MERGEMON = new GameObject[39];
 		for (int i = 1; i < items.OB_PLAYER_MERGEMON.Length; i++) items.OB_PLAYER_MERGEMON[i] = TeamMonster(i, shot, skill);
+		Fight(items);
+	}
+
+	/// <summary>The rest of the fight: enemies and bosses (tag "ENEMYMM") by index with their shot and
+	/// skill, the tank's bullet by trainer, the damage numbers and the skill and passive effects.</summary>
+	static void Fight(ItemManager items)
+	{
+		GameObject shot = Shot<Bim_Trigger_Enemy>("Bim_Enemy"), skill = Shot<Bim_Trigger_Enemy_Skill>("Skill_Enemy");
+		items.OB_ENEMY_MERGEMON = Enemies("Enemy_Mergemon_", shot, skill);
+		items.OB_BOSS_ENEMY_MERGEMON = Enemies("Boss_Mergemon_", shot, skill);
+		items.OB_BOSS_ENEMY_GOLEM = Enemies("Boss_Golem_", shot, skill);
+		items.OB_BOSS_ENEMY_GOLEM_Small = Enemies("Golem_", shot, skill);
+		items.OB_BOSS_ENEMY_ANCIENT = Enemies("Boss_Ancient_", shot, skill);
+		items.OB_BOSS_ENEMY_ANCIENT_Small = Enemies("Ancient_", shot, skill);
+		GameObject bullet = Shot<Bim_Trigger_Skill>("Tank_Bullet");
+		items.TANK_BULLET = new GameObject[51];
+		for (int i = 1; i < items.TANK_BULLET.Length; i++) items.TANK_BULLET[i] = bullet;
+		items.Sprite_Number = Numbers("Sprite_Number", 4);
+		items.Sprite_Number_Damage = Numbers("Sprite_Number_Damage", 4);
+		items.Sprite_Number_Condition = Numbers("Sprite_Number_Condition", 23);
+		items.EF_PING = Prefabs("EF_PING", 1);
+		items.EF_Passive = Prefabs("EF_Passive", 2);
+	}
+
+	static GameObject[] Enemies(string name, GameObject shot, GameObject skill)
+	{
+		GameObject[] all = new GameObject[39];
+		for (int i = 1; i < all.Length; i++)
+		{
+			GameObject mon = all[i] = Engine.Prefab(name + i);
+			mon.tag = "ENEMYMM";
+			mon.AddComponent<Rigidbody2D>().isKinematic = true;
+			mon.AddComponent<BoxCollider2D>();
+			Enemy_Mergemon em = mon.AddComponent<Enemy_Mergemon>();
+			em.BIM = shot;
+			em.SKILL = skill;
+			em.AttackRange = 3;	// as the team
+			em.EF_CONDITION = new GameObject[em.BOOL_CONDITION.Length];
+		}
+		return all;
+	}
+
+	/// <summary>A floating number (DamageText_Script shows what SetTextData gives), one for each kind.</summary>
+	static GameObject[] Numbers(string name, int n)
+	{
+		GameObject number = Engine.Prefab(name);
+		number.AddComponent<DamageText_Script>();
+		GameObject[] all = new GameObject[n];
+		for (int i = 0; i < n; i++) all[i] = number;
+		return all;
 	}
 
 	/// <summary>The tank beside the battle line: tapped (tag "TANK") it fires when charged.</summary>
@@ -140,6 +190,7 @@ public static class Scenes
 		tank.transform.position = new Vector3(-8, 1.5f, 0);
 		tank.Tank_Ob_Top = new GameObject[4];
 		tank.Tank_Ob_Bot = new GameObject[4];
+		tank.Pos_Attack = At("Pos_Attack", -8, 1.5f);	// its bullets fly right along the line
 		return tank;
 	}
 
@@ -191,6 +242,7 @@ public static class Scenes
 		mon.AddComponent<BoxCollider2D>();
 		Player_Mergemon pm = mon.AddComponent<Player_Mergemon>();
 		pm.Mix_Mon = index < 12;
+		pm.AttackRange = 3;	// shoots across the rows of the line (y 1 to 2.5)
 		pm.BIMOB_CHOOSE = new[] { shot, shot, shot, shot, shot };
 		pm.SKILLOB_CHOOSE = new[] { skill, skill, skill, skill, skill };
 		pm.EF_CONDITION = new GameObject[pm.BOOL_CONDITION.Length];

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -10,18 +11,35 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
 	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
+	readonly TextWriter stderr = Console.Error;
+	readonly StringWriter log = new StringWriter();
 
 	protected GameTest()
 	{
+		Console.SetError(log);
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
 		Program.Start();
 	}
 
 	public void Dispose()
 	{
+		Console.SetError(stderr);
 		Engine.Reset();
 		File.Delete(prefs);
 		File.Delete(prefs + ".snapshots");
+	}
+
+	/// <summary>Errors logged, less the one GAPS C leaves open: every lobby SetUI sends SetStar
+	/// (RequireReceiver) to the selected skin's star widget, whose script is not written.</summary>
+	protected int Errors { get { return Engine.Errors - Regex.Matches(log.ToString(), "SendMessage SetStar has no receiver").Count; } }
+
+	/// <summary>Saves the given changes to a fresh save, then starts the game again on it.</summary>
+	protected static void StartWith(Action<DataManager.GameData> change)
+	{
+		Engine.Frame();
+		change(DataManager.Instance.gameData);
+		DataManager.Instance.SaveData();
+		Program.Start();
 	}
 
 	protected static T Find<T>() where T : Component

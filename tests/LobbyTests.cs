@@ -1,36 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class LobbyTests : GameTest, IDisposable
+public class LobbyTests : GameTest
 {
-	readonly TextWriter stderr = Console.Error;
-	readonly StringWriter log = new StringWriter();
-
-	public LobbyTests() { Console.SetError(log); }
-
-	public new void Dispose()
-	{
-		Console.SetError(stderr);
-		base.Dispose();
-	}
-
-	/// <summary>Errors logged, less the one GAPS C leaves open: every lobby SetUI sends SetStar
-	/// (RequireReceiver) to the selected skin's star widget, whose script is not written.</summary>
-	int Errors { get { return Engine.Errors - Regex.Matches(log.ToString(), "SendMessage SetStar has no receiver").Count; } }
-
-	/// <summary>Saves the given changes to a fresh save, then starts the game again on it.</summary>
-	static void StartWith(Action<DataManager.GameData> change)
-	{
-		Engine.Frame();
-		change(DataManager.Instance.gameData);
-		DataManager.Instance.SaveData();
-		Program.Start();
-	}
-
 	static string[] Screen() { return Do("show").Split(Environment.NewLine); }
 
 	[Fact]
