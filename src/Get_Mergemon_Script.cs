@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// 새 머지몬 창 (EffectManager.OB_GET_Mergemon, _With_Egg, _With_Evol 프리팹).
+/// GetMergemonData({몬스터 번호, 등급}) 으로 그림, 이름, 별을 띄운다. set_new 는 처음 가진 몬스터,
+/// set_new_t 는 판에 처음 나온 단계에 "NEW" 표시를 켠다.
+/// 누르면(DesThis) 닫히고, 닫을 때 set_open_first_quest 면 로비의 First_Hatch_7tier(),
+/// set_open_tap_quest 면 발견 퀘스트 창(Open_Quest_Discovery)을 연다.
+/// </summary>
+public class Get_Mergemon_Script : MonoBehaviour {
+
+	public UISprite Sprite_MM;
+	public UILabel Label_Name;
+	public GameObject OB_STAR;
+	public GameObject OB_NEW;
+	public GameObject OB_NEW_T;
+
+	private bool Open_First_Quest;
+	private bool Open_Tap_Quest;
+
+	void Awake()
+	{
+		OB_NEW.SetActive(false);
+		OB_NEW_T.SetActive(false);
+	}
+
+	void GetMergemonData(int[] mm_)
+	{
+		int index_ = mm_[0];
+		int grade_ = mm_[1];
+		Sprite_MM.spriteName = DataBaseScript.instance.Get_String_Mergemon_Sprite_Name(index_, grade_);
+		Label_Name.text = DataBaseScript.instance.Get_Name_Mergemon(index_);
+		string Send_Message_ = DataBaseScript.instance.Get_String_Star_Send(DataTableManager.Instance.refMergemon[index_].MM_RARE);
+		OB_STAR.SendMessage(Send_Message_, grade_, SendMessageOptions.DontRequireReceiver);
+	}
+
+	void set_new()
+	{
+		OB_NEW.SetActive(true);
+	}
+
+	void set_new_t()
+	{
+		OB_NEW_T.SetActive(true);
+	}
+
+	void set_open_first_quest()
+	{
+		Open_First_Quest = true;
+	}
+
+	void set_open_tap_quest()
+	{
+		Open_Tap_Quest = true;
+	}
+
+	public void DesThis()
+	{
+		EffectManager_Click.instance.AudioPlay_Click(0);
+		if(Open_First_Quest) GameScript_Lobby_RENVATEC.instance.First_Hatch_7tier();
+		if(Open_Tap_Quest) GameScript_Lobby_RENVATEC.instance.Open_Quest_Discovery();
+		Destroy(this.gameObject);
+	}
+}
