@@ -5092,8 +5092,8 @@ public class DataBaseScript : MonoBehaviour
 	public Vector3 Pos_Rand_Merge ()
 	{
 		// Range with floats includes both ends, so positions run over x -9.5..5.28 and y
-		// -17.5..-6.5.
-		Vector3 posvector = new Vector3 (UnityEngine.Random.Range (-9.5f, 5.28f), UnityEngine.Random.Range (-17.5f, -6.5f), 0);
+		// -17.5..-6.6, the top of the board (the drag and the load stop there).
+		Vector3 posvector = new Vector3 (UnityEngine.Random.Range (-9.5f, 5.28f), UnityEngine.Random.Range (-17.5f, -6.6f), 0);
 		return posvector;
 	}
 }
