@@ -106,9 +106,9 @@ public static class Scenes
 	static void Managers()
 	{
 		EffectManager effects = Sounding<EffectManager>("EffectManager");
-		effects.OB_GET_Mergemon = Engine.Prefab("OB_GET_Mergemon");
-		effects.OB_GET_Mergemon_With_Egg = Engine.Prefab("OB_GET_Mergemon_With_Egg");
-		effects.OB_GET_Mergemon_With_Evol = Engine.Prefab("OB_GET_Mergemon_With_Evol");
+		effects.OB_GET_Mergemon = Popup("OB_GET_Mergemon");
+		effects.OB_GET_Mergemon_With_Egg = Popup("OB_GET_Mergemon_With_Egg");
+		effects.OB_GET_Mergemon_With_Evol = Popup("OB_GET_Mergemon_With_Evol");
 		Sounding<EffectManager_Click>("EffectManager_Click");
 		EffectManager_Game game = Add<EffectManager_Game>("EffectManager_Game");
 		game.Effect_UI = Prefabs("Effect_UI", 1);
@@ -118,6 +118,14 @@ public static class Scenes
 		Add<UIEF_W_Script>("UIEF_W_Script");
 		Add<SocialManager>("SocialManager");
 		Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
+	}
+
+	/// <summary>A "new mergemon" popup: it shows the monster it is sent; a tap (Get_Mergemon_Script DesThis) closes it.</summary>
+	static GameObject Popup(string name)
+	{
+		GameObject popup = Engine.Prefab(name);
+		popup.AddComponent<Get_Mergemon_Script>();
+		return popup;
 	}
 
 	/// <summary>The prefab holder: board monsters by tier and the team's monsters by index.</summary>
