@@ -40,7 +40,7 @@ namespace UnityEngine
 				go.destroyed = true;
 				foreach (Component c in go.components) c.destroyed = true;
 			}
-			objects.Clear(); behaviours.Clear(); scenes.Clear(); destroyQueue.Clear(); delayed.Clear();
+			objects.Clear(); sceneCache = null; behaviours.Clear(); scenes.Clear(); destroyQueue.Clear(); delayed.Clear();
 			Physics2D.Reset();
 			built = null; pendingScene = null; leftEmpty.Clear();
 			Errors = 0; FrameCount = 0; Now = 0; QuitRequested = false;
@@ -67,6 +67,7 @@ namespace UnityEngine
 		{
 			GameObject go = new GameObject(name);
 			go.isPrefab = true;
+			sceneCache = null;
 			return go;
 		}
 
@@ -98,11 +99,12 @@ namespace UnityEngine
 		}
 
 		// ---------------------------------------------------------------- objects
-		internal static void Register(GameObject go) { objects.Add(go); }
+		internal static void Register(GameObject go) { objects.Add(go); sceneCache = null; }
 
 		internal static void Added(Component c)
 		{
 			if (c is MonoBehaviour mb) behaviours.Add(mb);
+			Physics2D.Added(c);
 			if (built != null) { built.Add(c); return; }
 			if (c is MonoBehaviour b && !IsPrefab(c.gameObject) && c.gameObject.activeInHierarchy) Wake(b);
 		}
@@ -110,10 +112,15 @@ namespace UnityEngine
 		static GameObject Root(GameObject go) { return go.transform.root.gameObject; }
 		internal static bool IsPrefab(GameObject go) { return Root(go).isPrefab; }
 
-		internal static IEnumerable<GameObject> SceneObjects()
+		static GameObject[] sceneCache;
+		/// <summary>The scene's objects changed (made, destroyed, made a prefab, moved under another parent).</summary>
+		internal static void Changed() { sceneCache = null; }
+
+		/// <summary>A snapshot of the live objects of the scene and the kept ones, in the order they were made.</summary>
+		internal static GameObject[] SceneObjects()
 		{
-			foreach (GameObject go in objects.ToList())
-				if (!go.destroyed && !IsPrefab(go)) yield return go;
+			if (sceneCache == null) sceneCache = objects.Where(go => !go.destroyed && !IsPrefab(go)).ToArray();
+			return sceneCache;
 		}
 
 		/// <summary>Every live object of the scene and the kept ones, in the order they were made.</summary>
@@ -191,6 +198,7 @@ namespace UnityEngine
 					foreach (Component c in g.components.ToList()) DestroyComponent(c);
 					g.destroyed = true;
 					objects.Remove(g);
+					sceneCache = null;
 				}
 				if (go.transform.parentTransform != null) go.transform.parentTransform.children.Remove(go.transform);
 			}
@@ -292,7 +300,10 @@ namespace UnityEngine
 			foreach (GameObject g in Tree(copy)) fresh.AddRange(g.components);
 			foreach (Component c in fresh) Remap(c, map);
 			foreach (Component c in fresh)
+			{
 				if (c is MonoBehaviour mb) behaviours.Add(mb);
+				Physics2D.Added(c);
+			}
 			if (built != null) { built.AddRange(fresh.Where(c => !(c is Transform))); return copy; }
 			foreach (Component c in fresh)
 				if (c is MonoBehaviour mb && c.gameObject.activeInHierarchy && !mb.destroyed) Wake(mb);
@@ -357,6 +368,8 @@ namespace UnityEngine
 			}
 			return found;
 		}
+
+		static bool Has(MonoBehaviour mb, string message) { return FindMethods(mb.GetType(), message).Length > 0; }
 
 		internal static MethodInfo FindMethod(Type type, string name)
 		{
@@ -463,11 +476,11 @@ namespace UnityEngine
 			{
 				count = behaviours.Count;
 				foreach (MonoBehaviour mb in behaviours.ToList())
-					if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
+					if (!mb.started && Live(mb)) { mb.started = true; if (Has(mb, "Start")) Call(mb, "Start"); }
 			}
 			Physics2D.Step(Time.deltaTime);
 			foreach (MonoBehaviour mb in behaviours.ToList())
-				if (mb.started && Live(mb)) Call(mb, "Update");
+				if (mb.started && Has(mb, "Update") && Live(mb)) Call(mb, "Update");
 			foreach (MonoBehaviour mb in behaviours.ToList())
 			{
 				if (mb.routines.Count == 0) continue;
@@ -476,7 +489,7 @@ namespace UnityEngine
 				mb.routines.RemoveAll(co => co.done);
 			}
 			foreach (MonoBehaviour mb in behaviours.ToList())
-				if (mb.started && Live(mb)) Call(mb, "LateUpdate");
+				if (mb.started && Has(mb, "LateUpdate") && Live(mb)) Call(mb, "LateUpdate");
 			EndFrame();
 		}
 

@@ -136,6 +136,7 @@ namespace UnityEngine
 				parentTransform = value;
 				if (value != null) value.children.Add(this);
 				position = world;
+				Engine.Changed();
 			}
 		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }

@@ -74,16 +74,17 @@ namespace UnityEngine
 	public static class Physics2D
 	{
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
+		static List<Component> bodies = new List<Component>();
 
-		internal static void Reset() { touching = new HashSet<(Collider2D, Collider2D)>(); }
+		internal static void Reset() { touching = new HashSet<(Collider2D, Collider2D)>(); bodies = new List<Component>(); }
+		internal static void Added(Component c) { if (c is Collider2D || c is Rigidbody2D) bodies.Add(c); }
 
 		static List<T> Live<T>() where T : Component
 		{
+			bodies.RemoveAll(c => c.destroyed);
 			List<T> list = new List<T>();
-			foreach (GameObject go in Engine.SceneObjects())
-				if (go.activeInHierarchy)
-					foreach (Component c in go.components)
-						if (c is T t && !c.destroyed) list.Add(t);
+			foreach (Component c in bodies)
+				if (c is T t && c.gameObject.activeInHierarchy && !Engine.IsPrefab(c.gameObject)) list.Add(t);
 			return list;
 		}
 
