@@ -82,6 +82,15 @@ public static class Scenes
 		lobby.Player_Tank = tank.gameObject;
 		lobby.Player_Tank_Script = tank;
 		lobby.Label_Elemental_Stone = new UILabel[6];
+		lobby.TEAM_OB_STAR = Stars("TEAM_OB_STAR", 6);
+		lobby.Rune_OB_STAR_Equiped = Stars("Rune_OB_STAR_Equiped", 4);
+		lobby.SELECTED_OB_STAR = Stars("SELECTED_OB_STAR", 1)[0];
+		lobby.UPGRADE_OB_STAR = Stars("UPGRADE_OB_STAR", 1)[0];
+		lobby.Evol_OB_STAR_Now = Stars("Evol_OB_STAR_Now", 1)[0];
+		lobby.Evol_OB_STAR_Next = Stars("Evol_OB_STAR_Next", 1)[0];
+		lobby.Rune_Mergemon_OB_STAR = Stars("Rune_Mergemon_OB_STAR", 1)[0];
+		lobby.OB_STAR_Selected_Rune = Stars("OB_STAR_Selected_Rune", 1)[0];
+		lobby.Ob_Selected_Skin_Star = Stars("Ob_Selected_Skin_Star", 1)[0];
 		Engine.LeaveEmpty(lobby, "OB_MM_Normal_Merge");
 		// The panels that fill themselves when they open: the notice on the main screen (State_All 0);
 		// in the open screen (State_All 1) the return (State_UI 9), the info tabs and the skin collection.
@@ -93,6 +102,14 @@ public static class Scenes
 		lobby.UI_INVEN_INFOR = new[] { Panel<Lobby_Infor_Data>(screen, "UI_INVEN_INFOR[0]"), Panel<Lobby_Infor_Data_Property>(screen, "UI_INVEN_INFOR[1]"), Panel<Lobby_Infor_Detail>(screen, "UI_INVEN_INFOR[2]") };
 		lobby.UI_INVEN_SKIN = new GameObject[4];
 		lobby.UI_INVEN_SKIN[1] = Panel<Lobby_Skin_Data>(screen, "UI_INVEN_SKIN[1]");
+	}
+
+	/// <summary>Star rows: each shows as many of its five stars as it is sent.</summary>
+	static GameObject[] Stars(string name, int n)
+	{
+		GameObject[] stars = new GameObject[n];
+		for (int i = 0; i < n; i++) stars[i] = Add<SetStar_Script>(n == 1 ? name : name + "[" + i + "]").gameObject;
+		return stars;
 	}
 
 	static GameObject Panel<T>(GameObject screen, string name) where T : Component
@@ -230,6 +247,7 @@ public static class Scenes
 		GameScript_Adv_RENVATEC adv = Add<GameScript_Adv_RENVATEC>("GameScript_Adv_RENVATEC");
 		adv.Player_Tank = tank.gameObject;
 		adv.Player_Tank_Script = tank;
+		adv.UI_Monster_Rare_Star = Stars("UI_Monster_Rare_Star", 6);
 	}
 
 	static void SelectMap()

@@ -18,9 +18,7 @@ public class LobbyTests : GameTest, IDisposable
 		base.Dispose();
 	}
 
-	/// <summary>Errors logged, less the one GAPS C leaves open: every lobby SetUI sends SetStar
-	/// (RequireReceiver) to the selected skin's star widget, whose script is not written.</summary>
-	int Errors { get { return Engine.Errors - Regex.Matches(log.ToString(), "SendMessage SetStar has no receiver").Count; } }
+	int Errors { get { return Engine.Errors; } }
 
 	/// <summary>Saves the given changes to a fresh save, then starts the game again on it.</summary>
 	static void StartWith(Action<DataManager.GameData> change)
