@@ -1,25 +1,10 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-public class LobbyTests : GameTest, IDisposable
+public class LobbyTests : GameTest
 {
-	readonly TextWriter stderr = Console.Error;
-	readonly StringWriter log = new StringWriter();
-
-	public LobbyTests() { Console.SetError(log); }
-
-	public new void Dispose()
-	{
-		Console.SetError(stderr);
-		base.Dispose();
-	}
-
-	int Errors { get { return Engine.Errors; } }
-
 	/// <summary>Saves the given changes to a fresh save, then starts the game again on it.</summary>
 	static void StartWith(Action<DataManager.GameData> change)
 	{
@@ -48,7 +33,7 @@ public class LobbyTests : GameTest, IDisposable
 		Assert.Contains("Label_Rare_MM: 1 / " + rules.Now_Max_Rare_Mergemon(), screen);
 		Do("wait 3");
 		Assert.Equal(12, Find<GameScript_Lobby_Battle>().INS_OB_IN_PLAYERMM_RARE[0].GetComponent<Player_Mergemon>().index_this);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -84,7 +69,7 @@ public class LobbyTests : GameTest, IDisposable
 		Assert.Equal(600, timers.Time_TOWER_TICKET_T);
 		Assert.Equal(timers.Time_Max_FASTMOVE_Ticket, timers.Time_FASTMOVE_TICKET_T);
 		Assert.Equal(timers.Max_Ticket, Saved.Ticket);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Theory]
@@ -103,6 +88,6 @@ public class LobbyTests : GameTest, IDisposable
 		Assert.Equal(inLobbyAfter, DataStreamManager.instance.InLobby);
 		Do("wait 0.2");
 		Assert.Equal(next, Application.loadedLevelName);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 }
