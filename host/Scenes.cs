@@ -137,11 +137,15 @@ public static class Scenes
 		Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
 	}
 
-	/// <summary>A "new mergemon" popup: it shows the monster it is sent; a tap (Get_Mergemon_Script DesThis) closes it.</summary>
+	/// <summary>A "new mergemon" popup: it shows the monster it is sent and its grade in a star row;
+	/// a tap (Get_Mergemon_Script DesThis) closes it.</summary>
 	static GameObject Popup(string name)
 	{
 		GameObject popup = Engine.Prefab(name);
-		popup.AddComponent<Get_Mergemon_Script>();
+		GameObject stars = new GameObject("OB_STAR");
+		stars.transform.parent = popup.transform;
+		stars.AddComponent<SetStar_Script>();
+		popup.AddComponent<Get_Mergemon_Script>().OB_STAR = stars;
 		return popup;
 	}
 

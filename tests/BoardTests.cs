@@ -14,11 +14,6 @@ public class BoardTests : GameTest
 
 	static UILabel Label(string name) { return Engine.All().First(go => go.name == name).GetComponent<UILabel>(); }
 
-	/// <summary>Errors logged since the lobby opened (its load logs the one GAPS C leaves open: the
-	/// skin star widget that SetUI sends SetStar to has no script).</summary>
-	static int opened;
-	static int Errors { get { return Engine.Errors - opened; } }
-
 	/// <summary>The starter save with these tiers in slots 0.. (at spots along the board), then the lobby.</summary>
 	static void OpenLobby(int level = 0, params int[] tiers)
 	{
@@ -33,7 +28,6 @@ public class BoardTests : GameTest
 		}
 		Engine.Run(3);
 		Assert.Equal("Gameplay", Application.loadedLevelName);
-		opened = Engine.Errors;
 	}
 
 	static string Drag(int from, int onto)
@@ -61,7 +55,7 @@ public class BoardTests : GameTest
 		Assert.Equal(1, Saved.Index_MM_Normal[0]);
 		Assert.Equal(mon.transform.position.x, Saved.Pos_MM_Normal_x[0]);
 		Assert.Equal(1, Saved.Total_EggBreak);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Theory]
@@ -77,7 +71,7 @@ public class BoardTests : GameTest
 		Assert.Equal(monsters, Board.Length);
 		UILabel full = Engine.All().Select(go => go.GetComponent<UILabel>()).FirstOrDefault(l => l != null && l.text.StartsWith(DataTableManager.Instance.GetLanguageData(214)));
 		Assert.Equal(fullBoard, full != null && full.color.Equals(Color.red));
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -95,11 +89,12 @@ public class BoardTests : GameTest
 		Assert.Equal(gems + DataBaseScript.instance.Get_Gem_Book_by_mm_index(2), save.Gem);
 		Get_Mergemon_Script popup = Find<Get_Mergemon_Script>();
 		Assert.True(popup.OB_NEW_T.activeSelf);
+		Assert.Equal(new[] { true, false }, popup.OB_STAR.GetComponent<SetStar_Script>().Sprite_Star.Take(2).Select(s => s.gameObject.activeSelf));
 		Do("Get_Mergemon_Script DesThis");
 		Assert.Null(Find<Get_Mergemon_Script>());
 		Do("wait 1");
 		Assert.Equal(new[] { 2, 0 }, Saved.Index_MM_Normal.Take(2));
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Theory]
@@ -117,7 +112,7 @@ public class BoardTests : GameTest
 		Assert.Equal(merged ? 1 : 0, save.Total_Merge);
 		if (!merged) Assert.Equal(spot.x, save.Pos_MM_Normal_x[0]);
 		Assert.Equal(merged, Find<Get_Mergemon_Script>() != null);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Theory]
@@ -130,6 +125,7 @@ public class BoardTests : GameTest
 		Do("Get_Mergemon_Script DesThis");
 		Assert.Equal(tutorial, EffectManager.instance.Sprite_Tuto.spriteName == "tuto_12");
 		Assert.Equal(tutorial ? 0 : 5, Lobby.State_UI);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -140,7 +136,7 @@ public class BoardTests : GameTest
 		Assert.Equal(1, Saved.Total_EggBreak);
 		Assert.Equal(new[] { 1, 2, 3 }, Board.Select(m => m.Tier).OrderBy(t => t));
 		Assert.Equal(1, Saved.Total_Merge);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -150,13 +146,12 @@ public class BoardTests : GameTest
 		Do(Hatch);
 		Do(Hatch);
 		Do("wait 2");
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 		string before = string.Join(";", Board.Select(m => m.Tier + " " + m.transform.position));
-		int load = opened;
 		Program.Start();
 		Engine.Run(3);
 		Assert.Equal(before, string.Join(";", Board.Select(m => m.Tier + " " + m.transform.position)));
 		Assert.All(Board, m => Assert.InRange(m.transform.position.y, -19f, -6.6f));
-		Assert.Equal(load, Engine.Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 }
