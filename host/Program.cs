@@ -74,6 +74,10 @@ public static class Program
 					UILabel label = go.GetComponent<UILabel>();
 					if (label != null && label.enabled && go.activeInHierarchy && label.text != "") output.WriteLine(go.name + ": " + label.text);
 				}
+				// What the camera shows on the field: the tagged objects a tap or a drag can reach.
+				foreach (GameObject go in Engine.All())
+					if (go.tag != "Untagged" && go.activeInHierarchy && go.GetComponent<Collider2D>() != null)
+						output.WriteLine(go.name + " [" + go.tag + "] at " + go.transform.position.x.ToString("0.00", CultureInfo.InvariantCulture) + " " + go.transform.position.y.ToString("0.00", CultureInfo.InvariantCulture));
 				return;
 			case "wait":
 				Engine.Run(Number(w, 1));
