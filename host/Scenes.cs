@@ -82,6 +82,15 @@ public static class Scenes
 		lobby.Player_Tank = tank.gameObject;
 		lobby.Player_Tank_Script = tank;
 		lobby.Label_Elemental_Stone = new UILabel[6];
+		lobby.TEAM_OB_STAR = Stars("TEAM_OB_STAR", 6);
+		lobby.Rune_OB_STAR_Equiped = Stars("Rune_OB_STAR_Equiped", 4);
+		lobby.SELECTED_OB_STAR = Stars("SELECTED_OB_STAR", 1)[0];
+		lobby.UPGRADE_OB_STAR = Stars("UPGRADE_OB_STAR", 1)[0];
+		lobby.Evol_OB_STAR_Now = Stars("Evol_OB_STAR_Now", 1)[0];
+		lobby.Evol_OB_STAR_Next = Stars("Evol_OB_STAR_Next", 1)[0];
+		lobby.Rune_Mergemon_OB_STAR = Stars("Rune_Mergemon_OB_STAR", 1)[0];
+		lobby.OB_STAR_Selected_Rune = Stars("OB_STAR_Selected_Rune", 1)[0];
+		lobby.Ob_Selected_Skin_Star = Stars("Ob_Selected_Skin_Star", 1)[0];
 		Engine.LeaveEmpty(lobby, "OB_MM_Normal_Merge");
 		// The panels that fill themselves when they open: the notice on the main screen (State_All 0);
 		// in the open screen (State_All 1) the return (State_UI 9), the info tabs and the skin collection.
@@ -95,6 +104,14 @@ public static class Scenes
 		lobby.UI_INVEN_SKIN[1] = Panel<Lobby_Skin_Data>(screen, "UI_INVEN_SKIN[1]");
 	}
 
+	/// <summary>Star rows: each shows as many of its five stars as it is sent.</summary>
+	static GameObject[] Stars(string name, int n)
+	{
+		GameObject[] stars = new GameObject[n];
+		for (int i = 0; i < n; i++) stars[i] = Add<SetStar_Script>(n == 1 ? name : name + "[" + i + "]").gameObject;
+		return stars;
+	}
+
 	static GameObject Panel<T>(GameObject screen, string name) where T : Component
 	{
 		T panel = Add<T>(name);
@@ -106,9 +123,9 @@ public static class Scenes
 	static void Managers()
 	{
 		EffectManager effects = Sounding<EffectManager>("EffectManager");
-		effects.OB_GET_Mergemon = Engine.Prefab("OB_GET_Mergemon");
-		effects.OB_GET_Mergemon_With_Egg = Engine.Prefab("OB_GET_Mergemon_With_Egg");
-		effects.OB_GET_Mergemon_With_Evol = Engine.Prefab("OB_GET_Mergemon_With_Evol");
+		effects.OB_GET_Mergemon = Popup("OB_GET_Mergemon");
+		effects.OB_GET_Mergemon_With_Egg = Popup("OB_GET_Mergemon_With_Egg");
+		effects.OB_GET_Mergemon_With_Evol = Popup("OB_GET_Mergemon_With_Evol");
 		Sounding<EffectManager_Click>("EffectManager_Click");
 		EffectManager_Game game = Add<EffectManager_Game>("EffectManager_Game");
 		game.Effect_UI = Prefabs("Effect_UI", 1);
@@ -118,6 +135,18 @@ public static class Scenes
 		Add<UIEF_W_Script>("UIEF_W_Script");
 		Add<SocialManager>("SocialManager");
 		Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
+	}
+
+	/// <summary>A "new mergemon" popup: it shows the monster it is sent and its grade in a star row;
+	/// a tap (Get_Mergemon_Script DesThis) closes it.</summary>
+	static GameObject Popup(string name)
+	{
+		GameObject popup = Engine.Prefab(name);
+		GameObject stars = new GameObject("OB_STAR");
+		stars.transform.parent = popup.transform;
+		stars.AddComponent<SetStar_Script>();
+		popup.AddComponent<Get_Mergemon_Script>().OB_STAR = stars;
+		return popup;
 	}
 
 	/// <summary>The prefab holder: board monsters by tier and the team's monsters by index.</summary>
@@ -282,6 +311,7 @@ public static class Scenes
 		GameScript_Adv_RENVATEC adv = Add<GameScript_Adv_RENVATEC>("GameScript_Adv_RENVATEC");
 		adv.Player_Tank = tank.gameObject;
 		adv.Player_Tank_Script = tank;
+		adv.UI_Monster_Rare_Star = Stars("UI_Monster_Rare_Star", 6);
 	}
 
 	static void SelectMap()

@@ -49,7 +49,7 @@ public class BattleTests : GameTest
 		Assert.Equal(3, save.Total_Kill_Monster);
 		Assert.Equal(3 * Rules.Get_Drop_Gold_by_enemy(1), save.Gold);
 		Assert.Equal(3 * Rules.Get_Exp_by_PlayerLv(Rules.Get_Exp_by_enemy(1)), save.playerExp);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -60,7 +60,7 @@ public class BattleTests : GameTest
 		WaitFor(() => Saved.Now_Stage == 91, 5);
 		Assert.Equal(95, Saved.Max_Stage);
 		Assert.Equal(91, Battle.NowStage);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	/// <summary>A shot of one side meets a monster of the other: its HP and its side's HP fall by the
@@ -109,7 +109,7 @@ public class BattleTests : GameTest
 		string[] numbers = All<DamageText_Script>().Select(n => n.Label_DamageTextLabel.text).ToArray();
 		Assert.Equal(texton == 0 ? 1 : 0, numbers.Length);
 		if (texton == 0 && dodge == 0) Assert.Equal("" + (int)(hp0 - hp()), numbers[0]);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -129,7 +129,7 @@ public class BattleTests : GameTest
 		Assert.Equal(exp, Lobby.EXP);
 		Assert.Equal(1, Lobby.Now_Lv());
 		Assert.Equal(1, DataManager.Instance.gameData.Total_Kill_Monster);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	/// <summary>A status effect through Condition_Hit, as Player_Mergemon rules: a stop holds the enemy,
@@ -154,7 +154,7 @@ public class BattleTests : GameTest
 		Assert.Equal(id == 3 ? ticks * Rules.Get_Sp_3_Fire_Dot(enemy.Hp_Max) : 0, hp0 - enemy.Hp, 3);
 		Do("wait 1");
 		Assert.False(enemy.BOOL_CONDITION[id]);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Theory]
@@ -171,7 +171,7 @@ public class BattleTests : GameTest
 		Assert.Equal(fires, All<Bim_Trigger_Skill>().Any(b => b.name == "Tank_Bullet(Clone)"));
 		Do("wait 1.5");
 		Assert.Equal(fires, Battle.Now_Hp_Enemy < hp0);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -183,11 +183,12 @@ public class BattleTests : GameTest
 		Do("wait 1");
 		Assert.True(Battle.OB_MM_RARE_SKILL[0].activeSelf);
 		Assert.InRange(Battle.Bar_MM_RARE_SKILL[0].value, 0.05f, 0.95f);
-		Assert.Equal(team.SKILL_P_STREAM / team.SKILL_P_PERSENT, Battle.Bar_MM_RARE_SKILL[0].value, 2);
+		float charge = team.SKILL_P_STREAM / team.SKILL_P_PERSENT;
+		Assert.InRange(Battle.Bar_MM_RARE_SKILL[0].value, charge - 0.01f, charge);
 		WaitFor(() => team.SKILL_P_STREAM < 0.2f, 12);
 		Do("wait 0.45");
 		Assert.Contains(All<Bim_Trigger_Skill>(), s => s.name == "Skill(Clone)");
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -196,7 +197,7 @@ public class BattleTests : GameTest
 		Open(save => { });
 		foreach (Enemy_Mergemon enemy in All<Enemy_Mergemon>()) enemy.BOOL_CONDITION[21] = true;
 		WaitFor(() => All<Bim_Trigger_Skill>().Any(s => s.name == "Skill(Clone)"), 60);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	/// <summary>A ticket and a best stage two or more ahead move the stage on, else nothing happens or
@@ -221,6 +222,6 @@ public class BattleTests : GameTest
 			Do("wait 3");
 			Assert.Equal(stage, Battle.NowStage);
 		}
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 }

@@ -24,7 +24,7 @@ public class LobbyTests : GameTest
 		Assert.Contains("Label_Rare_MM: 1 / " + rules.Now_Max_Rare_Mergemon(), screen);
 		Do("wait 3");
 		Assert.Equal(12, Find<GameScript_Lobby_Battle>().INS_OB_IN_PLAYERMM_RARE[0].GetComponent<Player_Mergemon>().index_this);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Fact]
@@ -60,7 +60,7 @@ public class LobbyTests : GameTest
 		Assert.Equal(600, timers.Time_TOWER_TICKET_T);
 		Assert.Equal(timers.Time_Max_FASTMOVE_Ticket, timers.Time_FASTMOVE_TICKET_T);
 		Assert.Equal(timers.Max_Ticket, Saved.Ticket);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 
 	[Theory]
@@ -79,6 +79,6 @@ public class LobbyTests : GameTest
 		Assert.Equal(inLobbyAfter, DataStreamManager.instance.InLobby);
 		Do("wait 0.2");
 		Assert.Equal(next, Application.loadedLevelName);
-		Assert.Equal(0, Errors);
+		Assert.Equal(0, Engine.Errors);
 	}
 }
