@@ -102,6 +102,39 @@ public static class Scenes
 		lobby.UI_INVEN_INFOR = new[] { Panel<Lobby_Infor_Data>(screen, "UI_INVEN_INFOR[0]"), Panel<Lobby_Infor_Data_Property>(screen, "UI_INVEN_INFOR[1]"), Panel<Lobby_Infor_Detail>(screen, "UI_INVEN_INFOR[2]") };
 		lobby.UI_INVEN_SKIN = new GameObject[4];
 		lobby.UI_INVEN_SKIN[1] = Panel<Lobby_Skin_Data>(screen, "UI_INVEN_SKIN[1]");
+		Quests(lobby, screen);
+	}
+
+	/// <summary>The quest screen (State_UI 5): the repeat quests 1..9, and in its two tabs the level
+	/// rewards (the levels Get_Quest_Level_Item gives for) and the discovery rewards of tiers 1..11;
+	/// each row's reward button claims it through Quest_Script.</summary>
+	static void Quests(GameScript_Lobby_RENVATEC lobby, GameObject screen)
+	{
+		GameObject quest = lobby.UI_INVEN[5] = Child(screen, "UI_INVEN[5]");
+		GameObject repeat = Child(quest, "UI_INVEN_QUEST[0]");
+		GameObject levels = Child(repeat, "UI_INVEN_QUEST_1_MIDDLE[0]"), found = Child(repeat, "UI_INVEN_QUEST_1_MIDDLE[1]");
+		lobby.UI_INVEN_QUEST = new[] { repeat };
+		lobby.UI_INVEN_QUEST_1_MIDDLE = new[] { levels, found };
+		for (int n = 1; n <= 9; n++) Row<Btn_Quest>(repeat, "Numb", n, "Btn_Reward", 0);
+		foreach (int lv in new[] { 6, 7, 10, 15, 20, 25, 30, 35, 40, 45, 50, 55, 60, 65, 70, 75, 80, 85, 90, 95 })
+			Row<Btn_Quest_Level>(levels, "Level_This", lv, "Reward_Yet", 1);
+		for (int i = 1; i <= 11; i++) Row<Btn_Quest_Merge>(found, "Index_This", i, "Reward_Yet", 2);
+	}
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.parent = parent.transform;
+		return go;
+	}
+
+	static void Row<T>(GameObject tab, string numbField, int numb, string buttonField, int kind) where T : Component
+	{
+		T row = Child(tab, typeof(T).Name + "_" + numb).AddComponent<T>();
+		Set(row, numbField, numb);
+		Btn_Quest_Reward button = Child(row.gameObject, buttonField).AddComponent<Btn_Quest_Reward>();
+		button.Quest_Kind = kind;
+		Set(row, buttonField, button.gameObject);
 	}
 
 	/// <summary>Star rows: each shows as many of its five stars as it is sent.</summary>

@@ -82,3 +82,32 @@ public class LobbyTests : GameTest
 		Assert.Equal(0, Engine.Errors);
 	}
 }
+
+/// <summary>The quest screen's rows: their reward buttons claim through Quest_Script.</summary>
+public class QuestTests : GameTest
+{
+	static T Row<T>(Func<T, bool> which) where T : Component
+	{
+		return Engine.All().Select(go => go.GetComponent<T>()).First(row => row != null && which(row));
+	}
+
+	[Fact]
+	public void ARepeatQuestPaysOnceWhenItsGoalIsMetAndALevelRewardOnlyWhenReached()
+	{
+		StartWith(d => { d.Infor_EggBreak = 50; d.playerLevel = 6; });
+		Engine.Run(3);
+		Do("GameScript_Lobby_RENVATEC Open_Quest_Level");
+		int gem = DataManager.Instance.gameData.Gem;
+		int goal = DataBaseScript.instance.Quest_Data(2)[0];
+		Assert.Equal(50, goal);
+		Row<Btn_Quest>(q => q.Numb == 2).Btn_Reward.SendMessage("toget_reward");
+		Row<Btn_Quest>(q => q.Numb == 2).Btn_Reward.SendMessage("toget_reward");
+		Assert.Equal(gem + DataBaseScript.instance.Quest_Get_Gem(2), Saved.Gem);
+		Assert.Equal(0, Saved.Infor_EggBreak);
+		Row<Btn_Quest_Level>(q => q.Level_This == 7).Reward_Yet.SendMessage("toget_reward");
+		Row<Btn_Quest_Level>(q => q.Level_This == 6).Reward_Yet.SendMessage("toget_reward");
+		Assert.False(Saved.Quest_LV_Quest_End_Level[7]);
+		Assert.True(Saved.Quest_LV_Quest_End_Level[6]);
+		Assert.Equal(0, Engine.Errors);
+	}
+}
