@@ -41,10 +41,11 @@ public static class Program
 		return 0;
 	}
 
-	/// <summary>A fresh engine with the game's scenes and "0_Logo" loaded; its first frame is yet to run.</summary>
-	public static void Start()
+	/// <summary>A fresh engine with the game's scenes and "0_Logo" loaded; its first frame is yet to run.
+	/// Seed 0 rolls from the clock, as the host does; tests pass one fixed seed.</summary>
+	public static void Start(int seed = 0)
 	{
-		Engine.Reset();
+		Engine.Reset(seed);
 		Scenes.Register();
 		Engine.LoadScene("0_Logo");
 	}

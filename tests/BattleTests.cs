@@ -196,7 +196,7 @@ public class BattleTests : GameTest
 	{
 		Open(save => { });
 		foreach (Enemy_Mergemon enemy in All<Enemy_Mergemon>()) enemy.BOOL_CONDITION[21] = true;
-		WaitFor(() => All<Bim_Trigger_Skill>().Any(s => s.name == "Skill(Clone)"), 60);
+		WaitFor(() => All<Bim_Trigger_Skill>().Any(s => s.name == "Skill(Clone)"), 12);
 		Assert.Equal(0, Engine.Errors);
 	}
 

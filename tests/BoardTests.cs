@@ -148,7 +148,7 @@ public class BoardTests : GameTest
 		Do("wait 2");
 		Assert.Equal(0, Engine.Errors);
 		string before = string.Join(";", Board.Select(m => m.Tier + " " + m.transform.position));
-		Program.Start();
+		Program.Start(Seed);
 		Engine.Run(3);
 		Assert.Equal(before, string.Join(";", Board.Select(m => m.Tier + " " + m.transform.position)));
 		Assert.All(Board, m => Assert.InRange(m.transform.position.y, -19f, -6.6f));

@@ -9,12 +9,15 @@ using Xunit;
 /// <summary>Each test starts from a fresh PlayerPrefs file and a reset engine holding the host's scenes.</summary>
 public abstract class GameTest : IDisposable
 {
+	/// <summary>Every test rolls on this seed, so each run of a test rolls the same.</summary>
+	protected const int Seed = 1;
+
 	readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".json");
 
 	protected GameTest()
 	{
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
-		Program.Start();
+		Program.Start(Seed);
 	}
 
 	public void Dispose()
@@ -30,7 +33,7 @@ public abstract class GameTest : IDisposable
 		Engine.Frame();
 		change(DataManager.Instance.gameData);
 		DataManager.Instance.SaveData();
-		Program.Start();
+		Program.Start(Seed);
 	}
 
 	protected static T Find<T>() where T : Component

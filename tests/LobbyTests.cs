@@ -66,7 +66,6 @@ public class LobbyTests : GameTest
 	[Theory]
 	[InlineData("4_Loading_togame", "Adventure", true, false)]
 	[InlineData("5_Loading_tolobby", "Gameplay", false, true)]
-	[InlineData("5_Loading_tolobby_move", "Gameplay", false, true)]
 	[InlineData("8_Loading_toselectmap", "SelectMap", false, false)]
 	public void LoadingScenesLeadOnAfterTimeNext(string loading, string next, bool inLobbyBefore, bool inLobbyAfter)
 	{

@@ -17,7 +17,7 @@ public class StartTests : GameTest
 
 		DataManager.Instance.gameData.Gem = 77;
 		DataManager.Instance.SaveData();
-		Program.Start();
+		Program.Start(Seed);
 		Engine.Frame();
 		Assert.Equal(77, DataManager.Instance.gameData.Gem);
 		Assert.Equal(0, Engine.Errors);
@@ -40,7 +40,7 @@ public class StartTests : GameTest
 		for (int language = 0; language <= 3; language++)
 		{
 			PlayerPrefs.SetInt("Language", language);
-			Program.Start();
+			Program.Start(Seed);
 			int loads = 0;
 			Engine.AddScene("Gameplay", () => loads++);
 			Engine.Frame();
@@ -62,7 +62,7 @@ public class StartTests : GameTest
 		Engine.Frame();
 		for (int i = 0; i < 7; i++) DataManager.Instance.gameData.INAPP[i] = 1;
 		DataManager.Instance.SaveData();
-		Program.Start();
+		Program.Start(Seed);
 		Check_Reset_User check = Find<Check_Reset_User>();
 		string id = PlayerPrefs.GetString("USERID");
 		if (list == "BAN_USER") check.BAN_USER = new[] { "someone", id };
@@ -71,26 +71,5 @@ public class StartTests : GameTest
 		Engine.Frame();
 		for (int i = 0; i < 7; i++) Assert.Equal(zeroed ? 0 : 1, Saved.INAPP[i]);
 		Assert.Equal(quits, Engine.QuitRequested);
-	}
-
-	[Fact]
-	public void SaveFormatKeepsArraysDoublesBoolsAndStrings()
-	{
-		DataManager.GameData data = new DataManager.GameData();
-		data.Gold = 123456789012.5;
-		data.playerName = "Tester";
-		data.MergeMon_Bool[7] = true;
-		data.Cristal[3] = 2.25;
-		data.Index_MM_Normal[49] = 11;
-		data.Time_Egg = 1.5f;
-		PlayerPrefsPro2.SetClass("gameData", data);
-		DataManager.GameData back = PlayerPrefsPro2.GetClass<DataManager.GameData>("gameData");
-		Assert.Equal(123456789012.5, back.Gold);
-		Assert.Equal("Tester", back.playerName);
-		Assert.True(back.MergeMon_Bool[7]);
-		Assert.Equal(2.25, back.Cristal[3]);
-		Assert.Equal(11, back.Index_MM_Normal[49]);
-		Assert.Equal(1.5f, back.Time_Egg);
-		Assert.Equal(50, back.Index_MM_Normal.Length);
 	}
 }

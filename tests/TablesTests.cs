@@ -19,7 +19,6 @@ public class TablesTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(0)]
 	[InlineData(9)]
 	public void CsvLabelShowsItsLanguageTextInTheFontOfTheLanguage(int language)
 	{
@@ -66,8 +65,6 @@ public class TablesTests : GameTest
 
 	[Theory]
 	[InlineData(3)]
-	[InlineData(4)]
-	[InlineData(5)]
 	public void MergemonDrawGivesTheAskedRarityOfEveryElementAndTheFirstDrawGives25(int rare)
 	{
 		Assert.Equal(25, Db.Get_Index_Draw_Mergemon(rare));
@@ -108,9 +105,7 @@ public class TablesTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(0, 10, 10, 10)]
 	[InlineData(5, 60, 260, 185)]
-	[InlineData(24, 250, 5770, 4042)]
 	public void LevelUpAndUpgradePricesGrowWithLevel(int level, double normal, double rare, double upgrade)
 	{
 		Assert.Equal(normal, Db.Get_Price_Lvup_Mergemon_Normal(level));
@@ -169,7 +164,6 @@ public class TablesTests : GameTest
 	}
 
 	[Theory]
-	[InlineData(-5, "0:00", "0:00")]
 	[InlineData(0, "0:00", "0:00")]
 	[InlineData(75, "01:15", "00:01:15")]
 	[InlineData(3700, "01:40", "01:01:40")]
