@@ -769,6 +769,109 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		SetUI();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
+	public void Select_Mergemon_Inven(int numb_)
+	{
+		// A monster icon of the team inventory: its mergemon index.
+		State_Mergemon_T_Select_Numb = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_Mergemon_Book(int numb_)
+	{
+		Selected_Mergemon_Book_Index = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_Skin(int numb_)
+	{
+		State_Skin_T_Select_Numb = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_BOOK(int numb_)
+	{
+		State_UI_BOOK = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_INFOR(int numb_)
+	{
+		State_UI_INFOR = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_OPTION(int numb_)
+	{
+		State_UI_OPTION = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_MERGEMON_WAREHOUSE(int numb_)
+	{
+		State_UI_MERGEMON_WAREHOUSE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_TRAINER_4_Lab_Rush(int numb_)
+	{
+		State_UI_TRAINER_4_Lab_Rush = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_BATTLE_2_MIDDLE(int numb_)
+	{
+		State_UI_BATTLE_2_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_BATTLE_3_MIDDLE(int numb_)
+	{
+		State_UI_BATTLE_3_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_BATTLE_5_MIDDLE(int numb_)
+	{
+		State_UI_BATTLE_5_MIDDLE = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_SHOP_1_GEMSHOP(int numb_)
+	{
+		State_UI_SHOP_1_GEMSHOP = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_SHOP_3_MM(int numb_)
+	{
+		State_UI_SHOP_3_MM = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_SHOP_4_Mileage(int numb_)
+	{
+		State_UI_SHOP_4_Mileage = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_SKIN_1_Skin(int numb_)
+	{
+		State_UI_SKIN_1_Skin = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_SKIN_2_mix(int numb_)
+	{
+		State_UI_SKIN_2_mix = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
+	public void Select_UI_SKIN_2_star(int numb_)
+	{
+		State_UI_SKIN_2_star = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 
 	public void SetUI_Soldier_Inven_Onoff_All()
 	{
