@@ -103,6 +103,34 @@ public static class Scenes
 		lobby.UI_INVEN_SKIN = new GameObject[4];
 		lobby.UI_INVEN_SKIN[1] = Panel<Lobby_Skin_Data>(screen, "UI_INVEN_SKIN[1]");
 		Quests(lobby, screen);
+		Runes(lobby, screen);
+	}
+
+	/// <summary>The rune screen (the monster screen's tab 4): in each of its four type tabs the places
+	/// 1..MAX_RUNE_INVEN of that type's inventory (Btn_Rune_Inven), each showing its rune's level on its
+	/// own label, named after the place.</summary>
+	static void Runes(GameScript_Lobby_RENVATEC lobby, GameObject screen)
+	{
+		lobby.UI_INVEN_MERGEMON = new GameObject[6];
+		GameObject runes = lobby.UI_INVEN_MERGEMON[4] = Child(lobby.UI_INVEN[0] = Child(screen, "UI_INVEN[0]"), "UI_INVEN_MERGEMON[4]");
+		GameObject[][] inven = new GameObject[4][];
+		for (int t = 0; t < 4; t++)
+		{
+			lobby.UI_INVEN_RUNE[t] = Child(runes, "UI_INVEN_RUNE[" + t + "]");
+			inven[t] = new GameObject[49];
+			for (int n = 1; n <= inven[t].Length; n++)
+			{
+				Btn_Rune_Inven place = Child(lobby.UI_INVEN_RUNE[t], "Rune_Inven_" + (t + 1) + "[" + n + "]").AddComponent<Btn_Rune_Inven>();
+				place.Type = t;
+				place.Numb = n;
+				place.Label_Rune_Lv = place.gameObject.AddComponent<UILabel>();
+				inven[t][n - 1] = place.gameObject;
+			}
+		}
+		lobby.All_Rune_Inven_1 = inven[0];
+		lobby.All_Rune_Inven_2 = inven[1];
+		lobby.All_Rune_Inven_3 = inven[2];
+		lobby.All_Rune_Inven_4 = inven[3];
 	}
 
 	/// <summary>The quest screen (State_UI 5): the repeat quests 1..9, and in its two tabs the level

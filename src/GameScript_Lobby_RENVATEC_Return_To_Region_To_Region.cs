@@ -201,6 +201,201 @@ private void Delete_Rune(int type_, int inven_numb_)
     }
 }
 /// <summary>
+/// The save's Index, Lv and Locked arrays of rune type type_ (0 to 3), the ones Unequip_Rune and
+/// Delete_Rune name case by case: the monsters' slots (Mergemon_Rune_Equiped_*) when equiped_, else
+/// the inventory (Inven_Rune_*).
+/// </summary>
+private void Get_Rune_Arrays(int type_, bool equiped_, out int[] index_, out int[] lv_, out bool[] locked_)
+{
+    DataManager.GameData data_ = Singleton<DataManager>.Instance.gameData;
+    if(equiped_)
+    {
+        index_ = new int[][] { data_.Mergemon_Rune_Equiped_1, data_.Mergemon_Rune_Equiped_2, data_.Mergemon_Rune_Equiped_3, data_.Mergemon_Rune_Equiped_4 }[type_];
+        lv_ = new int[][] { data_.Mergemon_Rune_Equiped_Lv_1, data_.Mergemon_Rune_Equiped_Lv_2, data_.Mergemon_Rune_Equiped_Lv_3, data_.Mergemon_Rune_Equiped_Lv_4 }[type_];
+        locked_ = new bool[][] { data_.Mergemon_Rune_Equiped_Locked_1, data_.Mergemon_Rune_Equiped_Locked_2, data_.Mergemon_Rune_Equiped_Locked_3, data_.Mergemon_Rune_Equiped_Locked_4 }[type_];
+    }
+    else
+    {
+        index_ = new int[][] { data_.Inven_Rune_Index_Type_1, data_.Inven_Rune_Index_Type_2, data_.Inven_Rune_Index_Type_3, data_.Inven_Rune_Index_Type_4 }[type_];
+        lv_ = new int[][] { data_.Inven_Rune_Lv_Type_1, data_.Inven_Rune_Lv_Type_2, data_.Inven_Rune_Lv_Type_3, data_.Inven_Rune_Lv_Type_4 }[type_];
+        locked_ = new bool[][] { data_.Inven_Rune_Locked_Type_1, data_.Inven_Rune_Locked_Type_2, data_.Inven_Rune_Locked_Type_3, data_.Inven_Rune_Locked_Type_4 }[type_];
+    }
+}
+/// <summary>
+/// Where the picked rune lies, as CheckUI_Rune reads it: State_Rune_T_Select_Numb 0 is the rune the
+/// selected monster wears in slot State_Rune_T_Top, any other value that place of the inventory.
+/// </summary>
+private int Get_Selected_Rune_Place(out int[] lv_, out bool[] locked_)
+{
+    int[] index_;
+    Get_Rune_Arrays(State_Rune_T_Top, State_Rune_T_Select_Numb == 0, out index_, out lv_, out locked_);
+    if(State_Rune_T_Select_Numb == 0)
+        return State_Mergemon_T_Select_Numb;
+    return State_Rune_T_Select_Numb;
+}
+/// <summary>
+/// The monster screen's rune tab (State_Mergemon_T_Top 4) for the selected monster, on the rune it
+/// wears of the last picked type.
+/// </summary>
+private void torune_mmr()
+{
+    State_Mergemon_T_Top = 4;
+    State_Rune_T_Select_Numb = 0;
+    State_Rune_T_Select_Popup = 0;
+    SetUI();
+    SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+/// <summary>
+/// A rune type tab (0 to 3): its inventory, and the rune the monster wears of that type.
+/// </summary>
+private void torune_type(int type_)
+{
+    State_Rune_T_Top = type_;
+    State_Rune_T_Select_Numb = 0;
+    SetUI();
+    SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+/// <summary>
+/// A place of the open rune inventory (Btn_Rune_Inven), or 0 for the rune the monster wears.
+/// </summary>
+public void Select_Rune_Inven(int numb_)
+{
+    State_Rune_T_Select_Numb = numb_;
+    SetUI_Just_Rune();
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+/// <summary>
+/// Which rune popup shows (an index into UI_INVEN_RUNE_POPUP), such as the upgrade popup that holds
+/// BTN_Selected_Rune_UPGRADE_POPUP.
+/// </summary>
+public void Select_Rune_Popup(int numb_)
+{
+    State_Rune_T_Select_Popup = numb_;
+    SetUI_Just_Rune();
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+/// <summary>
+/// Puts the picked inventory rune on the selected monster. A rune it already wears of that type
+/// goes back to the inventory first, at place 1, so the picked one moves one place on before it
+/// leaves the inventory.
+/// </summary>
+private void toequip_rune()
+{
+    int[] inven_, inven_lv_, equiped_, equiped_lv_;
+    bool[] inven_locked_, equiped_locked_;
+    Get_Rune_Arrays(State_Rune_T_Top, false, out inven_, out inven_lv_, out inven_locked_);
+    Get_Rune_Arrays(State_Rune_T_Top, true, out equiped_, out equiped_lv_, out equiped_locked_);
+    int numb_ = State_Rune_T_Select_Numb;
+    int index_ = inven_[numb_];
+    int lv_ = inven_lv_[numb_];
+    bool locked_ = inven_locked_[numb_];
+
+    if(equiped_[State_Mergemon_T_Select_Numb] != 0)
+    {
+        Unequip_Rune(State_Rune_T_Top);
+        numb_++;
+    }
+    Delete_Rune(State_Rune_T_Top, numb_);
+
+    equiped_[State_Mergemon_T_Select_Numb] = index_;
+    equiped_lv_[State_Mergemon_T_Select_Numb] = lv_;
+    equiped_locked_[State_Mergemon_T_Select_Numb] = locked_;
+    // The panel goes on to the rune now worn.
+    State_Rune_T_Select_Numb = 0;
+
+    PlayerData_Save();
+    SetUI();
+    SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+/// <summary>
+/// Takes the worn rune of the open type back into the inventory for its price in gems. Low gems
+/// only dim the button (CheckUI_Rune), so they are checked here.
+/// </summary>
+private void tounequip_rune()
+{
+    if(GEM >= Selected_Runes_Price_Unequip)
+    {
+        GEM -= Selected_Runes_Price_Unequip;
+        Unequip_Rune(State_Rune_T_Top);
+
+        PlayerData_Save();
+        SetUI();
+        SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+        EffectManager_Click.instance.AudioPlay_Click(0);
+    }
+}
+/// <summary>
+/// One try to raise the picked rune a level, for the upgrade gold, which is spent either way; it
+/// succeeds with the chance shown (Get_Rune_Upgrade_Persent). Low gold only dims the button
+/// (CheckUI_Rune), so it is checked here.
+/// </summary>
+private void toupgrade_rune()
+{
+    if(GOLD >= Selected_Runes_Price_Upgrade)
+    {
+        GOLD -= Selected_Runes_Price_Upgrade;
+        if(DataBaseScript.instance.Get_Success_Rune_Upgrade(Selected_Runes_Star, Selected_Runes_Lv) == 1)
+        {
+            int[] lv_;
+            bool[] locked_;
+            int place_ = Get_Selected_Rune_Place(out lv_, out locked_);
+            lv_[place_]++;
+            Singleton<DataManager>.Instance.gameData.Infor_Rune_Lvup++;
+
+            EffectManager.instance.AudioPlay_Success(0);
+            UIEF_W_Script.instance.Make_UI_Effect(0);
+        }
+        else
+        {
+            EffectManager_Click.instance.AudioPlay_Click(0);
+        }
+
+        PlayerData_Save();
+        SetUI();
+        SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+    }
+}
+/// <summary>
+/// Sells the picked inventory rune for its price in gold.
+/// </summary>
+private void tosell_rune()
+{
+    GOLD += Selected_Runes_Price_Sell;
+    Delete_Rune(State_Rune_T_Top, State_Rune_T_Select_Numb);
+
+    PlayerData_Save();
+    SetUI();
+    SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+private void tolock_rune()
+{
+    int[] lv_;
+    bool[] locked_;
+    int place_ = Get_Selected_Rune_Place(out lv_, out locked_);
+    locked_[place_] = true;
+
+    PlayerData_Save();
+    SetUI();
+    SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+private void tounlock_rune()
+{
+    int[] lv_;
+    bool[] locked_;
+    int place_ = Get_Selected_Rune_Place(out lv_, out locked_);
+    locked_[place_] = false;
+
+    PlayerData_Save();
+    SetUI();
+    SetUI_Rune_Inven_Onoff(State_Rune_T_Top);
+    EffectManager_Click.instance.AudioPlay_Click(0);
+}
+/// <summary>
 /// Takes one stored monster of tier index_ out of the warehouse and places it on the board. The
 /// warehouse count drops only when Can_Possible_Make reports room, so a full board loses nothing.
 /// </summary>
