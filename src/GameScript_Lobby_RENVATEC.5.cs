@@ -716,8 +716,6 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             // lab level.
             DataStreamManager.instance.GetDataStream_Change();
             Get_Data_Egg();
-            // Only the gold-priced lab upgrade refreshes auto-make; the ruby version below does
-            // not.
             Game_Option.instance.SetAuto_Make();
         }
     }
@@ -738,6 +736,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             UIEF_W_Script.instance.UPGRADE_LAB(index_);
             DataStreamManager.instance.GetDataStream_Change();
             Get_Data_Egg();
+            Game_Option.instance.SetAuto_Make();
         }
     }
 }
