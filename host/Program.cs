@@ -50,10 +50,11 @@ public static class Program
 		Engine.LoadScene("0_Logo");
 	}
 
+	/// <summary>The app ends: OnApplicationQuit, then no further frame; the teardown writes PlayerPrefs out.</summary>
 	public static void Quit()
 	{
 		Engine.Broadcast("OnApplicationQuit");
-		Engine.Frame();
+		Engine.Reset();
 	}
 
 	/// <summary>One typed command: a tap (`Script method [arg]`), drag, back, wait, show, scene or quit.</summary>
@@ -129,6 +130,7 @@ public static class Program
 			else arg = a;
 		}
 		target.gameObject.SendMessage(w[1], arg);
-		Engine.Frame();
+		// A tap that quits (exit, reset) ends the app at the end of its frame: no frame runs after it.
+		if (!Engine.QuitRequested) Engine.Frame();
 	}
 }

@@ -38,7 +38,9 @@ public static class Scenes
 	/// <summary>The persistent managers in script-execution order, then the title that leads on.</summary>
 	static void Logo()
 	{
-		Add<DataManager>("DataManager").ThisScene = "0_Logo";
+		DataManager data = Add<DataManager>("DataManager");
+		data.ThisScene = "0_Logo";
+		data.gameData.UserName = "";	// the scene's serialized save: the serializer keeps an empty name as "", not None
 		Add<DataTableManager>("DataTableManager");
 		// Sets its instance in Start: it comes before every script whose Start reads it.
 		Add<DataBaseScript>("DataBaseScript");
@@ -76,6 +78,8 @@ public static class Scenes
 		Game_Option option = Add<Game_Option>("Game_Option");
 		option.Sprite_Fps = new UISprite[2];
 		option.Language_Selected = new GameObject[10];
+		option.Label_AutoSkill = Add<UILabel>("Label_AutoSkill");
+		option.Label_AutoSkill.gameObject.AddComponent<Set_Csv_Added>().CSVNUM = 269;	// its text, in the language's font
 		Tank_Script tank = Tank();
 		Battle(Add<GameScript_Lobby_Battle>("GameScript_Lobby_Battle"));
 		GameScript_Lobby_RENVATEC lobby = Add<GameScript_Lobby_RENVATEC>("GameScript_Lobby_RENVATEC");
@@ -166,7 +170,9 @@ public static class Scenes
 		game.Effect_1 = Prefabs("Effect_1", 3);
 		game.FX_DUST = Prefabs("FX_DUST", 1);
 		Add<UIEF_W_Script>("UIEF_W_Script");
-		Add<SocialManager>("SocialManager");
+		SocialManager social = Add<SocialManager>("SocialManager");
+		social.Leaderboard_ID = new[] { "power", "level", "stage", "mode0", "mode1", "mode2", "tower", "honor" };
+		social.Achievement_ID = new[] { "level5", "level10", "level15", "level20", "level25" };
 		Add<UnityAds_RENVATEC>("UnityAds_RENVATEC");
 	}
 

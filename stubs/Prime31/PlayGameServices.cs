@@ -1,6 +1,8 @@
 // Stand-in for Prime31's Google Play Games plug-in (a sign-in service): signed out until authenticate(),
 // which always succeeds; snapshots are kept in a local file beside the PlayerPrefs file, and their
-// save and load results come back through the two events; scores and achievements are only recorded.
+// save and load results come back through the two events on the next frame (as the Java side's
+// messages do); scores and achievements are recorded, and its achievement and leaderboard screens
+// list them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -31,6 +33,32 @@ namespace Prime31
 			snapshotSaved = null;
 			snapshotLoaded = null;
 			Reported.Clear();
+			results.Clear();
+		}
+
+		static readonly List<Action> results = new List<Action>();
+		static Results receiver;
+
+		/// <summary>Hands the results to the game on the frame after the call, as the plug-in's messages arrive.</summary>
+		class Results : UnityEngine.MonoBehaviour
+		{
+			void Update()
+			{
+				Action[] now = results.ToArray();
+				results.Clear();
+				foreach (Action result in now) result();
+			}
+		}
+
+		static void Later(Action result)
+		{
+			if (receiver == null)
+			{
+				UnityEngine.GameObject go = new UnityEngine.GameObject("PlayGameServices");
+				UnityEngine.Object.DontDestroyOnLoad(go);
+				receiver = go.AddComponent<Results>();
+			}
+			results.Add(result);
 		}
 
 		static string SnapshotFile
@@ -52,8 +80,9 @@ namespace Prime31
 		public static bool isSignedIn() { return signedIn; }
 		public static void authenticate() { signedIn = true; }
 		public static GPGPlayerInfo getLocalPlayerInfo() { return new GPGPlayerInfo { name = "Player" }; }
-		public static void showAchievements() { Console.WriteLine("[Play Games achievements]"); }
-		public static void showLeaderboards() { Console.WriteLine("[Play Games leaderboards]"); }
+		public static void showAchievements() { Console.WriteLine("[Play Games achievements: " + Shown("achievement ") + "]"); }
+		public static void showLeaderboards() { Console.WriteLine("[Play Games leaderboards: " + Shown("score ") + "]"); }
+		static string Shown(string kind) { return string.Join(", ", Reported.FindAll(r => r.StartsWith(kind)).ConvertAll(r => r.Substring(kind.Length))); }
 		public static void showSnapshotList(int maxSnapshots, string title, bool allowAdd, bool allowDelete)
 		{
 			Console.WriteLine("[Play Games saved games: " + string.Join(", ", Snapshots().Keys) + "]");
@@ -71,14 +100,14 @@ namespace Prime31
 				all[snapshotName] = Convert.ToBase64String(data);
 				File.WriteAllText(SnapshotFile, JsonSerializer.Serialize(all));
 			}
-			if (snapshotSaved != null) snapshotSaved(ok);
+			Later(() => { if (snapshotSaved != null) snapshotSaved(ok); });
 		}
 
 		public static void loadSnapshot(string snapshotName)
 		{
 			string data;
 			byte[] bytes = signedIn && Snapshots().TryGetValue(snapshotName, out data) ? Convert.FromBase64String(data) : null;
-			if (snapshotLoaded != null) snapshotLoaded(bytes);
+			Later(() => { if (snapshotLoaded != null) snapshotLoaded(bytes); });
 		}
 	}
 }
