@@ -130,7 +130,7 @@ public static class Program
 			else arg = a;
 		}
 		target.gameObject.SendMessage(w[1], arg);
-		// A tap that quits (exit, reset) ends the app at the end of its frame: no frame runs after it.
+		// A tap that quits (exit, reset) ends the app: no frame runs after it.
 		if (!Engine.QuitRequested) Engine.Frame();
 	}
 }
