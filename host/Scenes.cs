@@ -102,6 +102,7 @@ public static class Scenes
 		lobby.UI_INVEN_INFOR = new[] { Panel<Lobby_Infor_Data>(screen, "UI_INVEN_INFOR[0]"), Panel<Lobby_Infor_Data_Property>(screen, "UI_INVEN_INFOR[1]"), Panel<Lobby_Infor_Detail>(screen, "UI_INVEN_INFOR[2]") };
 		lobby.UI_INVEN_SKIN = new GameObject[4];
 		lobby.UI_INVEN_SKIN[1] = Panel<Lobby_Skin_Data>(screen, "UI_INVEN_SKIN[1]");
+		SkinCollection(lobby.UI_INVEN_SKIN[1]);
 		Quests(lobby, screen);
 	}
 
@@ -119,6 +120,27 @@ public static class Scenes
 		foreach (int lv in new[] { 6, 7, 10, 15, 20, 25, 30, 35, 40, 45, 50, 55, 60, 65, 70, 75, 80, 85, 90, 95 })
 			Row<Btn_Quest_Level>(levels, "Level_This", lv, "Reward_Yet", 1);
 		for (int i = 1; i <= 11; i++) Row<Btn_Quest_Merge>(found, "Index_This", i, "Reward_Yet", 2);
+	}
+
+	/// <summary>The skin collection beside its bonuses: a row for each set of SkinCollect.csv shows its
+	/// name with the owned count and its bonus, and an icon for each of its six skins.</summary>
+	static void SkinCollection(GameObject tab)
+	{
+		for (int n = 1; n <= DataTableManager.Instance.refSkinCollect.Count; n++)
+		{
+			BTN_SkinCollect row = Child(tab, "BTN_SkinCollect_" + n).AddComponent<BTN_SkinCollect>();
+			row.SCL_Numb = n;
+			row.Label_Name = Child(row.gameObject, "Label_Name[" + n + "]").AddComponent<UILabel>();
+			row.Label_SP_INDEX_VALUE = Child(row.gameObject, "Label_SP_INDEX_VALUE[" + n + "]").AddComponent<UILabel>();
+			row.Ob_Skin = new GameObject[6];
+			for (int i = 0; i < row.Ob_Skin.Length; i++)
+			{
+				SkinCollect_Icon icon = Child(row.gameObject, "SkinCollect_Icon").AddComponent<SkinCollect_Icon>();
+				icon.Ob_Active = Child(icon.gameObject, "Ob_Active");
+				icon.Label_No = Child(icon.Ob_Active, "Label_No").AddComponent<UILabel>();
+				row.Ob_Skin[i] = icon.gameObject;
+			}
+		}
 	}
 
 	static GameObject Child(GameObject parent, string name)

@@ -854,6 +854,12 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		SetUI();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
+	public void Select_UI_SKIN(int numb_)
+	{
+		State_UI_SKIN = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	public void Select_UI_SKIN_1_Skin(int numb_)
 	{
 		State_UI_SKIN_1_Skin = numb_;
