@@ -141,6 +141,8 @@ public class Shop_Script : MonoBehaviour {
 
 		string key_ = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 		Prime31.GoogleIAB.init (key_);
+		Prime31.GoogleIABManager.purchaseSucceededEvent += purchaseSucceededEvent;
+		Prime31.GoogleIABManager.purchaseFailedEvent += purchaseFailedEvent;
 
 		string[] productIds = {
 			
@@ -159,10 +161,18 @@ public class Shop_Script : MonoBehaviour {
 			"com.cymelix.gso.pk9",
 
 		};
+		Product_Ids = productIds;
 
 
 			Prime31.GoogleIAB.queryInventory(productIds);
 
+	}
+
+	private string[] Product_Ids;
+
+	void OnDestroy(){
+		Prime31.GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		Prime31.GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
 	}
 
 
@@ -371,6 +381,14 @@ public class Shop_Script : MonoBehaviour {
 	}
 
 
+
+	//Purchase Result: paid -> BuySuccess (pack index), refused -> FakeInApp
+	void purchaseSucceededEvent(Prime31.GooglePurchase purchase_){
+		BuySuccess (System.Array.IndexOf (Product_Ids, purchase_.productId));
+	}
+	void purchaseFailedEvent(string error_, int response_){
+		FakeInApp ();
+	}
 
 	void FakeInApp(){
 

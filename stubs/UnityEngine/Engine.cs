@@ -51,6 +51,7 @@ namespace UnityEngine
 			Random.Seed(seed);
 			PlayerPrefs.Reload();
 			Prime31.PlayGameServices.SignOut();
+			Prime31.GoogleIABManager.Reset();
 			IgaworksUnityAOS.IgaworksUnityPluginAOS.Reset();
 		}
 
