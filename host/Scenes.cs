@@ -72,6 +72,10 @@ public static class Scenes
 		urls.URL_NAVER = "https://example.com/cafe";
 		urls.URL_MOREGAMES = "https://example.com/games";
 		Add<FullAD_Ingame>("FullAD_Ingame");
+		Add<Admob_Full>("Admob_Full");
+		Add<Admob_Main>("Admob_Main");
+		Add<Admob_Video>("Admob_Video");	// after FullAD_Ingame: its Awake reads that one's ids
+		Add<Adpopcon_Listener>("Adpopcon_Listener").SENDGETGOLDOB = Add<Adpopcon_Script>("Adpopcon_Script").gameObject;
 		Add<Lobby_UI_Script>("Lobby_UI_Script");
 		Game_Option option = Add<Game_Option>("Game_Option");
 		option.Sprite_Fps = new UISprite[2];

@@ -1,5 +1,6 @@
 // Stand-in for the Igaworks (Adpopcorn offerwall) plug-in, an ad service: the offerwall opens and
-// closes at once, and hands back only the rewards queued with QueueReward (by a test or the host).
+// closes at once (printed), and hands out nothing by itself: only the rewards a test queued with
+// QueueReward, until the game confirms each with didGiveRewardItem.
 using System.Collections.Generic;
 
 namespace IgaworksUnityAOS
@@ -17,7 +18,7 @@ namespace IgaworksUnityAOS
 		static readonly List<string[]> pending = new List<string[]>();
 		internal static void Reset() { pending.Clear(); OnClosedOfferwallPage = null; OnGetRewardInfo = null; OnDidGiveRewardItemRequestResult = null; }
 
-		/// <summary>A reward the offerwall will hand back: campaign key, name, quantity, cv, reward key.</summary>
+		/// <summary>For a test: a reward the offerwall will hand back (campaign key, name, quantity, reward key).</summary>
 		public static void QueueReward(string campaignkey, string campaignname, int quantity, string rewardkey)
 		{
 			pending.Add(new[] { campaignkey, campaignname, quantity.ToString(), "cv-" + rewardkey, rewardkey });
@@ -37,6 +38,7 @@ namespace IgaworksUnityAOS
 
 			public static void openOfferwall()
 			{
+				System.Console.WriteLine("[offerwall] opened and closed");
 				if (OnClosedOfferwallPage != null) OnClosedOfferwallPage();
 			}
 

@@ -1,6 +1,8 @@
 // Stand-ins for Prime31's Google billing and AdMob plug-ins. Billing answers unpaid: each purchase
 // request is printed and refused through purchaseFailedEvent; only a test's own call (PayNext) lets the
-// next one through, as purchaseSucceededEvent. AdMob has an ad ready at once and shows it to the end.
+// next one through, as purchaseSucceededEvent. AdMob has an interstitial always ready; a rewarded video
+// is ready as soon as it is requested, plays to the end, rewards through rewardBasedAdRewardedUserEvent
+// and is then used up. Each ad shown and each banner change is printed.
 using System;
 
 namespace Prime31
@@ -44,17 +46,39 @@ namespace Prime31
 		}
 	}
 
+	/// <summary>The reward of a rewarded video that played to the end: its type and amount.</summary>
+	public static class AdMobAndroidManager
+	{
+		public static event Action<string, float> rewardBasedAdRewardedUserEvent;
+
+		internal static void Reset() { rewardBasedAdRewardedUserEvent = null; AdMobAndroid.videoLoaded = false; }
+
+		internal static void Rewarded() { if (rewardBasedAdRewardedUserEvent != null) rewardBasedAdRewardedUserEvent("reward", 1); }
+	}
+
 	public static class AdMobAndroid
 	{
+		internal static bool videoLoaded;
+
 		public static bool isInterstitialReady() { return true; }
 		public static void requestInterstitial(string adUnitId) { }
 		public static void displayInterstitial() { Console.WriteLine("[ad] interstitial shown"); }
-		public static void createBanner(string adUnitId, AdMobAndroidAd type, AdMobAdPlacement placement) { }
-		public static void hideBanner(bool shouldHide) { }
-		public static void destroyBanner() { }
-		public static bool isRewardBasedAdReady() { return true; }
-		public static void requestRewardBasedAd(string adUnitId) { }
-		public static void showRewardBasedAd() { Console.WriteLine("[ad] video shown"); }
+		public static void createBanner(string adUnitId, AdMobAndroidAd type, AdMobAdPlacement placement) { Console.WriteLine("[ad] banner at " + placement); }
+		public static void hideBanner(bool shouldHide) { Console.WriteLine(shouldHide ? "[ad] banner hidden" : "[ad] banner shown"); }
+		public static void destroyBanner() { Console.WriteLine("[ad] banner removed"); }
+		public static bool isRewardBasedAdReady() { return videoLoaded; }
+		public static void requestRewardBasedAd(string adUnitId)
+		{
+			Console.WriteLine("[ad] video requested");
+			videoLoaded = true;
+		}
+		public static void showRewardBasedAd()
+		{
+			if (!videoLoaded) return;
+			videoLoaded = false;
+			Console.WriteLine("[ad] video shown to the end");
+			AdMobAndroidManager.Rewarded();
+		}
 	}
 }
 

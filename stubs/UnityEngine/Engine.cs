@@ -52,6 +52,7 @@ namespace UnityEngine
 			PlayerPrefs.Reload();
 			Prime31.PlayGameServices.SignOut();
 			Prime31.GoogleIABManager.Reset();
+			Prime31.AdMobAndroidManager.Reset();
 			IgaworksUnityAOS.IgaworksUnityPluginAOS.Reset();
 		}
 
