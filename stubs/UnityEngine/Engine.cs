@@ -51,6 +51,8 @@ namespace UnityEngine
 			Random.Seed(seed);
 			PlayerPrefs.Reload();
 			Prime31.PlayGameServices.SignOut();
+			Prime31.GoogleIABManager.Reset();
+			Prime31.AdMobAndroidManager.Reset();
 			IgaworksUnityAOS.IgaworksUnityPluginAOS.Reset();
 		}
 
