@@ -61,6 +61,7 @@ public static class Scenes
 		shop.BTN_ONEBUY = new GameObject[13];
 		shop.BTN_ONEBUY_BUYED = new GameObject[13];
 		shop.GOAL_LV = new[] { 5, 10, 15, 20, 25 };
+		shop.Free_Chest_Ob = Chest();
 		Managers();
 		Items();
 		Add<Unlock_Lv_Manager>("Unlock_Lv_Manager");
@@ -254,6 +255,17 @@ public static class Scenes
 		tank.Tank_Ob_Bot = new GameObject[4];
 		tank.Pos_Attack = At("Pos_Attack", -8, 1.5f);	// its bullets fly right along the line
 		return tank;
+	}
+
+	/// <summary>The free chest on the board, right of where board monsters land: tapped (tag "Chest") it
+	/// pays its drop, and the shop hides it for its cooldown.</summary>
+	static GameObject Chest()
+	{
+		Free_Chest chest = Add<Free_Chest>("Free_Chest");
+		chest.tag = "Chest";
+		chest.gameObject.AddComponent<BoxCollider2D>();
+		chest.transform.position = new Vector3(8, -9, 0);
+		return chest.gameObject;
 	}
 
 	/// <summary>Blank effect prefabs (nothing of them but their look).</summary>
