@@ -619,8 +619,7 @@ public void Open_Quest_Level()
     SetUI();
 }
 /// <summary>
-/// Opens the UI page a tutorial number refers to. Case 4 does nothing. Case 15 sets the quest state
-/// without calling SetUI, so the screen updates only on the next redraw.
+/// Opens the UI page a tutorial number refers to. Case 4 does nothing.
 /// </summary>
 public void ViewTutorial_Set(int numb_)
 {
@@ -716,6 +715,7 @@ public void ViewTutorial_Set(int numb_)
         State_UI = 5;
         State_UI_QUEST = 0;
         State_UI_QUEST_1_MIDDLE = 0;
+        SetUI();
         break;
     }
 }
