@@ -1,11 +1,10 @@
 // Stand-ins for Unity's bridge to Android's Java classes. There is no Java machine here: the objects
-// only keep their class name, and a static field read gives nothing.
+// hold nothing, and a static field read gives nothing.
 namespace UnityEngine
 {
 	public class AndroidJavaObject
 	{
-		public readonly string className;
-		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+		public AndroidJavaObject(string className, params object[] args) { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -1,5 +1,5 @@
 // Stand-ins for Unity's animation, sprite, text and sound components and their assets: they keep the
-// state the game sets (trigger, clip, colour, text, sound); nothing is drawn or played.
+// state the game sets (clip, colour, text, sound); nothing is drawn or played.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -12,9 +12,7 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public RuntimeAnimatorController runtimeAnimatorController;
-		/// <summary>The last trigger set (what the animation would now play).</summary>
-		public string LastTrigger { get; private set; }
-		public void SetTrigger(string name) { LastTrigger = name; }
+		public void SetTrigger(string name) { }
 	}
 
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
@@ -27,7 +25,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
-		public string Playing { get; private set; }
 		public AnimationState this[string name]
 		{
 			get
@@ -36,8 +33,8 @@ namespace UnityEngine
 				return states[name];
 			}
 		}
-		public bool Play() { Playing = "default"; return true; }
-		public bool Play(string animation, PlayMode mode) { Playing = animation; return true; }
+		public bool Play() { return true; }
+		public bool Play(string animation, PlayMode mode) { return true; }
 	}
 
 	public class SpriteRenderer : Component

@@ -43,10 +43,9 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size = new Vector2(1f, 1f);
-		public Vector2 offset;
-		internal override Vector2 Center { get { Vector2 p = transform.position; return new Vector2(p.x + offset.x * Scale.x, p.y + offset.y * Scale.y); } }
-		internal override Vector2 Half { get { return new Vector2(size.x * 0.5f * Scale.x, size.y * 0.5f * Scale.y); } }
+		/// <summary>A unit box around the transform, scaled with it (no scene sets a size or offset).</summary>
+		internal override Vector2 Center { get { return transform.position; } }
+		internal override Vector2 Half { get { return new Vector2(0.5f * Scale.x, 0.5f * Scale.y); } }
 	}
 
 	public class CircleCollider2D : Collider2D
