@@ -58,7 +58,7 @@ public class AdventureTests : GameTest
 	}
 
 	/// <summary>The reward screen shows what the battle rolled and PlayerData_Save_Adv adds it, spends the
-	/// ticket, raises the best clear and reports it (the unedited scene's board IDs are blank).</summary>
+	/// ticket, raises the best clear and reports it on the mode's board.</summary>
 	[Theory]
 	[InlineData("togo_explore 1", 0, 1)]
 	[InlineData("togo_golem 1", 1, 1)]
@@ -85,7 +85,7 @@ public class AdventureTests : GameTest
 		Assert.Equal(new[] { 1, 1, 1, 1 }.Select((n, i) => i == mode ? 0 : n), save.Ticket);
 		Assert.Equal(mode == 4 ? 0 : 1, save.Ticket_Tower);
 		Assert.Equal(stage, mode == 4 ? save.Max_Tower[0] : save.Max_Mode_Clear[mode]);
-		Assert.Equal(new[] { "score  " + stage }, PlayGameServices.Reported);
+		Assert.Equal(new[] { "score " + (mode == 4 ? "tower " : "mode" + mode + " ") + stage }, PlayGameServices.Reported);
 		Assert.Equal(0, Engine.Errors);
 	}
 
