@@ -269,6 +269,12 @@ public class Game_Option : MonoBehaviour {
 			Sprite_OnOff_DamageText.spriteName = "BTN_OFF";
 			}
 		
+		if ( PlayerPrefs.GetInt("ADS_BANNER") == 0 ) {
+			Sprite_Banner.spriteName = "BTN_ON";
+			} else {
+			Sprite_Banner.spriteName = "BTN_OFF";
+			}
+		
 		if ( PlayerPrefs.GetInt("effect2d_on") == 0 ) {
 			Sprite_OnOff_Effect2d.spriteName = "BTN_ON";
 			} else {

@@ -50,7 +50,7 @@ public class OptionTests : GameTest
 			"Btn_Notattack normalattack Sprite_OnOff_NormalMM_Attack", "Btn_Bone option_bone Sprite_OnOff_Bone", "Btn_Weather option_weather OB_WEATHER",
 			"Btn_TT Trainer_Text Sprite_Trainer_Text", "Btn_DT texton1 Sprite_OnOff_DamageText", "Btn_Effect2d effect2d_on Sprite_OnOff_Effect2d",
 			"Btn_TamingFast option_fast Sprite_OnOff_TamingFast", "BTN_SK_AUTO AUTOSKILL Sprite_AutoSkill", "Btn_AutoHatch auto_hatch Auto_Hatch_OFF",
-			"Btn_AutoMerge auto_merge Auto_Merge_OFF", "toadsbanner ADS_BANNER Label_Banner",	// no banner state shows
+			"Btn_AutoMerge auto_merge Auto_Merge_OFF", "toadsbanner ADS_BANNER Sprite_Banner",
 		};
 		foreach (string[] t in toggles.Select(line => line.Split(' ')))
 		{
