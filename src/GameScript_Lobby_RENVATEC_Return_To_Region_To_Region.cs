@@ -205,7 +205,7 @@ private void Delete_Rune(int type_, int inven_numb_)
 /// Delete_Rune name case by case: the monsters' slots (Mergemon_Rune_Equiped_*) when equiped_, else
 /// the inventory (Inven_Rune_*).
 /// </summary>
-private void Get_Rune_Arrays(int type_, bool equiped_, out int[] index_, out int[] lv_, out bool[] locked_)
+public void Get_Rune_Arrays(int type_, bool equiped_, out int[] index_, out int[] lv_, out bool[] locked_)
 {
     DataManager.GameData data_ = Singleton<DataManager>.Instance.gameData;
     if(equiped_)
