@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using IgaworksUnityAOS;
 using UnityEngine;
 using Xunit;
@@ -8,16 +7,6 @@ using Xunit;
 /// AdMob, and the offerwall's rewards paid through Adpopcon_Script.</summary>
 public class AdsTests : GameTest
 {
-	/// <summary>What the ad services print while the commands run.</summary>
-	static string Printed(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { foreach (string c in commands) Do(c); }
-		finally { Console.SetOut(console); }
-		return printed.ToString();
-	}
 
 	static string Lobby()
 	{

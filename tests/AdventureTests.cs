@@ -26,12 +26,6 @@ public class AdventureTests : GameTest
 		Do("wait 2.5");
 	}
 
-	static void WaitFor(Func<bool> done, float seconds)
-	{
-		for (float t = 0; t < seconds && !done(); t += 0.5f) Do("wait 0.5");
-		Assert.True(done());
-	}
-
 	static bool Made(string name) { return Engine.All().Any(go => go.name == name + "(Clone)"); }
 
 	static string RedText { get { return Engine.All().Where(go => go.name == "Label_TextUP(Clone)").Select(go => go.GetComponent<UILabel>().text).LastOrDefault(); } }
@@ -70,7 +64,7 @@ public class AdventureTests : GameTest
 		Do("wait 2.5");
 		Do("Game_Option toleader");
 		Go(tap, 1.3f);
-		WaitFor(() => Adv.State_UI >= 9, 30);
+		WaitFor(() => Adv.State_UI >= 9, 30, 0.5f);
 		Assert.Equal(mode == 0, Adv.UI_TAMING_CHECK.activeSelf);
 		if (mode == 0) Do("GameScript_Adv_RENVATEC togiveup_taming");
 		Do("wait 0.1");
@@ -94,7 +88,7 @@ public class AdventureTests : GameTest
 	{
 		Go("togo_explore 30");
 		string before = JsonWriter.Serialize(Saved);
-		WaitFor(() => Adv.UI_OVER.activeSelf, 40);
+		WaitFor(() => Adv.UI_OVER.activeSelf, 40, 0.5f);
 		Assert.Equal(before, JsonWriter.Serialize(Saved));
 		Assert.Equal(0, Engine.Errors);
 	}
@@ -106,7 +100,7 @@ public class AdventureTests : GameTest
 	{
 		StartWith(Strong);
 		Go("togo_explore 1");
-		WaitFor(() => Battle.InBattle, 8);
+		WaitFor(() => Battle.InBattle, 8, 0.5f);
 		Do("GameScript_Adv_RENVATEC topause");
 		Assert.True(Adv.UI_PAUSE.activeSelf);
 		Transform mon = Battle.INS_OB_IN_PLAYERMM_RARE[0].transform;
@@ -136,7 +130,7 @@ public class AdventureTests : GameTest
 	static void Taming(float lobby, int index)
 	{
 		Go("togo_explore 1", lobby);
-		WaitFor(() => Adv.UI_TAMING_CHECK.activeSelf, 30);
+		WaitFor(() => Adv.UI_TAMING_CHECK.activeSelf, 30, 0.5f);
 		Assert.StartsWith("(No." + index + ") ", Battle.Label_Taming_MM_No.text);
 		Do("GameScript_Adv_RENVATEC togo_taming");
 		Assert.True(Adv.UI_TAMING_ING.activeSelf);
@@ -201,10 +195,10 @@ public class AdventureTests : GameTest
 		Assert.True(Adv.BTN_AUTOSKILL.activeSelf);
 		Do("GameScript_Adv_RENVATEC BTN_SK_AUTO");
 		Assert.Equal(new object[] { 1, Color.green }, new object[] { PlayerPrefs.GetInt("AUTOSKILL"), Adv.Sprite_AutoSkill.color });
-		WaitFor(() => Battle.InBattle, 8);
+		WaitFor(() => Battle.InBattle, 8, 0.5f);
 		Do("GameScript_Adv_Battle to_mm_skill 0");
 		Assert.False(Made("UI_Effect[0]"));
-		WaitFor(() => Made("Tank_Bullet"), 10);
+		WaitFor(() => Made("Tank_Bullet"), 10, 0.5f);
 		for (int i = 0; i < 400 && !Battle.SKILL_ON_MM_RARE[0].activeSelf; i++) Engine.Frame();
 		Do("GameScript_Adv_Battle to_mm_skill 0");
 		Assert.True(Made("UI_Effect[0]"));

@@ -21,18 +21,10 @@ public class BattleTests : GameTest
 	/// <summary>No team: the stage's enemies stay where they came out, for a rule to be tried on them.</summary>
 	static void NoTeam(DataManager.GameData save) { save.Index_MM_Rare[0] = 0; }
 
-	static void WaitFor(Func<bool> done, float seconds)
-	{
-		for (float t = 0; t < seconds && !done(); t += 0.1f) Do("wait 0.1");
-		Assert.True(done());
-	}
-
 	static T[] All<T>() where T : Component
 	{
 		return Engine.All().Select(go => go.GetComponent<T>()).Where(c => c != null).ToArray();
 	}
-
-	static string Message { get { UILabel label = EffectManager.instance.Label_Message; return label.gameObject.activeSelf ? label.text : ""; } }
 
 	[Fact]
 	public void ClearingAStageShowsClearGoesToTheNextStageAndPaysTheKills()

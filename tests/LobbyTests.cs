@@ -5,7 +5,6 @@ using Xunit;
 
 public class LobbyTests : GameTest
 {
-	static string[] Screen() { return Do("show").Split(Environment.NewLine); }
 
 	[Fact]
 	public void StartOpensTheLobbyOnTheSaveWithTheStarterMonsterInBattle()
@@ -85,10 +84,6 @@ public class LobbyTests : GameTest
 /// <summary>The quest screen's rows: their reward buttons claim through Quest_Script.</summary>
 public class QuestTests : GameTest
 {
-	static T Row<T>(Func<T, bool> which) where T : Component
-	{
-		return Engine.All().Select(go => go.GetComponent<T>()).First(row => row != null && which(row));
-	}
 
 	[Fact]
 	public void ARepeatQuestPaysOnceWhenItsGoalIsMetAndALevelRewardOnlyWhenReached()

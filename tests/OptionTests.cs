@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Prime31;
 using UnityEngine;
@@ -13,25 +12,6 @@ public class OptionTests : GameTest
 	static GameScript_Lobby_RENVATEC Lobby { get { return GameScript_Lobby_RENVATEC.instance; } }
 
 	static void Open(Action<DataManager.GameData> change) { StartWith(change); Do("wait 3"); }
-
-	/// <summary>Types the commands and returns what the game printed (Play Games screens, opened links).</summary>
-	static string Printed(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter printed = new StringWriter();
-		Console.SetOut(printed);
-		try { foreach (string c in commands) Do(c); }
-		finally { Console.SetOut(console); }
-		return printed.ToString();
-	}
-
-	static string Message { get { UILabel label = EffectManager.instance.Label_Message; return label.gameObject.activeSelf ? label.text : ""; } }
-
-	static void WaitFor(Func<bool> done, float seconds)
-	{
-		for (float t = 0; t < seconds && !done(); t += 0.1f) Do("wait 0.1");
-		Assert.True(done());
-	}
 
 	/// <summary>What the option screen shows in one of its fields: a sprite's name and colour, a marker's state.</summary>
 	static string Shown(string field)

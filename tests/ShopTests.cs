@@ -15,8 +15,6 @@ public class ShopTests : GameTest
 		Do("wait 3");
 	}
 
-	static string Message { get { return Find<EffectManager>().Label_Message.text; } }
-
 	static int Skins(DataManager.GameData d) { return d.Trainer_Bool.Count(b => b) + d.Trainer_Have.Sum(); }
 
 	[Fact]

@@ -7,7 +7,6 @@ using Xunit;
 public class SkinTests : GameTest
 {
 	static GameScript_Lobby_RENVATEC Lobby { get { return GameScript_Lobby_RENVATEC.instance; } }
-	static string[] Screen() { return Do("show").Split(Environment.NewLine); }
 	static int Star(int skin) { return DataTableManager.Instance.refSkin[skin].B_STAR; }
 
 	/// <summary>Starts on the starter save with the given changes, on the skin screen.</summary>

@@ -8,19 +8,12 @@ public class WarehouseTests : GameTest
 {
 	static GameScript_Lobby_RENVATEC Lobby { get { return GameScript_Lobby_RENVATEC.instance; } }
 
-	static string[] Screen() { return Do("show").Split(Environment.NewLine); }
-
 	static int[] Board() { return Lobby.OB_MM_Normal_Merge.Where(m => m != null).Select(m => m.GetComponent<M_Merge>().Tier).ToArray(); }
 
 	static void Merge(int from, int onto)
 	{
 		Vector3 a = Lobby.OB_MM_Normal_Merge[from].transform.position, b = Lobby.OB_MM_Normal_Merge[onto].transform.position;
 		Do(FormattableString.Invariant($"drag {a.x} {a.y} {b.x} {b.y}"));
-	}
-
-	static T Row<T>(Func<T, bool> which) where T : Component
-	{
-		return Engine.All().Select(go => go.GetComponent<T>()).First(row => row != null && which(row));
 	}
 
 	[Fact]
