@@ -37,16 +37,13 @@ public class UnityAds_RENVATEC : MonoBehaviour {
 		Prime31.AdMobAndroidManager.rewardBasedAdRewardedUserEvent -= Admob_Rewarded;
 	}
 
+	/// <summary>Show_Video_Ads shows AdMob's video, or with none loaded asks for one; true when it showed.</summary>
 	bool Show_Admob(int index_)
 	{
-		if (!Prime31.AdMobAndroid.isRewardBasedAdReady())
-		{
-			Admob_Video.instance.Requset_Video_Ads();
-			return false;
-		}
+		bool ready_ = Prime31.AdMobAndroid.isRewardBasedAdReady();
 		Admob_Index = index_;
 		Admob_Video.instance.Show_Video_Ads();
-		return true;
+		return ready_;
 	}
 
 	void Admob_Rewarded(string type_, float amount_)
