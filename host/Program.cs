@@ -115,6 +115,8 @@ public static class Program
 	static void Tap(string[] w, TextWriter output)
 	{
 		if (w.Length < 2) { output.WriteLine("unknown command: " + w[0]); return; }
+		// Billing's answer to a paid purchase, not a button: only a payment may call it.
+		if (w[1] == "BuySuccess") { output.WriteLine("BuySuccess is billing's answer to a paid purchase, not a tap"); return; }
 		Type type = typeof(DataManager).Assembly.GetType(w[0]) ?? typeof(Engine).Assembly.GetType(w[0]);
 		Component target = type == null ? null : Engine.All().Select(go => go.GetComponent(type)).FirstOrDefault(c => c != null);
 		if (target == null) { output.WriteLine("no " + w[0] + " in the scene"); return; }

@@ -23,6 +23,7 @@ public class ShopTests : GameTest
 		Lobby(d => { });
 		Application.LoadLevel("Gameplay");	// a lobby loaded again hears each result once
 		Do("wait 1");
+		Assert.Contains("not a tap", Do("Shop_Script BuySuccess 7"));
 		Do("Shop_Script purchase_inapp 0");
 		Assert.Equal("ERROR 707", Message);
 		Assert.Equal(0, Saved.Gem + Saved.INAPP.Sum());
