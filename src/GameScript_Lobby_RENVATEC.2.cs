@@ -776,6 +776,12 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		SetUI();
 		EffectManager_Click.instance.AudioPlay_Click(0);
 	}
+	public void select_mergemon_top(int numb_)
+	{
+		State_Mergemon_T_Top = numb_;
+		SetUI();
+		EffectManager_Click.instance.AudioPlay_Click(0);
+	}
 	public void Select_Mergemon_Book(int numb_)
 	{
 		Selected_Mergemon_Book_Index = numb_;

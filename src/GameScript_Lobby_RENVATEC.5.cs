@@ -677,7 +677,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
     {
         // Switches to top tab 2 and re-runs the plus panel's enable handlers so it redraws for the
         // current selection.
-        State_Mergemon_T_Top = 2; SetUI(); EffectManager_Click.instance.AudioPlay_Click(0);
+        select_mergemon_top(2);
         OnOff_UI_Plus();
     }
 
