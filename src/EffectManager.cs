@@ -2,10 +2,11 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// 로비의 알림과 효과음. SystemMessage* 는 Label_Message 에 글을 띄우고 Time_Message 초 뒤에 숨긴다.
-/// 튜토리얼 창(Sprite_Tuto)과 레벨업 창(Label_Lvup)은 눌러서 닫을 때까지 떠 있고, 닫으면 로비가
-/// 그 튜토리얼의 화면(ViewTutorial_Set)이나 새 레벨에서 열린 것(Open_New_Lv)을 연다.
-/// 효과음은 effectoff 가 0 일 때만 낸다.
+/// The lobby's notices and sound effects. SystemMessage* shows text in Label_Message and hides it after
+/// Time_Message seconds. The tutorial window (Sprite_Tuto) and the level-up window (Label_Lvup) stay until
+/// tapped closed; on closing, the lobby opens that tutorial's screen (ViewTutorial_Set) or what each level
+/// reached since the window opened unlocks (Open_New_Lv), in order.
+/// Sound effects play only when effectoff is 0.
 /// </summary>
 public class EffectManager : MonoBehaviour {
 
@@ -25,6 +26,7 @@ public class EffectManager : MonoBehaviour {
 
 	private int Message_Numb;
 	private int Tuto_Numb;
+	private int Lvup_First;	// 창이 열린 뒤 처음 오른 레벨
 	private int Lvup_Lv;
 
 	void Awake()
@@ -110,10 +112,11 @@ public class EffectManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// GetExp 는 LV 를 올리기 전에 부르므로 새 레벨은 lv_ + 1 이다. 그 레벨에서 열리는 것도 함께 적는다.
+	/// GetExp calls this before raising LV, so the new level is lv_ + 1. What that level unlocks is written with it.
 	/// </summary>
 	public void SystemMessage_Lvup(int lv_)
 	{
+		if (!Label_Lvup.gameObject.activeSelf) Lvup_First = lv_ + 1;
 		Lvup_Lv = lv_ + 1;
 		string[] unlock_ = Unlock_Lv_Manager.instance.Get_Unlock_String_By_Level(Lvup_Lv);
 		Label_Lvup.text = ("LEVEL UP  Lv." + Lvup_Lv + "  " + unlock_[0] + " " + unlock_[1] + " " + unlock_[2]).Trim();
@@ -125,7 +128,7 @@ public class EffectManager : MonoBehaviour {
 		if (!Label_Lvup.gameObject.activeSelf) return;
 		Label_Lvup.gameObject.SetActive(false);
 		EffectManager_Click.instance.AudioPlay_Click(0);
-		GameScript_Lobby_RENVATEC.instance.Open_New_Lv(Lvup_Lv);
+		for (int lv_ = Lvup_First; lv_ <= Lvup_Lv; lv_++) GameScript_Lobby_RENVATEC.instance.Open_New_Lv(lv_);
 	}
 
 	string Skin_Name(int skin_index_)

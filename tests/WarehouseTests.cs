@@ -107,6 +107,20 @@ public class WarehouseTests : GameTest
 	}
 
 	[Fact]
+	public void TwoLevelUpsBeforeOneCloseOpenBothLevelsUnlocks()
+	{
+		StartWith(d => d.playerLevel = 4);
+		Do("wait 3");
+		Do("GameScript_Lobby_RENVATEC totest_lvup");
+		Do("GameScript_Lobby_RENVATEC totest_lvup");
+		Assert.Equal(6, Saved.playerLevel);
+		Assert.False(Game_Option.instance.BTNS_Auto_Make.activeSelf);
+		Do("EffectManager Close_Lvup");
+		Assert.True(Game_Option.instance.BTNS_Auto_Make.activeSelf);	// level 5's auto-make
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	[Fact]
 	public void AtLevelZeroTheFingerHintsPointToHatchThenMergeThenGo()
 	{
 		Do("wait 3");
