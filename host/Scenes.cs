@@ -144,7 +144,8 @@ public static class Scenes
 	}
 
 	/// <summary>The quest screen (State_UI 5): the repeat quests 1..9, and in its two tabs the level
-	/// rewards (the levels Get_Quest_Level_Item gives for) and the discovery rewards of tiers 1..11;
+	/// rewards (the levels Get_Quest_Level_Item gives for) and the discovery rewards of tiers 2..11 (tier 1's
+	/// Get_Quest_Merge_Item is 0, no monster);
 	/// each row's reward button claims it through Quest_Script.</summary>
 	static void Quests(GameScript_Lobby_RENVATEC lobby, GameObject screen)
 	{
@@ -156,7 +157,7 @@ public static class Scenes
 		for (int n = 1; n <= 9; n++) Row<Btn_Quest>(repeat, "Numb", n, "Btn_Reward", 0);
 		foreach (int lv in new[] { 6, 7, 10, 15, 20, 25, 30, 35, 40, 45, 50, 55, 60, 65, 70, 75, 80, 85, 90, 95 })
 			Row<Btn_Quest_Level>(levels, "Level_This", lv, "Reward_Yet", 1);
-		for (int i = 1; i <= 11; i++) Row<Btn_Quest_Merge>(found, "Index_This", i, "Reward_Yet", 2);
+		for (int i = 2; i <= 11; i++) Row<Btn_Quest_Merge>(found, "Index_This", i, "Reward_Yet", 2);
 	}
 
 	/// <summary>The skin collection beside its bonuses: a row for each set of SkinCollect.csv shows its
