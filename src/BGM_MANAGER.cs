@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 배경음. 1 로비, 2 전투, 그 밖은 스테이지의 STAGE_BGM. bgmoff 가 0 일 때만 튼다.
+/// Background music: 1 lobby, 2 battle, else the stage's STAGE_BGM. It plays only when bgmoff is 0.
 /// </summary>
 public class BGM_MANAGER : MonoBehaviour {
 

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// 퀘스트 줄의 보상 버튼. 줄(Btn_Quest, Btn_Quest_Level, Btn_Quest_Merge)이 GetNumb_ 로 번호를 넘기고,
-/// 누르면(toget_reward) Quest_Script 가 그 보상을 준다. Quest_Kind 는 버튼이 놓인 줄의 종류다.
+/// A quest row's reward button. Its row (Btn_Quest, Btn_Quest_Level, Btn_Quest_Merge) passes the number
+/// through GetNumb_, and a tap (toget_reward) has Quest_Script pay that reward. Quest_Kind is the kind of
+/// row the button sits in.
 /// </summary>
 public class Btn_Quest_Reward : MonoBehaviour {
 

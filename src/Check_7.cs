@@ -2,9 +2,9 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// 7일 출석. 첫 날(0)은 바로 받을 수 있고, 처음 받은 때(Saved_7_Day_Time_long)부터 하루가 지날 때마다
-/// 다음 날(Now_Day)이 열린다. 열린 날은 한 번만 받고(Get_Reward_7_Day), 보상과 저장은 Shop_Script.Get_Day_7 이 한다.
-/// 창이 켜져 있는 동안 1초마다 다시 그린다.
+/// The 7-day check-in. The first day (0) can be claimed at once; each day that passes since the first claim
+/// (Saved_7_Day_Time_long) opens the next day (Now_Day). An open day is claimed once (Get_Reward_7_Day);
+/// Shop_Script.Get_Day_7 pays and saves. While the window is on it redraws every second.
 /// </summary>
 public class Check_7 : MonoBehaviour {
 

@@ -5,8 +5,9 @@ using System.Globalization;
 using System.Reflection;
 
 /// <summary>
-/// 게임 표. Resources 의 CSV (첫 줄 = 열 이름, 첫 열 INDEX = 번호) 를 번호별 행으로 읽어 씬이 바뀌어도 들고 있다.
-/// 글(Language) 은 한 열이 모든 Language 값에 쓰인다.
+/// The game's tables. Reads each CSV in Resources (first line = column names, first column INDEX = number)
+/// into rows by number, and keeps them when the scene changes.
+/// Texts (Language): one column serves every Language value.
 /// </summary>
 public class DataTableManager : Singleton<DataTableManager> {
 

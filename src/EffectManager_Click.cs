@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 버튼 클릭 소리. effectoff 가 0 일 때만 소리를 낸다.
+/// The button click sound. It plays only when effectoff is 0.
 /// </summary>
 public class EffectManager_Click : MonoBehaviour {
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 게임 화면의 이펙트 프리팹 모음.
+/// The game screen's effect prefabs.
 /// </summary>
 public class EffectManager_Game : MonoBehaviour {
 

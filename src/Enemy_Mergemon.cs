@@ -2,7 +2,7 @@ using System.Collections;
 using UnityEngine;
 
 /// <summary>
-/// 적 머지몬: the other side of the battle, on the ItemManager.OB_ENEMY_MERGEMON / OB_BOSS_* prefabs
+/// The enemy merge monster: the other side of the battle, on the ItemManager.OB_ENEMY_MERGEMON / OB_BOSS_* prefabs
 /// (tag "ENEMYMM"). Like Player_Mergemon it seeks the nearest "PLAYERMM", walks to it and fires its
 /// Bim_Trigger_Enemy shot; one of index 12 and above also fires its SKILL shot when its timer fills.
 /// Its stats are its refMergemon row at the battle's LV_MM (a boss: LV_BOSS_MM), and its Hp is kept in

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 언어별 글꼴. PlayerPrefs "Language" 값(0~9)이 번호다.
+/// The font of each language. PlayerPrefs "Language" (0..9) is its number.
 /// </summary>
 public class FontManager : Singleton<FontManager> {
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 프레임 설정. PlayerPrefs "fps" 가 Frame_Rate 의 번호다.
+/// The frame setting. PlayerPrefs "fps" is the index into Frame_Rate.
 /// </summary>
 public class FrameManager : MonoBehaviour {
 

@@ -1,10 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// 로비 판 위의 무료 상자 (Shop_Script.Free_Chest_Ob, 태그 "Chest", 콜라이더). 로비가 누른 것을 Click_Chest 로 보낸다.
-/// 상자 종류는 Get_Chest_Type, 양은 Get_Drop_Chest 의 [0] x Random.Range([1], [2]) 이다 (기본값 {1,1,2} 은 1 개).
-/// 종류 0 골드, 1 보석, 2 루비, 3 크리스탈(3). 받은 뒤 Shop_Script.Clicked_Chest 가 저장하고 상자를 120초 끈다.
-/// 시간이 끝나면 Check_Time_Btn 이 상자를 다시 켠다. ResetOb 는 받지 않는다: 되돌릴 모습이 없다.
+/// The free chest on the lobby board (Shop_Script.Free_Chest_Ob, tag "Chest", a collider). The lobby sends a
+/// tap on it to Click_Chest. The chest type is Get_Chest_Type, the amount Get_Drop_Chest's
+/// [0] x Random.Range([1], [2]) (the default {1,1,2} is 1). Type 0 gold, 1 gems, 2 ruby, 3 crystal (3).
+/// After paying, Shop_Script.Clicked_Chest saves and turns the chest off for 120 seconds; when the time is
+/// up Check_Time_Btn turns it on again. It takes no ResetOb: it has no look to reset.
 /// </summary>
 public class Free_Chest : MonoBehaviour {
 

@@ -1,11 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// 새 머지몬 창 (EffectManager.OB_GET_Mergemon, _With_Egg, _With_Evol 프리팹).
-/// GetMergemonData({몬스터 번호, 등급}) 으로 그림, 이름, 별을 띄운다. set_new 는 처음 가진 몬스터,
-/// set_new_t 는 판에 처음 나온 단계에 "NEW" 표시를 켠다.
-/// 누르면(DesThis) 닫히고, 닫을 때 set_open_first_quest 면 로비의 First_Hatch_7tier(),
-/// set_open_tap_quest 면 발견 퀘스트 창(Open_Quest_Discovery)을 연다.
+/// The new merge monster window (EffectManager.OB_GET_Mergemon, _With_Egg, _With_Evol prefabs).
+/// GetMergemonData({monster number, grade}) shows its picture, name and stars. set_new marks a monster
+/// owned for the first time with "NEW", set_new_t a tier seen on the board for the first time.
+/// A tap (DesThis) closes it; on closing, set_open_first_quest opens the lobby's First_Hatch_7tier(),
+/// set_open_tap_quest the discovery quest window (Open_Quest_Discovery).
 /// </summary>
 public class Get_Mergemon_Script : MonoBehaviour {
 

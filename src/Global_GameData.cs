@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 게임 밖으로 나가는 주소(리뷰, 페이스북, 카페, 다른 게임).
+/// The addresses that lead out of the game (review, Facebook, cafe, other games).
 /// </summary>
 public class Global_GameData : MonoBehaviour {
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 게임에서 만들어지는 오브젝트(머지몬, 적, 보스, 알, 숫자, 총알)의 프리팹 모음.
+/// The prefabs of the objects made in the game (merge monsters, enemies, bosses, eggs, numbers, shots).
 /// </summary>
 public class ItemManager : MonoBehaviour {
 

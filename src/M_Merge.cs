@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// 로비 판 위의 머지몬 (ItemManager.OB_Merge_Mon[Tier] 프리팹, 태그 DRAG).
-/// 로비가 만들고 Set_Index(판의 칸) 와 SetPos_Vec3(갈 자리) 를 보낸다. 가는 동안은 Moving 이라 집을 수 없고,
-/// 닿으면 로비에 그 자리를 적고(Set_Pos_Mergemon) 저장한다.
-/// 끌어 놓으면(Check_Merge) 아래에 같은 Tier 의 머지몬이 서 있을 때 둘 다 판에서 빠지고(Des_Mergemon)
-/// 로비가 Make_Merge_In(Tier + 1) 으로 합성 결과를 만든다. 아니면 놓은 자리만 적는다.
-/// Merge_Auto 는 같은 Tier 의 다른 머지몬에게 걸어가서 같은 방법으로 합친다.
+/// A merge monster on the lobby board (ItemManager.OB_Merge_Mon[Tier] prefab, tag DRAG).
+/// The lobby makes it and sends Set_Index (its board cell) and SetPos_Vec3 (where it goes). While going it
+/// is Moving and can't be picked up; on arriving it writes that place to the lobby (Set_Pos_Mergemon) and saves.
+/// Dropped (Check_Merge) on a merge monster of the same Tier standing below, both leave the board
+/// (Des_Mergemon) and the lobby makes the merge result with Make_Merge_In(Tier + 1). Otherwise only the
+/// drop place is written. Merge_Auto walks to another merge monster of the same Tier and merges the same way.
 /// </summary>
 public class M_Merge : MonoBehaviour {
 

@@ -1,10 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// 퀘스트 보상. 반복 퀘스트(Btn_Quest, DataBaseScript.Quest_Data 1~9)는 목표를 채우면 보석을 받고
-/// 목표만큼 카운터가 줄어 다시 채운다. 퀘스트 0 은 늘 채워진 자리라 세지 않는다.
-/// 레벨 보상(Btn_Quest_Level)과 발견 보상(Btn_Quest_Merge)은 한 번만 받는다.
-/// 보상 버튼(Btn_Quest_Reward)이 줄에서 받은 번호로 Get_Reward_* 를 부른다.
+/// Quest rewards. A repeat quest (Btn_Quest, DataBaseScript.Quest_Data 1..9) pays gems once its goal
+/// is met, and its counter drops by the goal so it fills again. Quest 0 is a slot that is always full
+/// and is not counted. Level rewards (Btn_Quest_Level) and discovery rewards (Btn_Quest_Merge) pay once.
+/// The reward button (Btn_Quest_Reward) calls Get_Reward_* with the number it got from its row.
 /// </summary>
 public class Quest_Script : MonoBehaviour {
 
@@ -18,7 +18,7 @@ public class Quest_Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// 받을 수 있는 반복 퀘스트가 하나라도 있으면 퀘스트 배지를 켠다.
+	/// Turns the quest badge on when any repeat quest can be claimed.
 	/// </summary>
 	public void Check_Red_Icon()
 	{
@@ -43,7 +43,7 @@ public class Quest_Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// 그 레벨의 몬스터(Get_Quest_Level_Item [1])를 준다. 처음이면 1성으로 열고, 있으면 한 마리 더.
+	/// Gives that level's monster (Get_Quest_Level_Item [1]): the first one unlocks it at one star, an owned one gets one more copy.
 	/// </summary>
 	public void Get_Reward_Level(int lv_)
 	{
@@ -69,7 +69,7 @@ public class Quest_Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// 발견한 몬스터의 보상 몬스터(Get_Quest_Merge_Item)를 창고에 넣는다 (Shop_Script.Get_Day_7 과 같다).
+	/// Puts the found monster's reward monster (Get_Quest_Merge_Item) in the warehouse (as Shop_Script.Get_Day_7 does).
 	/// </summary>
 	public void Get_Reward_Merge(int index_)
 	{

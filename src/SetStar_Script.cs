@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// 별 표시. SetStar(n) 은 앞의 별 n 개를 켜고 나머지는 끈다. SetStar_Rare/_Unique/_Legend 는 그 등급의
-/// 별 그림(DataBaseScript.Get_String_Sprite_Star_Name_By_Rare)으로 켠다. 메시지 이름은
-/// DataBaseScript.Get_String_Star_Send 가 고른다.
+/// The star row. SetStar(n) turns the first n stars on and the rest off. SetStar_Rare/_Unique/_Legend turn
+/// them on with that grade's star picture (DataBaseScript.Get_String_Sprite_Star_Name_By_Rare). The message
+/// name is chosen by DataBaseScript.Get_String_Star_Send.
 /// </summary>
 public class SetStar_Script : MonoBehaviour {
 

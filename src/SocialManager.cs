@@ -2,8 +2,9 @@ using UnityEngine;
 using Prime31;
 
 /// <summary>
-/// Play Games 보고. 로그인했을 때만 순위(Leaderboard_ID[board])와 업적(Achievement_ID[n])을 올린다.
-/// 클라우드 저장/불러오기의 결과는 옵션 창(Game_Option)의 saveend, loadend, loadend_error 로 넘긴다.
+/// Play Games reports. Scores (Leaderboard_ID[board]) and achievements (Achievement_ID[n]) are posted only
+/// when signed in. Cloud save and load results go to the option window's (Game_Option) saveend, loadend
+/// and loadend_error.
 /// </summary>
 public class SocialManager : MonoBehaviour {
 

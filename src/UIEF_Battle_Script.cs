@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 전투 화면의 UI 이펙트. Make_UI_Effect(n) 은 UI_Effect[n] 을 이 자리에 만든다.
+/// UI effects of the battle screen. Make_UI_Effect(n) makes UI_Effect[n] at this place.
 /// </summary>
 public class UIEF_Battle_Script : MonoBehaviour {
 

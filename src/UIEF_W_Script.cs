@@ -2,9 +2,9 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// 로비 화면의 UI 이펙트. Make_UI_Effect(n) 은 UI_Effect[n] 을 이 자리에 만든다.
-/// TextUP 은 Label_TextUP 을 본떠 글 하나를 띄워 올리고 Time_TextUP 초 뒤에 지운다 (빨강은 거절).
-/// 업그레이드 이펙트는 무엇이 몇으로 올랐는지를 초록 글로 띄운다.
+/// UI effects of the lobby screen. Make_UI_Effect(n) makes UI_Effect[n] at this place.
+/// TextUP copies Label_TextUP to float one text up and removes it after Time_TextUP seconds (red is a refusal).
+/// The upgrade effect shows in green text what rose to what.
 /// </summary>
 public class UIEF_W_Script : MonoBehaviour {
 

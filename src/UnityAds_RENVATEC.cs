@@ -2,11 +2,11 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 
 /// <summary>
-/// Unity Ads. Show_FullAds 는 전면 광고 (AdMob 이 준비되지 않았을 때 FullAD_Ingame 이 부른다).
-/// ViewViedeo_* 는 보상형 영상을 보이고, 끝까지 보았을 때만 세고(Infor_ViewVideo, 퀘스트 9)
-/// 그 보상을 주는 곳을 부른다. 건너뛰거나 실패하면 아무것도 주지 않는다.
-/// 상점의 영상은 전면 광고처럼 AdMob(Admob_Video)이 준비되어 있으면 그것을 먼저 보이고, 보상은
-/// Shop_Script.Video_End_Admob(번호)로 준다. 없으면 Unity Ads 가 채우고 AdMob 에 다시 요청한다.
+/// Unity Ads. Show_FullAds is the interstitial (FullAD_Ingame calls it when AdMob has none ready).
+/// ViewViedeo_* shows a rewarded video; only one watched to the end is counted (Infor_ViewVideo, quest 9)
+/// and calls the place that pays its reward. A skipped or failed one pays nothing.
+/// The shop's videos, like the interstitial, show AdMob's (Admob_Video) first when one is ready and pay
+/// through Shop_Script.Video_End_Admob(number). With none, Unity Ads fills in and AdMob is asked again.
 /// </summary>
 public class UnityAds_RENVATEC : MonoBehaviour {
 
