@@ -186,6 +186,10 @@ public class Bim_Trigger_Skill : MonoBehaviour
 					
 					if (GetRan <= SP_PERSENT)
 					{
+						SP_SEND[0] = SP_INDEX;
+						
+						SP_SEND[1] = SP_TIME;
+						
 						outbj.SendMessage("SET_CONDITION", SP_SEND, SendMessageOptions.DontRequireReceiver);
 					}
 				}
@@ -228,7 +232,7 @@ public class Bim_Trigger_Skill : MonoBehaviour
 					{ 
 						if(PlayerPrefs.GetInt("effect2d_on") == 0 && FX_BREAK)
 						{
-					  Instantiate(FX_BREAK, hit.position, FX_HIT.transform.rotation);
+					  Instantiate(FX_BREAK, hit.position, FX_BREAK.transform.rotation);
 						}
 						Destroy(gameObject);
 					}

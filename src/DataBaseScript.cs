@@ -1825,13 +1825,14 @@ public class DataBaseScript : MonoBehaviour
 		float result_13 = GetData_Tank_Passive_Damage () * 0.01f;
 	
 		// Every bonus is a percentage of the star and level base result_f2, truncated to int on
-		// its own, so bonuses add together and never compound. Rune flat damage (result_7) is read
-		// but left out of this sum, while HP and defense do add their flat rune value.
+		// its own, so bonuses add together and never compound. Rune flat damage (result_7) adds
+		// as is, as HP and defense add their flat rune value.
 		get_numb_ = 
 			result_f2 
 			+ (int)(result_f2 * result_3) 
 
 			+ (int)(result_f2 * result_6) 
+			+ result_7 
 	
 			+ (int)(result_f2 * result_99) 
 
@@ -2711,12 +2712,11 @@ public class DataBaseScript : MonoBehaviour
 		int Rare5 = Get_Persent_Draw_Mergemon_Normal (5);
 		int Rare4 = Get_Persent_Draw_Mergemon_Normal (4);
 
-		// Bands are not cumulative here. Rare5 is 100 and Rare4 is 700, so a roll of 1..99 gives
-		// 5, 100..699 gives 4 and everything else gives 3, for about 0.99%, 6% and 93% out of
-		// 10000.
-		if (get_per < Rare5) {
+		// Cumulative bands out of 10000: Rare5 is 100 and Rare4 is 700, so a roll of 1..100 gives
+		// 5, 101..800 gives 4 and everything else gives 3, for 1%, 7% and 92%.
+		if (get_per <= Rare5) {
 			get_rare = 5;
-		} else if (Rare5 <= get_per && get_per < Rare4) {
+		} else if (Rare5 < get_per && get_per <= Rare4 + Rare5) {
 			get_rare = 4;
 		} else {
 			get_rare = 3;

@@ -360,6 +360,7 @@ public class DataManager : Singleton<DataManager>
     {
         PlayerPrefsPro2.DeleteAll();
         gameData = null;
+        Destroy(gameObject);
 
         Application.LoadLevel("0_Logo");
     }

@@ -321,7 +321,7 @@ public class Enemy_Mergemon : MonoBehaviour
 
 	/// <summary>
 	/// A condition's hit or tick of sp_dam_, shown with that condition's number. As on the player side
-	/// it does not kill: it only returns the overkill to the side's total.
+	/// it returns the overkill to the side's total and kills.
 	/// </summary>
 	private void GetDamage_Condition(int sp_, double sp_dam_)
 	{
@@ -337,6 +337,7 @@ public class Enemy_Mergemon : MonoBehaviour
 			if (Hp <= 0.0)
 			{
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}

@@ -81,6 +81,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
     public int NOW_DEATH_ENEMY;
     [HideInInspector]
     public bool InBattle;
+    bool Enemy_Make_End;
 
     public GameObject[] INS_OB_IN_PLAYERMM;
     public GameObject[] INS_OB_IN_PLAYERMM_RARE;
@@ -341,6 +342,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         NOW_DEATH_PLAYER = 0;
         MAX_OUT_ENEMY = 0;
         NOW_DEATH_ENEMY = 0;
+        Enemy_Make_End = false;
         INS_INT_OB_IN_PLAYERMM_RARE = 0;
         INS_INT_OB_IN_ENEMYMM = 0;
 
@@ -677,7 +679,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
     /// <summary>
     /// Spawns the regular enemies in array order, then the boss if there is one. MAX_OUT_ENEMY
-    /// grows with each spawn.
+    /// grows with each spawn; the end of the spawning is marked and checked for a clear.
     /// </summary>
     IEnumerator Wait_Make_Enemy_MM(int[] getdata_mon_index_)
     {
@@ -736,6 +738,9 @@ public class GameScript_Adv_Battle : MonoBehaviour
             {
             }
         }
+
+        Enemy_Make_End = true;
+        Check_Clear_Over();
     }
 
     public void Make_Enemy_MM_By_Index(int index_)
@@ -882,9 +887,9 @@ public class GameScript_Adv_Battle : MonoBehaviour
     {
         if (InBattle)
         {
-            // Clear happens when the death count reaches the number spawned so far. It adds to the
-            // clear counters and then drops any rolled eggs.
-            if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY)
+            // Clear happens when every enemy, the boss included, has spawned and died. It adds to
+            // the clear counters and then drops any rolled eggs.
+            if (Enemy_Make_End && NOW_DEATH_ENEMY >= MAX_OUT_ENEMY)
             {
                 Singleton<DataManager>.Instance.gameData.Infor_Clear_Number++;
                 Singleton<DataManager>.Instance.gameData.Total_Clear_Number++;

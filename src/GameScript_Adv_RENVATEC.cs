@@ -675,8 +675,11 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour
         Label_Get_Cristal_4.text = "+" + DataBaseScript.instance.Get_String_Number_Gold(GetCristal_4);
         Label_Get_Cristal_5.text = "+" + DataBaseScript.instance.Get_String_Number_Gold(GetCristal_5);
 
-        // Gold is never hidden here; only ruby and crystals are hidden when zero. The positioning
-        // step still skips gold when it is zero.
+        // Each reward is hidden when zero, as the positioning step skips it.
+        if (GetGold <= 0)
+        {
+            OBUI_GET_ITEM_GOLD.SetActive(false);
+        }
         if (GetRuby <= 0)
         {
             OBUI_GET_ITEM_RUBY.SetActive(false);

@@ -34,6 +34,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 	[HideInInspector] public int MAX_OUT_ENEMY;
 	[HideInInspector] public int NOW_DEATH_ENEMY;
 	[HideInInspector] public bool InBattle;
+	bool Enemy_Make_End;
 	public GameObject[] INS_OB_IN_PLAYERMM;
 	public GameObject[] INS_OB_IN_PLAYERMM_RARE;
 	public Player_Mergemon[] INS_OB_IN_PLAYERMM_RARE_Compo = new Player_Mergemon[6];
@@ -144,6 +145,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 		this.NOW_DEATH_PLAYER = 0;
 		this.MAX_OUT_ENEMY = 0;
 		this.NOW_DEATH_ENEMY = 0;
+		this.Enemy_Make_End = false;
 		// index
 		INS_INT_OB_IN_PLAYERMM = 0;
 		INS_INT_OB_IN_PLAYERMM_RARE = 0;
@@ -346,6 +348,10 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 		if (this.BOSS_INDEX != 0) {
 			Make_Enemy_MM_By_Index_Boss(BOSS_INDEX);
 		}
+
+		// the stage is cleared only once every enemy has come
+		Enemy_Make_End = true;
+		Check_Clear_Over ();
 	}
 
 	public void Make_Enemy_MM_By_Index(int index_) {
@@ -405,7 +411,7 @@ public class GameScript_Lobby_Battle : MonoBehaviour {
 		if (InBattle) {
 			// Clear and fail are tested one after the other, not as alternatives; when both counts
 			// are met in one call, both outcomes start.
-			if (NOW_DEATH_ENEMY >= MAX_OUT_ENEMY) {
+			if (Enemy_Make_End && NOW_DEATH_ENEMY >= MAX_OUT_ENEMY) {
 				Singleton<DataManager>.Instance.gameData.Infor_Clear_Number ++;
 				Singleton<DataManager>.Instance.gameData.Total_Clear_Number ++;
 

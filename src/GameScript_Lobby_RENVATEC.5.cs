@@ -243,7 +243,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             UPGRADE_Label_ELEMENTAL.color = DataBaseScript.instance.Get_Color_Tribe_By_Numb(Numb_mm_element);
 
             UPGRADE_Label_CRI_PER.text = "" + DataBaseScript.instance.Default_Cri_Per() + "% + [FF9933]" + DataBaseScript.instance.Get_Plus_Cri_Per_Persent_By_Upgrade(State_Mergemon_T_Select_Numb) + "%";
-            UPGRADE_Label_CRI_DAM.text = "" + DataBaseScript.instance.Default_Cri_Per() + "% + [FF9933]" + DataBaseScript.instance.Get_Plus_Cri_Dam_Persent_By_Upgrade(State_Mergemon_T_Select_Numb) + "%";
+            UPGRADE_Label_CRI_DAM.text = "" + DataBaseScript.instance.Default_Cri_Dam() + "% + [FF9933]" + DataBaseScript.instance.Get_Plus_Cri_Dam_Persent_By_Upgrade(State_Mergemon_T_Select_Numb) + "%";
             UPGRADE_Label_TRUE_DAMAGE.text = "" + DataBaseScript.instance.Default_True_Dam() + "% + [FF9933]" + DataBaseScript.instance.Get_Plus_True_Dam_Persent_By_Upgrade(State_Mergemon_T_Select_Numb) + "%";
 
             UPGRADE_Label_SKILL.text = DataBaseScript.instance.Get_Skill_Name_With_Star(sp_numb, Numb_Star);

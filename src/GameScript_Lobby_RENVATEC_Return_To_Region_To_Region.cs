@@ -660,7 +660,7 @@ private void togo_Return()
         Singleton<DataManager>.Instance.gameData.Max_Stage = GameScript_Lobby_Battle.instance.NowStage;
     }
 
-    // Both counters rise by one per plain reset.
+    // Both counters rise by one per reset, plain or doubled.
     Singleton<DataManager>.Instance.gameData.Infor_Return_Number++;
     Singleton<DataManager>.Instance.gameData.Total_Return_Number++;
     
@@ -710,6 +710,9 @@ private void togo_Return_2x()
         {
             Singleton<DataManager>.Instance.gameData.Max_Stage = GameScript_Lobby_Battle.instance.NowStage;
         }
+        
+        Singleton<DataManager>.Instance.gameData.Infor_Return_Number++;
+        Singleton<DataManager>.Instance.gameData.Total_Return_Number++;
         
         Singleton<DataManager>.Instance.gameData.Now_Stage = 1;
 

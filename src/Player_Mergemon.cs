@@ -831,6 +831,7 @@ public class Player_Mergemon : MonoBehaviour
 				// Hp is zero or negative here, so this returns the overkill to the team total,
 				// keeping that total from losing more than the Hp that was left.
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -850,6 +851,7 @@ public class Player_Mergemon : MonoBehaviour
 			if (Hp <= 0.0)
 			{
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -869,6 +871,7 @@ public class Player_Mergemon : MonoBehaviour
 			if (Hp <= 0.0)
 			{
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -888,6 +891,7 @@ public class Player_Mergemon : MonoBehaviour
 			if (Hp <= 0.0)
 			{
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -907,6 +911,7 @@ public class Player_Mergemon : MonoBehaviour
 			if (Hp <= 0.0)
 			{
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -926,6 +931,7 @@ public class Player_Mergemon : MonoBehaviour
 			if (Hp <= 0.0)
 			{
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -945,6 +951,7 @@ public class Player_Mergemon : MonoBehaviour
 			if (Hp <= 0.0)
 			{
 				Minus_UI_Hp_Bar(Hp);
+				Death_This();
 			}
 		}
 	}
@@ -966,6 +973,7 @@ public class Player_Mergemon : MonoBehaviour
 		if (Hp <= 0.0)
 		{
 			Minus_UI_Hp_Bar(Hp);
+			Death_This();
 		}
 	}
 
@@ -986,6 +994,7 @@ public class Player_Mergemon : MonoBehaviour
 		if (Hp <= 0.0)
 		{
 			Minus_UI_Hp_Bar(Hp);
+			Death_This();
 		}
 	}
 
@@ -1006,6 +1015,7 @@ public class Player_Mergemon : MonoBehaviour
 		if (Hp <= 0.0)
 		{
 			Minus_UI_Hp_Bar(Hp);
+			Death_This();
 		}
 	}
 
@@ -1026,6 +1036,7 @@ public class Player_Mergemon : MonoBehaviour
 		if (Hp <= 0.0)
 		{
 			Minus_UI_Hp_Bar(Hp);
+			Death_This();
 		}
 	}
 

@@ -83,6 +83,28 @@ public class AdventureTests : GameTest
 		Assert.Equal(0, Engine.Errors);
 	}
 
+	/// <summary>Enemies killed while more are still coming leave the battle running; once the boss has
+	/// come and died too, the stage is cleared.</summary>
+	[Fact]
+	public void AStageIsNotClearedWhileItsEnemiesAreStillComing()
+	{
+		StartWith(Strong);
+		Go("togo_explore 10");
+		WaitFor(() => Battle.InBattle, 3, 0.05f);
+		Action killAll = () =>
+		{
+			foreach (GameObject enemy in Engine.All().Where(go => go.GetComponent<Enemy_Mergemon>() != null).ToArray()) enemy.SendMessage("GetDam_Array", new float[] { 0, 10000000, 0, 0, 0 });
+			Engine.Frame();
+		};
+		Assert.Null(Battle.INS_OB_IN_ENEMYMM_BOSS);
+		killAll();
+		Assert.True(Battle.InBattle);
+		WaitFor(() => Battle.INS_OB_IN_ENEMYMM_BOSS != null, 5, 0.05f);
+		killAll();
+		Assert.Equal(new[] { Battle.MAX_OUT_ENEMY, 6 }, new[] { Battle.NOW_DEATH_ENEMY, Adv.State_UI });
+		Assert.Equal(0, Engine.Errors);
+	}
+
 	[Fact]
 	public void LosingTheTeamShowsTheFailScreenAndSavesNothing()
 	{

@@ -124,6 +124,26 @@ public class BattleTests : GameTest
 		Assert.Equal(0, Engine.Errors);
 	}
 
+	/// <summary>Enemies killed while more are still coming leave the stage running; once the boss has
+	/// come and died too, it is cleared.</summary>
+	[Fact]
+	public void AStageIsNotClearedWhileItsEnemiesAreStillComing()
+	{
+		Open(save => save.Now_Stage = 10);
+		Battle.INS_OB_IN_PLAYERMM_RARE_Compo[0].BOOL_CONDITION[21] = true;
+		Assert.Null(Battle.INS_OB_IN_ENEMYMM_BOSS);
+		foreach (Enemy_Mergemon enemy in All<Enemy_Mergemon>()) enemy.SendMessage("GetDam_Array", new float[] { 0, 100000, 0, 0, 0 });
+		Engine.Frame();
+		Assert.True(Battle.InBattle);
+		WaitFor(() => Battle.INS_OB_IN_ENEMYMM_BOSS != null, 5);
+		foreach (Enemy_Mergemon enemy in All<Enemy_Mergemon>()) enemy.SendMessage("GetDam_Array", new float[] { 0, 100000, 0, 0, 0 });
+		Engine.Frame();
+		Assert.False(Battle.InBattle);
+		Assert.Equal(Battle.MAX_OUT_ENEMY, Battle.NOW_DEATH_ENEMY);
+		Assert.Equal("CLEAR", Message);
+		Assert.Equal(0, Engine.Errors);
+	}
+
 	/// <summary>A status effect through Condition_Hit, as Player_Mergemon rules: a stop holds the enemy,
 	/// a burn hurts it once a second, a resist blocks; each ends after its time.</summary>
 	[Theory]
@@ -146,6 +166,67 @@ public class BattleTests : GameTest
 		Assert.Equal(id == 3 ? ticks * Rules.Get_Sp_3_Fire_Dot(enemy.Hp_Max) : 0, hp0 - enemy.Hp, 3);
 		Do("wait 1");
 		Assert.False(enemy.BOOL_CONDITION[id]);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	/// <summary>A burn's tick, or the follow-up hit on a frozen monster, that takes its last HP kills it,
+	/// on either side.</summary>
+	[Theory]
+	[InlineData(true, 3)]
+	[InlineData(true, 2)]
+	[InlineData(false, 3)]
+	[InlineData(false, 2)]
+	public void AStatusHitThatTakesTheLastHpKills(bool onTeam, int id)
+	{
+		Open(NoTeam);
+		Component target;
+		if (onTeam)
+		{
+			Battle.Make_Player_MM_RARE_By_Index(12, 0, -1);
+			Player_Mergemon team = Battle.INS_OB_IN_PLAYERMM_RARE_Compo[0];
+			team.REGIST = 0;
+			team.Hp = id == 3 ? 0.1 : 10.5;
+			team.BOOL_CONDITION[21] = id == 3;	// shots take nothing: only the burn hurts
+			target = team;
+		}
+		else
+		{
+			Enemy_Mergemon enemy = All<Enemy_Mergemon>()[0];
+			enemy.REGIST = 0;
+			enemy.Hp = id == 3 ? 0.1 : 10.5;
+			enemy.BOOL_CONDITION[21] = id == 3;
+			target = enemy;
+		}
+		target.SendMessage("Condition_Hit", new float[] { id, 2 });
+		if (id == 3) Do("wait 1.1");
+		else target.SendMessage("GetDam_Array", new float[] { 0, 10, 0, 0, 0 });	// 10, then the frozen follow-up 1
+		Engine.Frame();
+		Assert.True(target == null);
+		Assert.Equal(1, onTeam ? Battle.NOW_DEATH_PLAYER : Battle.NOW_DEATH_ENEMY);
+		Assert.Equal(0, Engine.Errors);
+	}
+
+	/// <summary>An exploding skill shot that meets an enemy hands its status to the blast it spawns, on
+	/// the shot's 25% roll.</summary>
+	[Fact]
+	public void AnExplodingShotHandsItsStatusToItsBlast()
+	{
+		Open(NoTeam);
+		Enemy_Mergemon enemy = All<Enemy_Mergemon>()[0];
+		enemy.transform.position = new Vector3(0, 6, 0);
+		GameObject skill = ItemManager.instance.OB_PLAYER_MERGEMON[12].GetComponent<Player_Mergemon>().SKILLOB_CHOOSE[0];
+		var blasts = new System.Collections.Generic.List<Bim_Trigger_Skill>();
+		for (int i = 0; i < 20; i++)
+		{
+			Bim_Trigger_Skill shot = ((GameObject)UnityEngine.Object.Instantiate(skill, enemy.transform.position, Quaternion.identity)).GetComponent<Bim_Trigger_Skill>();
+			shot.EXPLOSION = true;
+			shot.SP_INDEX = 3;
+			shot.SP_TIME = 2;
+			shot.FX_HIT = ItemManager.instance.TANK_BULLET[1];
+			Engine.Frame();
+			blasts.AddRange(All<Bim_Trigger_Skill>().Where(b => b.name == "Tank_Bullet(Clone)"));
+		}
+		Assert.Contains(blasts, b => b.SP_INDEX == 3 && b.SP_TIME == 2);
 		Assert.Equal(0, Engine.Errors);
 	}
 

@@ -120,6 +120,7 @@ public class GrowthTests : GameTest
 		Do(L + "Select_Bot 0");
 		Do(L + "toupgrade_mmr");
 		Assert.True(Lobby.UI_INVEN_MERGEMON[2].activeSelf);
+		Assert.Equal("50% + [FF9933]0%", Label("UPGRADE_Label_CRI_DAM"));	// the crit damage's own default
 		Do(L + "upgrade_plus 1");
 		Do(L + "upgrade_plus 1");
 		Do(L + "upgrade_plus 4");

@@ -41,8 +41,8 @@ public class ReturnTests : GameTest
 		Assert.Equal(0, Engine.Errors);
 	}
 
-	/// <summary>The doubled return pays twice for its gems (it does not count as a return); with too few
-	/// gems it does nothing.</summary>
+	/// <summary>The doubled return pays twice for its gems and counts as a return; with too few gems it
+	/// does nothing.</summary>
 	[Theory]
 	[InlineData(400, true)]
 	[InlineData(299, false)]
@@ -51,7 +51,7 @@ public class ReturnTests : GameTest
 		Open(60, gem);
 		Assert.Equal(paid ? 1 : 0.3f, Panel.Sprite_Btn_2x_Return.alpha);
 		Do("GameScript_Lobby_RENVATEC togo_Return_2x");
-		if (paid) Paid(120000, 600, gem - 300, 0);
+		if (paid) Paid(120000, 600, gem - 300, 1);
 		else Assert.Equal(new[] { 60, gem }, new[] { Saved.Now_Stage, Saved.Gem });
 		Assert.Equal(paid ? "8_Loading_toselectmap" : "Gameplay", Application.loadedLevelName);
 		Assert.Equal(0, Engine.Errors);

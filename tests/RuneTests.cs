@@ -49,6 +49,18 @@ public class RuneTests : GameTest
 		Assert.Equal(0, Engine.Errors);
 	}
 
+	/// <summary>A flat damage rune (rune 1: 20, +4 a level) adds its value to the monster's damage.</summary>
+	[Fact]
+	public void AFlatDamageRuneAddsItsValueToTheDamage()
+	{
+		OpenRunes(d => { d.Inven_Rune_Index_Type_1[1] = 1; d.Inven_Rune_Lv_Type_1[1] = 1; });
+		int damage = int.Parse(Label("SELECTED_Label_DAMAGE").Split(' ')[0]);
+		Do("Btn_Rune_Inven toselect_rune");
+		Do(L + "toequip_rune");
+		Assert.Equal(damage + 24, int.Parse(Label("SELECTED_Label_DAMAGE").Split(' ')[0]));
+		Assert.Equal(0, Engine.Errors);
+	}
+
 	[Fact]
 	public void UpgradeSpendsTheGoldAndRaisesTheLevelThatQuestEightCounts()
 	{
