@@ -190,7 +190,7 @@ public class Enemy_Mergemon : MonoBehaviour
 	private void Set_Data()
 	{
 		Hp_Max = Hp;
-		HPBAR_ACTIVE.SetActive(value: false);
+		HPBAR_ACTIVE.SetActive(false);
 		SetHpBar();
 		Sprite_This.sortingOrder = Depth_Sprite;
 		if (DataStreamManager.instance.InLobby)
@@ -226,23 +226,23 @@ public class Enemy_Mergemon : MonoBehaviour
 	/// </summary>
 	private void GetDam_Array_Text(float[] getdamarray_, int text_numb)
 	{
-		double num = (double)Defense * (double)Speed_Condition_Defense;
-		double num2 = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0], Index_Elemental, (int)getdamarray_[1], num, getdamarray_[4]);
+		double defense_ = (double)Defense * (double)Speed_Condition_Defense;
+		double damage_ = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0], Index_Elemental, (int)getdamarray_[1], defense_, getdamarray_[4]);
 		if (getdamarray_[2] >= Random.Range(0f, 100f))
 		{
-			num2 += num2 * (double)getdamarray_[3] * 0.01f;
+			damage_ += damage_ * (double)getdamarray_[3] * 0.01f;
 			text_numb++;
 		}
-		GetDamage(num2, text_numb);
+		GetDamage(damage_, text_numb);
 	}
 
 	private void GetHeal(int Heal_Persent_)
 	{
 		if (!Dead_This)
 		{
-			double num = Hp_Max * (double)Heal_Persent_ / 100.0;
-			Hp += num;
-			Plus_UI_Hp_Bar(num);
+			double heal_ = Hp_Max * (double)Heal_Persent_ / 100.0;
+			Hp += heal_;
+			Plus_UI_Hp_Bar(heal_);
 			if (Hp > Hp_Max)
 			{
 				Minus_UI_Hp_Bar(Hp - Hp_Max);
@@ -250,8 +250,8 @@ public class Enemy_Mergemon : MonoBehaviour
 			}
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = Object.Instantiate(ItemManager.instance.Sprite_Number[3], base.transform.position + UPPOS_2, base.transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)num, SendMessageOptions.RequireReceiver);
+				GameObject Text_Ob = Object.Instantiate(ItemManager.instance.Sprite_Number[3], base.transform.position + UPPOS_2, base.transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)heal_, SendMessageOptions.RequireReceiver);
 			}
 		}
 	}
@@ -272,12 +272,12 @@ public class Enemy_Mergemon : MonoBehaviour
 			}
 			return;
 		}
-		HPBAR_ACTIVE.SetActive(value: true);
+		HPBAR_ACTIVE.SetActive(true);
 		Hp -= Damage_;
 		if (PlayerPrefs.GetInt("texton1") == 0)
 		{
-			GameObject gameObject = Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[text_numb], base.transform.position + UPPOS_1, base.transform.rotation) as GameObject;
-			gameObject.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
+			GameObject Text_Ob = Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[text_numb], base.transform.position + UPPOS_1, base.transform.rotation) as GameObject;
+			Text_Ob.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
 		}
 		Minus_UI_Hp_Bar(Damage_);
 		if (Hp <= 0.0)
@@ -330,8 +330,8 @@ public class Enemy_Mergemon : MonoBehaviour
 			Hp -= sp_dam_;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[sp_], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[sp_].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_dam_, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[sp_], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[sp_].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_dam_, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_dam_);
 			if (Hp <= 0.0)
@@ -347,7 +347,7 @@ public class Enemy_Mergemon : MonoBehaviour
 		if (!Dead_This)
 		{
 			Dead_This = true;
-			if ((bool)FX_DIE)
+			if (FX_DIE)
 			{
 				// 뼈 옵션이 켜져(0) 있으면 FX_DIE, 아니면 먼지
 				if (With_Bone && PlayerPrefs.GetInt("option_bone") != 0)
@@ -479,13 +479,13 @@ public class Enemy_Mergemon : MonoBehaviour
 
 	private void UpdateTarget()
 	{
-		float num = float.PositiveInfinity;
+		float shortest_ = float.PositiveInfinity;
 		foreach (GameObject player in GameObject.FindGameObjectsWithTag("PLAYERMM"))
 		{
-			float num2 = Vector2.Distance(base.transform.position, player.transform.position);
-			if (num2 < num)
+			float distance_ = Vector2.Distance(base.transform.position, player.transform.position);
+			if (distance_ < shortest_)
 			{
-				num = num2;
+				shortest_ = distance_;
 				Target = player.transform;
 				State = 1;
 				Time_Stream_Reset_Target = 1f;
@@ -525,24 +525,24 @@ public class Enemy_Mergemon : MonoBehaviour
 			send_bim_data_end[3] = send_bim_data[3];
 			send_bim_data_end[4] = send_bim_data[4];
 			ANI_MON.SetTrigger("attack");
-			GameObject gameObject;
+			GameObject Bim_Shot_Ob;
 			if (!Melee)
 			{
 				LookAt2D(Target);
-				gameObject = Object.Instantiate(BIM, Bim_Pos.transform.position, Bim_Pos.transform.rotation) as GameObject;
+				Bim_Shot_Ob = Object.Instantiate(BIM, Bim_Pos.transform.position, Bim_Pos.transform.rotation) as GameObject;
 			}
 			else
 			{
 				// 근접: 목표까지 70% 지점에 타격
-				gameObject = Object.Instantiate(BIM, base.transform.position + (Target.position - base.transform.position) * 0.7f, base.transform.rotation) as GameObject;
+				Bim_Shot_Ob = Object.Instantiate(BIM, base.transform.position + (Target.position - base.transform.position) * 0.7f, base.transform.rotation) as GameObject;
 			}
-			gameObject.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
+			Bim_Shot_Ob.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
 		}
 	}
 
 	private void LookAt2D(Transform _Target)
 	{
-		float z = Mathf.Atan2(base.transform.position.y - _Target.position.y, base.transform.position.x - _Target.position.x) * 57.29578f;
+		float z = Mathf.Atan2(base.transform.position.y - _Target.position.y, base.transform.position.x - _Target.position.x) * Mathf.Rad2Deg;
 		Bim_Pos.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, z + 180f));
 	}
 
@@ -553,30 +553,30 @@ public class Enemy_Mergemon : MonoBehaviour
 	/// </summary>
 	private void Condition_Hit(float[] getfloatarray_)
 	{
-		int num = Random.Range(1, 101);
-		int num2 = (int)getfloatarray_[0];
-		if (num2 <= 16 && (float)REGIST >= (float)num)
+		int roll_ = Random.Range(1, 101);
+		int sp_ = (int)getfloatarray_[0];
+		if (sp_ <= 16 && (float)REGIST >= (float)roll_)
 		{
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
 				Object.Instantiate(ItemManager.instance.Sprite_Number[1], base.transform.position + UPPOS_2, base.transform.rotation);
 			}
 		}
-		else if (num2 <= 22)
+		else if (sp_ <= 22)
 		{
-			if (!BOOL_CONDITION[num2])
+			if (!BOOL_CONDITION[sp_])
 			{
-				BOOL_CONDITION[num2] = true;
+				BOOL_CONDITION[sp_] = true;
 				StartCoroutine("WaitCondition", getfloatarray_);
-				if (num2 == 6)
+				if (sp_ == 6)
 				{
 					KnockBack();
 				}
 			}
 		}
-		else if (num2 == 23 || num2 == 24)
+		else if (sp_ == 23 || sp_ == 24)
 		{
-			for (int i = (num2 == 23) ? 17 : 0; i <= ((num2 == 23) ? 22 : 16); i++)
+			for (int i = (sp_ == 23) ? 17 : 0; i <= ((sp_ == 23) ? 22 : 16); i++)
 			{
 				BOOL_CONDITION[i] = false;
 			}

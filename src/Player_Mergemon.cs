@@ -199,11 +199,9 @@ public class Player_Mergemon : MonoBehaviour
 		Lv_This = Singleton<DataManager>.Instance.gameData.MergeMon_Lv[index_this];
 		Star_This = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[index_this];
 		Index_Elemental = DataTableManager.Instance.refMergemon[indexthis_].MM_ELEMENTAL;
-		float mM_AT_SPEED = DataTableManager.Instance.refMergemon[indexthis_].MM_AT_SPEED;
-		float mM_MOVE_SPEED = DataTableManager.Instance.refMergemon[indexthis_].MM_MOVE_SPEED;
-		Attack_F_Time = mM_AT_SPEED;
+		Attack_F_Time = DataTableManager.Instance.refMergemon[indexthis_].MM_AT_SPEED;
 		Attack_Speed_Rune = DataBaseScript.instance.Total_Attack_Speed_MMR(index_this);
-		Speed = mM_MOVE_SPEED;
+		Speed = DataTableManager.Instance.refMergemon[indexthis_].MM_MOVE_SPEED;
 		Damage_my = DataBaseScript.instance.Total_Damage_MMR(index_this);
 		Hp = DataBaseScript.instance.Total_Hp_MMR(index_this);
 		Defense = DataBaseScript.instance.Total_Defense_MMR(index_this);
@@ -236,7 +234,7 @@ public class Player_Mergemon : MonoBehaviour
 	{
 		// Each call adds this monster's Hp to the team totals, so it must run once per spawn.
 		Hp_Max = Hp;
-		HPBAR_ACTIVE.SetActive(value: false);
+		HPBAR_ACTIVE.SetActive(false);
 		SetHpBar();
 		if (!Mix_Mon)
 		{
@@ -248,7 +246,7 @@ public class Player_Mergemon : MonoBehaviour
 			SKILL = SKILLOB_CHOOSE[0];
 		}
 		Sprite_This.sortingOrder = Depth_Sprite;
-		if ((bool)Sprite_Wp)
+		if (Sprite_Wp)
 		{
 			Sprite_Wp.sortingOrder = Depth_Sprite + 1;
 		}
@@ -281,38 +279,37 @@ public class Player_Mergemon : MonoBehaviour
 	{
 		// Defense multipliers combine. A debuff of 0.5 and a buff of 1.5 give 0.75 of base
 		// defense.
-		double num = (double)((float)Defense * Speed_Condition_Defense_down) * (double)Speed_Condition_Defense_up;
-		double num2 = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0], Index_Elemental, (int)getdamarray_[1], num, getdamarray_[4]);
-		float num3 = UnityEngine.Random.Range(0f, 100f);
-		if (getdamarray_[2] >= num3)
+		double defense_ = (double)((float)Defense * Speed_Condition_Defense_down) * (double)Speed_Condition_Defense_up;
+		double damage_ = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0], Index_Elemental, (int)getdamarray_[1], defense_, getdamarray_[4]);
+		float roll_ = UnityEngine.Random.Range(0f, 100f);
+		if (getdamarray_[2] >= roll_)
 		{
 			// The crit chance in element 2 is a percent compared with a 0–100 roll. The crit adds
-			// element 3 as a percent, so 200 damage with 50 becomes 300. The constant is float
-			// 0.01 widened to double.
-			num2 += num2 * (double)getdamarray_[3] * 0.009999999776482582;
+			// element 3 as a percent, so 200 damage with 50 becomes 300.
+			damage_ += damage_ * (double)getdamarray_[3] * 0.01f;
 			// Text ids 0 and 1 are normal and crit physical hits, and 2 and 3 are their magic
 			// counterparts.
-			GetDamage(num2, 1);
+			GetDamage(damage_, 1);
 		}
 		else
 		{
-			GetDamage(num2, 0);
+			GetDamage(damage_, 0);
 		}
 	}
 
 	private void GetDam_Array_Magic(float[] getdamarray_)
 	{
-		double num = (double)((float)Defense * Speed_Condition_Defense_down) * (double)Speed_Condition_Defense_up;
-		double num2 = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0], Index_Elemental, (int)getdamarray_[1], num, getdamarray_[4]);
-		float num3 = UnityEngine.Random.Range(0f, 100f);
-		if (getdamarray_[2] >= num3)
+		double defense_ = (double)((float)Defense * Speed_Condition_Defense_down) * (double)Speed_Condition_Defense_up;
+		double damage_ = DataBaseScript.instance.Get_Damage_With_Defense((int)getdamarray_[0], Index_Elemental, (int)getdamarray_[1], defense_, getdamarray_[4]);
+		float roll_ = UnityEngine.Random.Range(0f, 100f);
+		if (getdamarray_[2] >= roll_)
 		{
-			num2 += num2 * (double)getdamarray_[3] * 0.009999999776482582;
-			GetDamage(num2, 3);
+			damage_ += damage_ * (double)getdamarray_[3] * 0.01f;
+			GetDamage(damage_, 3);
 		}
 		else
 		{
-			GetDamage(num2, 2);
+			GetDamage(damage_, 2);
 		}
 	}
 
@@ -331,9 +328,9 @@ public class Player_Mergemon : MonoBehaviour
 	{
 		if (!Dead_This)
 		{
-			double num = (double)Hp_Max * (double)Heal_Persent_ / 100.0;
-			Hp += num;
-			Plus_UI_Hp_Bar(num);
+			double heal_ = Hp_Max * (double)Heal_Persent_ / 100.0;
+			Hp += heal_;
+			Plus_UI_Hp_Bar(heal_);
 			// Overheal is removed from the team total and Hp is clamped. With 900/1000 and 20%
 			// healing, +200 goes in and 100 comes back out. The floating number still shows 200.
 			if (Hp > Hp_Max)
@@ -343,8 +340,8 @@ public class Player_Mergemon : MonoBehaviour
 			}
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number[3], base.transform.position + UPPOS_2, base.transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)num, SendMessageOptions.RequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number[3], base.transform.position + UPPOS_2, base.transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)heal_, SendMessageOptions.RequireReceiver);
 			}
 		}
 	}
@@ -353,15 +350,15 @@ public class Player_Mergemon : MonoBehaviour
 	{
 		// Invulnerability zeroes the damage, but the hit animation, dodge roll and follow-up hits
 		// still run with 0.
-		if ((bool)BOOL_CONDITION[21])
+		if (BOOL_CONDITION[21])
 		{
 			Damage_ = 0.0;
 		}
 		ANI_MON.SetTrigger("hit");
 		// Roll is 1–100, so a Persent_Dodge of 25 dodges 25% of hits. At 0 the hit always lands,
 		// and at 100 or more it is always dodged.
-		int num = UnityEngine.Random.Range(1, 101);
-		if (Persent_Dodge >= num)
+		int roll_ = UnityEngine.Random.Range(1, 101);
+		if (Persent_Dodge >= roll_)
 		{
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
@@ -369,29 +366,29 @@ public class Player_Mergemon : MonoBehaviour
 			}
 			return;
 		}
-		HPBAR_ACTIVE.SetActive(value: true);
+		HPBAR_ACTIVE.SetActive(true);
 		Hp -= Damage_;
 		if (PlayerPrefs.GetInt("texton1") == 0)
 		{
 			if (text_numb == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[0], base.transform.position + UPPOS_1, base.transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[0], base.transform.position + UPPOS_1, base.transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
 			}
 			else if (text_numb == 1)
 			{
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[1], base.transform.position + UPPOS_1_Cri, base.transform.rotation) as GameObject;
-				gameObject2.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[1], base.transform.position + UPPOS_1_Cri, base.transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
 			}
 			else if (text_numb == 2)
 			{
-				GameObject gameObject3 = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[2], base.transform.position + UPPOS_1, base.transform.rotation) as GameObject;
-				gameObject3.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[2], base.transform.position + UPPOS_1, base.transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
 			}
 			else if (text_numb == 3)
 			{
-				GameObject gameObject4 = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[3], base.transform.position + UPPOS_1_Cri, base.transform.rotation) as GameObject;
-				gameObject4.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Damage[3], base.transform.position + UPPOS_1_Cri, base.transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)Damage_, SendMessageOptions.RequireReceiver);
 			}
 		}
 		Minus_UI_Hp_Bar(Damage_);
@@ -407,31 +404,31 @@ public class Player_Mergemon : MonoBehaviour
 			return;
 		}
 		StartCoroutine("Sprite_Alpha");
-		if ((bool)BOOL_CONDITION[2])
+		if (BOOL_CONDITION[2])
 		{
 			GetDamage_Ice(Damage_);
 		}
-		if ((bool)BOOL_CONDITION[4])
+		if (BOOL_CONDITION[4])
 		{
 			GetDamage_Elect_Yello(Damage_);
 		}
-		if ((bool)BOOL_CONDITION[5])
+		if (BOOL_CONDITION[5])
 		{
 			GetDamage_Elect_Blue(Damage_);
 		}
-		if ((bool)BOOL_CONDITION[7])
+		if (BOOL_CONDITION[7])
 		{
 			GetDamage_Bloody(Damage_);
 		}
-		if ((bool)BOOL_CONDITION[11])
+		if (BOOL_CONDITION[11])
 		{
 			GetDamage_Blind(Damage_);
 		}
-		if ((bool)BOOL_CONDITION[13])
+		if (BOOL_CONDITION[13])
 		{
 			GetDamage_Sleep(Damage_);
 		}
-		if ((bool)BOOL_CONDITION[14])
+		if (BOOL_CONDITION[14])
 		{
 			GetDamage_Target(Damage_);
 		}
@@ -444,7 +441,7 @@ public class Player_Mergemon : MonoBehaviour
 		if (!Dead_This)
 		{
 			Dead_This = true;
-			if ((bool)FX_DIE)
+			if (FX_DIE)
 			{
 				if (With_Bone)
 				{
@@ -589,21 +586,21 @@ public class Player_Mergemon : MonoBehaviour
 	/// </summary>
 	private void Condition_Hit(float[] getfloatarray_)
 	{
-		int num = UnityEngine.Random.Range(1, 101);
-		int num2 = (int)getfloatarray_[0];
-		if (num2 <= 16)
+		int roll_ = UnityEngine.Random.Range(1, 101);
+		int sp_ = (int)getfloatarray_[0];
+		if (sp_ <= 16)
 		{
 			// Only ids 0–16 can be resisted. Roll is 1–100, so a REGIST of 30 blocks the condition
 			// on rolls 1–30, a 30% chance.
-			if ((float)REGIST < (float)num)
+			if ((float)REGIST < (float)roll_)
 			{
 				// An active condition is not refreshed, so a repeat hit neither restarts nor
 				// extends its timer.
-				if (!(bool)BOOL_CONDITION[(int)getfloatarray_[0]])
+				if (!BOOL_CONDITION[(int)getfloatarray_[0]])
 				{
 					BOOL_CONDITION[(int)getfloatarray_[0]] = true;
 					StartCoroutine("WaitCondition", getfloatarray_);
-					if (num2 == 6)
+					if (sp_ == 6)
 					{
 						KnockBack();
 					}
@@ -614,29 +611,29 @@ public class Player_Mergemon : MonoBehaviour
 				UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number[1], base.transform.position + UPPOS_2, base.transform.rotation);
 			}
 		}
-		else if (16 < num2 && num2 <= 22)
+		else if (16 < sp_ && sp_ <= 22)
 		{
-			if (!(bool)BOOL_CONDITION[(int)getfloatarray_[0]])
+			if (!BOOL_CONDITION[(int)getfloatarray_[0]])
 			{
 				BOOL_CONDITION[(int)getfloatarray_[0]] = true;
 				StartCoroutine("WaitCondition", getfloatarray_);
 			}
 		}
-		else if (num2 == 23)
+		else if (sp_ == 23)
 		{
 			for (int i = 17; i <= 22; i++)
 			{
-				if ((bool)BOOL_CONDITION[i])
+				if (BOOL_CONDITION[i])
 				{
 					BOOL_CONDITION[i] = false;
 				}
 			}
 		}
-		else if (num2 == 24)
+		else if (sp_ == 24)
 		{
 			for (int j = 0; j <= 16; j++)
 			{
-				if ((bool)BOOL_CONDITION[j])
+				if (BOOL_CONDITION[j])
 				{
 					BOOL_CONDITION[j] = false;
 				}
@@ -672,13 +669,13 @@ public class Player_Mergemon : MonoBehaviour
 		// entries.
 		for (int i = 0; i < EF_CONDITION.Length; i++)
 		{
-			if ((bool)BOOL_CONDITION[i])
+			if (BOOL_CONDITION[i])
 			{
-				EF_CONDITION[i].SetActive(value: true);
+				EF_CONDITION[i].SetActive(true);
 			}
 			else
 			{
-				EF_CONDITION[i].SetActive(value: false);
+				EF_CONDITION[i].SetActive(false);
 			}
 		}
 		// Every multiplier is reset each frame and rebuilt from the current flags, so an effect
@@ -692,17 +689,17 @@ public class Player_Mergemon : MonoBehaviour
 		Speed_Condition_Defense_up = 1f;
 		Speed_Condition_Defense_down = 1f;
 		Speed_Condition_Cri_Per_up = 0f;
-		if ((bool)BOOL_CONDITION[1])
+		if (BOOL_CONDITION[1])
 		{
 			Speed_Condition_AttackSpeed_down = 0f;
 			Speed_Condition_Move_down = 0f;
 		}
-		if ((bool)BOOL_CONDITION[2])
+		if (BOOL_CONDITION[2])
 		{
 			Speed_Condition_AttackSpeed_down = 0f;
 			Speed_Condition_Move_down = 0f;
 		}
-		if ((bool)BOOL_CONDITION[5])
+		if (BOOL_CONDITION[5])
 		{
 			// The "> 0.75" test keeps an earlier full stop at 0. Slows take the strongest value
 			// rather than stacking.
@@ -715,12 +712,12 @@ public class Player_Mergemon : MonoBehaviour
 				Speed_Condition_Move_down = 0.75f;
 			}
 		}
-		if ((bool)BOOL_CONDITION[6])
+		if (BOOL_CONDITION[6])
 		{
 			Speed_Condition_AttackSpeed_down = 0f;
 			Speed_Condition_Move_down = 0f;
 		}
-		if ((bool)BOOL_CONDITION[10])
+		if (BOOL_CONDITION[10])
 		{
 			if (Speed_Condition_AttackSpeed_down > 0.5f)
 			{
@@ -731,50 +728,50 @@ public class Player_Mergemon : MonoBehaviour
 				Speed_Condition_Move_down = 0.5f;
 			}
 		}
-		if ((bool)BOOL_CONDITION[11])
+		if (BOOL_CONDITION[11])
 		{
 			Speed_Condition_AttackSpeed_down = 0f;
 			Speed_Condition_Move_down = 0f;
 		}
 		// This caps movement only. Attack speed is untouched.
-		if ((bool)BOOL_CONDITION[12] && Speed_Condition_Move_down > 0.3f)
+		if (BOOL_CONDITION[12] && Speed_Condition_Move_down > 0.3f)
 		{
 			Speed_Condition_Move_down = 0.3f;
 		}
-		if ((bool)BOOL_CONDITION[13])
+		if (BOOL_CONDITION[13])
 		{
 			Speed_Condition_AttackSpeed_down = 0f;
 			Speed_Condition_Move_down = 0f;
 		}
-		if ((bool)BOOL_CONDITION[15])
+		if (BOOL_CONDITION[15])
 		{
 			Speed_Condition_Defense_down = 0.5f;
 		}
-		if ((bool)BOOL_CONDITION[16])
+		if (BOOL_CONDITION[16])
 		{
 			Speed_Condition_Damage_down = 0.7f;
 		}
-		if ((bool)BOOL_CONDITION[17])
+		if (BOOL_CONDITION[17])
 		{
 			Speed_Condition_Move_up = 1.3f;
 		}
-		if ((bool)BOOL_CONDITION[18])
+		if (BOOL_CONDITION[18])
 		{
 			Speed_Condition_AttackSpeed_up = 1.5f;
 		}
-		if ((bool)BOOL_CONDITION[19])
+		if (BOOL_CONDITION[19])
 		{
 			Speed_Condition_Defense_up = 1.5f;
 		}
-		if ((bool)BOOL_CONDITION[20])
+		if (BOOL_CONDITION[20])
 		{
 			Speed_Condition_Damage_up = 1.3f;
 		}
-		if ((bool)BOOL_CONDITION[22])
+		if (BOOL_CONDITION[22])
 		{
 			Speed_Condition_Cri_Per_up = 30f;
 		}
-		if ((bool)BOOL_CONDITION[3])
+		if (BOOL_CONDITION[3])
 		{
 			// Damage over time ticks once per full second of the flag being set. The max Hp is
 			// what is passed to DataBaseScript.
@@ -785,7 +782,7 @@ public class Player_Mergemon : MonoBehaviour
 				Stream_Condition[3] = 0f;
 			}
 		}
-		if ((bool)BOOL_CONDITION[7])
+		if (BOOL_CONDITION[7])
 		{
 			Stream_Condition[7] += Time.deltaTime;
 			if (Stream_Condition[7] >= 1f)
@@ -794,7 +791,7 @@ public class Player_Mergemon : MonoBehaviour
 				Stream_Condition[7] = 0f;
 			}
 		}
-		if ((bool)BOOL_CONDITION[8])
+		if (BOOL_CONDITION[8])
 		{
 			Stream_Condition[8] += Time.deltaTime;
 			if (Stream_Condition[8] >= 1f)
@@ -803,7 +800,7 @@ public class Player_Mergemon : MonoBehaviour
 				Stream_Condition[8] = 0f;
 			}
 		}
-		if ((bool)BOOL_CONDITION[9])
+		if (BOOL_CONDITION[9])
 		{
 			Stream_Condition[9] += Time.deltaTime;
 			if (Stream_Condition[9] >= 1f)
@@ -822,8 +819,8 @@ public class Player_Mergemon : MonoBehaviour
 			Hp -= sp_2_Ice_Hit;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[2], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[2].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_2_Ice_Hit, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[2], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[2].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_2_Ice_Hit, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_2_Ice_Hit);
 			if (Hp <= 0.0)
@@ -844,8 +841,8 @@ public class Player_Mergemon : MonoBehaviour
 			Hp -= sp_4_Elect_Yello_Hit;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[4], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[4].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_4_Elect_Yello_Hit, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[4], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[4].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_4_Elect_Yello_Hit, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_4_Elect_Yello_Hit);
 			if (Hp <= 0.0)
@@ -864,8 +861,8 @@ public class Player_Mergemon : MonoBehaviour
 			Hp -= sp_5_Elect_Blue_Hit;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[5], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[5].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_5_Elect_Blue_Hit, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[5], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[5].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_5_Elect_Blue_Hit, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_5_Elect_Blue_Hit);
 			if (Hp <= 0.0)
@@ -884,8 +881,8 @@ public class Player_Mergemon : MonoBehaviour
 			Hp -= sp_7_Bloody_Hit;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[7], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[7].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_7_Bloody_Hit, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[7], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[7].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_7_Bloody_Hit, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_7_Bloody_Hit);
 			if (Hp <= 0.0)
@@ -904,8 +901,8 @@ public class Player_Mergemon : MonoBehaviour
 			Hp -= sp_11_Dark_Hit;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[11], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[11].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_11_Dark_Hit, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[11], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[11].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_11_Dark_Hit, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_11_Dark_Hit);
 			if (Hp <= 0.0)
@@ -924,8 +921,8 @@ public class Player_Mergemon : MonoBehaviour
 			Hp -= sp_13_Sleep_Hit;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[13], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[13].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_13_Sleep_Hit, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[13], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[13].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_13_Sleep_Hit, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_13_Sleep_Hit);
 			if (Hp <= 0.0)
@@ -944,8 +941,8 @@ public class Player_Mergemon : MonoBehaviour
 			Hp -= sp_14_Target_Hit;
 			if (PlayerPrefs.GetInt("texton1") == 0)
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[14], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[14].transform.rotation) as GameObject;
-				gameObject.SendMessage("SetTextData", (int)sp_14_Target_Hit, SendMessageOptions.DontRequireReceiver);
+				GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[14], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[14].transform.rotation) as GameObject;
+				Text_Ob.SendMessage("SetTextData", (int)sp_14_Target_Hit, SendMessageOptions.DontRequireReceiver);
 			}
 			Minus_UI_Hp_Bar(sp_14_Target_Hit);
 			if (Hp <= 0.0)
@@ -966,8 +963,8 @@ public class Player_Mergemon : MonoBehaviour
 		Hp -= sp_3_Fire_Dot;
 		if (PlayerPrefs.GetInt("texton1") == 0)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[3], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[3].transform.rotation) as GameObject;
-			gameObject.SendMessage("SetTextData", (int)sp_3_Fire_Dot, SendMessageOptions.DontRequireReceiver);
+			GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[3], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[3].transform.rotation) as GameObject;
+			Text_Ob.SendMessage("SetTextData", (int)sp_3_Fire_Dot, SendMessageOptions.DontRequireReceiver);
 		}
 		Minus_UI_Hp_Bar(sp_3_Fire_Dot);
 		if (Hp <= 0.0)
@@ -987,8 +984,8 @@ public class Player_Mergemon : MonoBehaviour
 		Hp -= sp_7_Bloody_Dot;
 		if (PlayerPrefs.GetInt("texton1") == 0)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[7], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[7].transform.rotation) as GameObject;
-			gameObject.SendMessage("SetTextData", (int)sp_7_Bloody_Dot, SendMessageOptions.DontRequireReceiver);
+			GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[7], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[7].transform.rotation) as GameObject;
+			Text_Ob.SendMessage("SetTextData", (int)sp_7_Bloody_Dot, SendMessageOptions.DontRequireReceiver);
 		}
 		Minus_UI_Hp_Bar(sp_7_Bloody_Dot);
 		if (Hp <= 0.0)
@@ -1008,8 +1005,8 @@ public class Player_Mergemon : MonoBehaviour
 		Hp -= sp_8_Poison_Green_Dot;
 		if (PlayerPrefs.GetInt("texton1") == 0)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[8], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[8].transform.rotation) as GameObject;
-			gameObject.SendMessage("SetTextData", (int)sp_8_Poison_Green_Dot, SendMessageOptions.DontRequireReceiver);
+			GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[8], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[8].transform.rotation) as GameObject;
+			Text_Ob.SendMessage("SetTextData", (int)sp_8_Poison_Green_Dot, SendMessageOptions.DontRequireReceiver);
 		}
 		Minus_UI_Hp_Bar(sp_8_Poison_Green_Dot);
 		if (Hp <= 0.0)
@@ -1029,8 +1026,8 @@ public class Player_Mergemon : MonoBehaviour
 		Hp -= sp_8_Poison_Pupple_Dot;
 		if (PlayerPrefs.GetInt("texton1") == 0)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[9], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[9].transform.rotation) as GameObject;
-			gameObject.SendMessage("SetTextData", (int)sp_8_Poison_Pupple_Dot, SendMessageOptions.DontRequireReceiver);
+			GameObject Text_Ob = UnityEngine.Object.Instantiate(ItemManager.instance.Sprite_Number_Condition[9], base.transform.position + UPPOS_2, ItemManager.instance.Sprite_Number_Condition[9].transform.rotation) as GameObject;
+			Text_Ob.SendMessage("SetTextData", (int)sp_8_Poison_Pupple_Dot, SendMessageOptions.DontRequireReceiver);
 		}
 		Minus_UI_Hp_Bar(sp_8_Poison_Pupple_Dot);
 		if (Hp <= 0.0)
@@ -1043,19 +1040,18 @@ public class Player_Mergemon : MonoBehaviour
 	private void UpdateTarget()
 	{
 		Enemys = GameObject.FindGameObjectsWithTag("ENEMYMM");
-		float num = float.PositiveInfinity;
-		GameObject gameObject = null;
-		GameObject[] enemys = Enemys;
-		foreach (GameObject gameObject2 in enemys)
+		float shortest_ = float.PositiveInfinity;
+		GameObject nearest = null;
+		foreach (GameObject enemy in Enemys)
 		{
-			float num2 = Vector2.Distance(base.transform.position, gameObject2.transform.position);
+			float distance_ = Vector2.Distance(base.transform.position, enemy.transform.position);
 			// Ties keep the earlier enemy. If there are no enemies, Target and State are left
 			// unchanged.
-			if (!(num <= num2))
+			if (!(shortest_ <= distance_))
 			{
-				num = num2;
-				gameObject = gameObject2;
-				Target = gameObject.transform;
+				shortest_ = distance_;
+				nearest = enemy;
+				Target = nearest.transform;
 				State = 1;
 				// This gives one second of chasing before Moving sends the state back to
 				// searching, so a closer enemy can take over.
@@ -1071,10 +1067,10 @@ public class Player_Mergemon : MonoBehaviour
 
 	private void Crazy_Attack()
 	{
-		int num = UnityEngine.Random.Range(1, 101);
+		int roll_ = UnityEngine.Random.Range(1, 101);
 		// CRAZY_PHY is a percent chance of one extra attack. The extra attack does not roll again,
 		// so it cannot chain.
-		if (num <= CRAZY_PHY)
+		if (roll_ <= CRAZY_PHY)
 		{
 			StartCoroutine("Wait_CrazyAttack");
 		}
@@ -1090,7 +1086,7 @@ public class Player_Mergemon : MonoBehaviour
 		{
 			Set_Send_Bim_Check_Data();
 			ANI_MON.SetTrigger("attack");
-			if ((bool)ANI_WP)
+			if (ANI_WP)
 			{
 				ANI_WP.SetTrigger("attack");
 			}
@@ -1098,8 +1094,8 @@ public class Player_Mergemon : MonoBehaviour
 			{
 				LookAt2D(Target.transform);
 				UnityEngine.Object.Instantiate(FX_Slash, Bim_Pos.transform.position, base.transform.rotation);
-				GameObject gameObject = UnityEngine.Object.Instantiate(BIM, Bim_Pos.transform.position, Bim_Pos.transform.rotation) as GameObject;
-				gameObject.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
+				GameObject Bim_Shot_Ob = UnityEngine.Object.Instantiate(BIM, Bim_Pos.transform.position, Bim_Pos.transform.rotation) as GameObject;
+				Bim_Shot_Ob.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
 			}
 			else
 			{
@@ -1108,16 +1104,16 @@ public class Player_Mergemon : MonoBehaviour
 				Ins_MeleeAttack_Pos = (Target.transform.position - base.transform.position) * 0.7f;
 				Pos_MeleeAttack = base.transform.position + Ins_MeleeAttack_Pos;
 				UnityEngine.Object.Instantiate(FX_Slash, Pos_MeleeAttack, base.transform.rotation);
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(BIM, Pos_MeleeAttack, base.transform.rotation) as GameObject;
-				gameObject2.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
+				GameObject Bim_Shot_Ob = UnityEngine.Object.Instantiate(BIM, Pos_MeleeAttack, base.transform.rotation) as GameObject;
+				Bim_Shot_Ob.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
 			}
 		}
 	}
 
 	private void Crazy_Magic()
 	{
-		int num = UnityEngine.Random.Range(1, 101);
-		if (num <= CRAZY_MAGIC)
+		int roll_ = UnityEngine.Random.Range(1, 101);
+		if (roll_ <= CRAZY_MAGIC)
 		{
 			UnityEngine.Object.Instantiate(ItemManager.instance.EF_Passive[1], Bim_Pos.transform.position, base.transform.rotation);
 			// This leaves the skill timer half a second short of its cap, so the next skill comes
@@ -1132,7 +1128,7 @@ public class Player_Mergemon : MonoBehaviour
 		{
 			Set_Send_Bim_Check_Data();
 			ANI_MON.SetTrigger("attack");
-			if ((bool)ANI_WP)
+			if (ANI_WP)
 			{
 				ANI_WP.SetTrigger("attack");
 			}
@@ -1140,16 +1136,16 @@ public class Player_Mergemon : MonoBehaviour
 			{
 				LookAt2D(Target.transform);
 				UnityEngine.Object.Instantiate(FX_Slash, Bim_Pos.transform.position, base.transform.rotation);
-				GameObject gameObject = UnityEngine.Object.Instantiate(BIM, Bim_Pos.transform.position, Bim_Pos.transform.rotation) as GameObject;
-				gameObject.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
+				GameObject Bim_Shot_Ob = UnityEngine.Object.Instantiate(BIM, Bim_Pos.transform.position, Bim_Pos.transform.rotation) as GameObject;
+				Bim_Shot_Ob.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
 			}
 			else
 			{
 				Ins_MeleeAttack_Pos = (Target.transform.position - base.transform.position) * 0.7f;
 				Pos_MeleeAttack = base.transform.position + Ins_MeleeAttack_Pos;
 				UnityEngine.Object.Instantiate(FX_Slash, Pos_MeleeAttack, base.transform.rotation);
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(BIM, Pos_MeleeAttack, base.transform.rotation) as GameObject;
-				gameObject2.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
+				GameObject Bim_Shot_Ob = UnityEngine.Object.Instantiate(BIM, Pos_MeleeAttack, base.transform.rotation) as GameObject;
+				Bim_Shot_Ob.SendMessage("SET_DAMAGE", send_bim_data_end, SendMessageOptions.RequireReceiver);
 			}
 			Crazy_Attack();
 			check_sk_passive();
@@ -1197,8 +1193,8 @@ public class Player_Mergemon : MonoBehaviour
 	private void LookAt2D(Transform _Target)
 	{
 		// The angle points from the target to this monster. Adding 180 degrees turns it to face
-		// the target. 57.29578 is 180/π.
-		float z = Mathf.Atan2(base.transform.position.y - _Target.position.y, base.transform.position.x - _Target.position.x) * 57.29578f;
+		// the target.
+		float z = Mathf.Atan2(base.transform.position.y - _Target.position.y, base.transform.position.x - _Target.position.x) * Mathf.Rad2Deg;
 		Bim_Pos.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, z + 180f));
 	}
 
@@ -1249,15 +1245,15 @@ public class Player_Mergemon : MonoBehaviour
 		}
 	}
 
-	private void Plus_UI_Hp_Bar(double minus_)
+	private void Plus_UI_Hp_Bar(double plus_)
 	{
 		if (DataStreamManager.instance.InLobby)
 		{
-			GameScript_Lobby_Battle.instance.Now_Hp_Player += minus_;
+			GameScript_Lobby_Battle.instance.Now_Hp_Player += plus_;
 		}
 		else
 		{
-			GameScript_Adv_Battle.instance.Now_Hp_Player += minus_;
+			GameScript_Adv_Battle.instance.Now_Hp_Player += plus_;
 		}
 	}
 }

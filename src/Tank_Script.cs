@@ -113,8 +113,8 @@ public class Tank_Script : MonoBehaviour {
         //스킬의 차는 속도, 최종업 %
         Max_Time_Skill = S_W;
         // Damage multiplier adds both percents: skin 120 and tank 30 give 1.2 + 0.3 = 1.5.
-        Damage_Plus = ((S_D) + ((float)T_ATK*0.01f));
-        Damage_Plus_Dot = ((float)Hero_Plus);
+        Damage_Plus = ((S_D) + (T_ATK*0.01f));
+        Damage_Plus_Dot = Hero_Plus;
         // Charge speed multiplier: trainer skill 10 plus tank reload 20 gives 1 + 30 * 0.01 = 1.3,
         // so the bar fills 30% faster.
         Speed_Charge = 1 + (DataBaseScript.instance.Get_Trainer_Skill_Val(2) + T_SPD )* 0.01f;
@@ -179,7 +179,7 @@ public class Tank_Script : MonoBehaviour {
     {
         // A Max_Time_Skill of zero divides by zero here, so the reload time from the skin table
         // must be positive.
-        X_SIZE = ((float)Stream_Time_Skill / (float)Max_Time_Skill);
+        X_SIZE = (Stream_Time_Skill / Max_Time_Skill);
         if (X_SIZE > 1) { X_SIZE = 1; }
         Sp_Bar.transform.localScale = new Vector3(X_SIZE, 1, 1);
     }
