@@ -300,9 +300,9 @@ public class GameScript_Adv_Battle : MonoBehaviour
         int RARE_IN = DataTableManager.Instance.refMergemon[INDEX_IN].MM_RARE;
 
         Color color_in = DataBaseScript.instance.Get_Color_By_Star(RARE_IN);
-        // Indexes below 12 take green frames instead of the star color. The name and rarity labels
-        // keep the star color either way.
-        if (GameScript_Adv_RENVATEC.instance.Taming_Index < 12)
+        // Indexes below Mergemon_First_Get take green frames instead of the star color. The name and
+        // rarity labels keep the star color either way.
+        if (GameScript_Adv_RENVATEC.instance.Taming_Index < GameScript_Adv_RENVATEC.Mergemon_First_Get)
         {
             color_in = Color.green;
         }
@@ -663,8 +663,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
         Vector3 SET = new Vector3(0f, 0f, 0f);
 
         float SET_Y = 1f + (0.3f * Rand_Depth_ * -1f);
-        float depth_ = Pos_P_MM.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_P_MM.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         // The prefab index must be valid for OB_PLAYER_MERGEMON.
         INS_OB_IN_PLAYERMM_RARE[egg_numb] = Instantiate(ItemManager.instance.OB_PLAYER_MERGEMON[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_PLAYERMM_RARE[egg_numb].SendMessage("Set_Depth", (Rand_Depth_ * 2), SendMessageOptions.DontRequireReceiver);
@@ -750,8 +750,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
         // Random.Range(-5, 1) gives -5..0. SET_Y is 1.0..2.5, and Set_Depth receives -10..0.
         int Rand_Depth = Random.Range(-5, 1);
         float SET_Y = 1f + (0.3f * Rand_Depth * -1f);
-        float depth_ = Pos_E_MM.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_E_MM.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM] = Instantiate(ItemManager.instance.OB_ENEMY_MERGEMON[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Depth", (Rand_Depth * 2), SendMessageOptions.DontRequireReceiver);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Index", index_, SendMessageOptions.DontRequireReceiver);
@@ -767,8 +767,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
         // A fixed -2 gives SET_Y 1.6 and depth -4.
         int Rand_Depth = -2;
         float SET_Y = 1f + (0.3f * Rand_Depth * -1f);
-        float depth_ = Pos_E_MM.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_E_MM.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         INS_OB_IN_ENEMYMM_BOSS = Instantiate(ItemManager.instance.OB_BOSS_ENEMY_MERGEMON[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM_BOSS.SendMessage("Set_Depth", (Rand_Depth * 2), SendMessageOptions.DontRequireReceiver);
         INS_OB_IN_ENEMYMM_BOSS.SendMessage("Set_Index_Boss", index_, SendMessageOptions.DontRequireReceiver);
@@ -786,8 +786,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth = Random.Range(-5, 1);
         float SET_Y = 1f + (0.3f * Rand_Depth * -1f);
-        float depth_ = Pos_E_MM_Tower.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_E_MM_Tower.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM] = Instantiate(ItemManager.instance.OB_BOSS_ENEMY_MERGEMON[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Depth", (Rand_Depth * 2), SendMessageOptions.DontRequireReceiver);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Index_Boss", index_, SendMessageOptions.DontRequireReceiver);
@@ -804,8 +804,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth = Random.Range(-5, 1);
         float SET_Y = 1f + (0.3f * Rand_Depth * -1f);
-        float depth_ = Pos_E_MM.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_E_MM.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM] = Instantiate(ItemManager.instance.OB_BOSS_ENEMY_GOLEM_Small[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Depth", (Rand_Depth * 2), SendMessageOptions.DontRequireReceiver);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Index", index_, SendMessageOptions.DontRequireReceiver);
@@ -821,8 +821,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
         // and behind the others.
         int Rand_Depth = -6;
         float SET_Y = 1f + (0.3f * Rand_Depth * -1f);
-        float depth_ = Pos_E_MM.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_E_MM.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         INS_OB_IN_ENEMYMM_BOSS = Instantiate(ItemManager.instance.OB_BOSS_ENEMY_GOLEM[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM_BOSS.SendMessage("Set_Depth", (Rand_Depth * 2), SendMessageOptions.DontRequireReceiver);
         INS_OB_IN_ENEMYMM_BOSS.SendMessage("Set_Index_Boss", index_, SendMessageOptions.DontRequireReceiver);
@@ -836,8 +836,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         int Rand_Depth = Random.Range(-5, 1);
         float SET_Y = 1f + (0.3f * Rand_Depth * -1f);
-        float depth_ = Pos_E_MM.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_E_MM.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM] = Instantiate(ItemManager.instance.OB_BOSS_ENEMY_ANCIENT_Small[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Depth", (Rand_Depth * 2), SendMessageOptions.DontRequireReceiver);
         INS_OB_IN_ENEMYMM[INS_INT_OB_IN_ENEMYMM].SendMessage("Set_Index", index_, SendMessageOptions.DontRequireReceiver);
@@ -852,8 +852,8 @@ public class GameScript_Adv_Battle : MonoBehaviour
         // Same fixed placement as the golem boss: SET_Y 2.8 and depth -12.
         int Rand_Depth = -6;
         float SET_Y = 1f + (0.3f * Rand_Depth * -1f);
-        float depth_ = Pos_E_MM.position.x;
-        SET = new Vector3(depth_, SET_Y, 0f);
+        float SET_X = Pos_E_MM.position.x;
+        SET = new Vector3(SET_X, SET_Y, 0f);
         INS_OB_IN_ENEMYMM_BOSS = Instantiate(ItemManager.instance.OB_BOSS_ENEMY_ANCIENT[index_], SET, transform.rotation) as GameObject;
         INS_OB_IN_ENEMYMM_BOSS.SendMessage("Set_Depth", (Rand_Depth * 2), SendMessageOptions.DontRequireReceiver);
         INS_OB_IN_ENEMYMM_BOSS.SendMessage("Set_Index_Boss", index_, SendMessageOptions.DontRequireReceiver);
@@ -896,7 +896,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 Debug.Log("CLEAR");
                 InBattle = false;
                 DataStreamManager.instance.InBattle = false;
-                GameScript_Adv_RENVATEC.instance.State_UI = 6; //stage_clear
+                GameScript_Adv_RENVATEC.instance.State_UI = GameScript_Adv_RENVATEC.UI_State_GameClear_Wait; //stage_clear
                 StartCoroutine("Wait_Clear_Go_Forward");
 
                 DropItems_View();
@@ -915,7 +915,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
                 Debug.Log("FAIL");
                 InBattle = false;
                 DataStreamManager.instance.InBattle = false;
-                GameScript_Adv_RENVATEC.instance.State_UI = 5; //stage_fail
+                GameScript_Adv_RENVATEC.instance.State_UI = GameScript_Adv_RENVATEC.UI_State_GameOver_Wait; //stage_fail
                 StartCoroutine("Wait_Fail_Go_Back");
             }
             else
@@ -935,7 +935,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         if (GameScript_Adv_RENVATEC.instance.Taming_Bool)
         {
             Instantiate(FX_UI_BLACK_FADE);
-            GameScript_Adv_RENVATEC.instance.State_UI = 7;
+            GameScript_Adv_RENVATEC.instance.State_UI = GameScript_Adv_RENVATEC.UI_State_GameClear;
         }
 
         yield return new WaitForSeconds(1f);
@@ -945,7 +945,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
         }
 
         yield return new WaitForSeconds(2f);
-        GameScript_Adv_RENVATEC.instance.State_UI = 7;
+        GameScript_Adv_RENVATEC.instance.State_UI = GameScript_Adv_RENVATEC.UI_State_GameClear;
         if (GameScript_Adv_RENVATEC.instance.Taming_Bool)
         {
             Instantiate(FX_EMOTE, POS_TANK_AIM.transform.position, transform.rotation);
@@ -964,12 +964,12 @@ public class GameScript_Adv_Battle : MonoBehaviour
 
         if (GameScript_Adv_RENVATEC.instance.Taming_Bool)
         {
-            GameScript_Adv_RENVATEC.instance.State_UI = 10;
+            GameScript_Adv_RENVATEC.instance.State_UI = GameScript_Adv_RENVATEC.UI_State_Taming_Check;
             BGM_MANAGER.instance.SetBgm(2); //USER BGM
         }
         else
         {
-            GameScript_Adv_RENVATEC.instance.State_UI = 9;
+            GameScript_Adv_RENVATEC.instance.State_UI = GameScript_Adv_RENVATEC.UI_State_GameClear_Reward;
         }
     }
 
@@ -980,7 +980,7 @@ public class GameScript_Adv_Battle : MonoBehaviour
     {
         yield return new WaitForSeconds(3f);
         BGM_MANAGER.instance.Bgm_Off();
-        GameScript_Adv_RENVATEC.instance.State_UI = 8;
+        GameScript_Adv_RENVATEC.instance.State_UI = GameScript_Adv_RENVATEC.UI_State_GameOver;
     }
 
     /// <summary>

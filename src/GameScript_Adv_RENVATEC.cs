@@ -9,21 +9,21 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour
 
     private const int Item_AD_Remove = 4;
 
-    private const int UI_State_Play = 0;
-    private const int UI_State_Pause = 1;
-    private const int UI_State_Start = 4;
-    private const int UI_State_GameOver_Wait = 5;
-    private const int UI_State_GameClear_Wait = 6;
-    private const int UI_State_GameClear = 7;
-    private const int UI_State_GameOver = 8;
-    private const int UI_State_GameClear_Reward = 9;
-    private const int UI_State_Taming_Check = 10;
-    private const int UI_State_Taming_Ing = 11;
+    public const int UI_State_Play = 0;
+    public const int UI_State_Pause = 1;
+    public const int UI_State_Start = 4;
+    public const int UI_State_GameOver_Wait = 5;
+    public const int UI_State_GameClear_Wait = 6;
+    public const int UI_State_GameClear = 7;
+    public const int UI_State_GameOver = 8;
+    public const int UI_State_GameClear_Reward = 9;
+    public const int UI_State_Taming_Check = 10;
+    public const int UI_State_Taming_Ing = 11;
 
     private const string Tag_PlayableMM = "PLAYERMM";
     private const string Tag_Tank = "TANK";
 
-    private const int Mergemon_First_Get = 12;
+    public const int Mergemon_First_Get = 12;
 
     public UILabel Label_Mode_Stage;
     public UISprite Sprite_Color_Mode_Stage;
@@ -320,8 +320,8 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour
         GAME_MODE = PlayerPrefs.GetInt("MODE");
         GAME_NUMB = PlayerPrefs.GetInt("STAGE_NUMB");
 
-        // 4 is UI_State_Start. The start screen stays up until WaitStart ends.
-        State_UI = 4;
+        // The start screen stays up until WaitStart ends.
+        State_UI = UI_State_Start;
 
         // Caches the gem total now. Gem_Now is what PlayerData_Save_Adv writes back at the end.
         PlayerData_Load_Adv();
@@ -343,9 +343,9 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour
     /// </summary>
     IEnumerator WaitStart()
     {
-        State_UI = 4;
+        State_UI = UI_State_Start;
         yield return new WaitForSeconds(4.0f);
-        State_UI = 0;
+        State_UI = UI_State_Play;
         SetUI();
         SetUI_Once();
         Start_Game();
@@ -1039,9 +1039,9 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour
 
             Taming_Free_Chance_Now--;
 
-            // State 7 is UI_State_GameClear, which hides every panel while the egg flies.
+            // UI_State_GameClear hides every panel while the egg flies.
             // Wait_Success_Fail then picks the next screen.
-            instance.State_UI = 7;
+            instance.State_UI = UI_State_GameClear;
             int rannumb = UnityEngine.Random.Range(1, 101);
 
             //GameObject make
@@ -1095,7 +1095,7 @@ public class GameScript_Adv_RENVATEC : MonoBehaviour
             // stored total.
             Gem_Now -= Taming_Gem_Price;
 
-            instance.State_UI = 7;
+            instance.State_UI = UI_State_GameClear;
             // The roll is fixed at 101, so any catch percent up to 101 succeeds. The gem attempt
             // is certain for normal percent values.
             int rannumb = 101;

@@ -19,7 +19,7 @@ public class loading : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		streamtime = streamtime + (float)(Time.deltaTime);
+		streamtime = streamtime + Time.deltaTime;
 		if (streamtime >= Time_Next && boolscene) {
 			Application.LoadLevel(NextScene);
 			boolscene = false;

@@ -22,7 +22,7 @@ public class loading_tofirst : MonoBehaviour {
 	// Update is called once per frame
     void Update()
     {
-        streamtime = streamtime + (float)(Time.deltaTime);
+        streamtime = streamtime + Time.deltaTime;
         if (streamtime >= Time_Next && boolscene)
         {
             boolscene = false;
