@@ -174,14 +174,14 @@ public class DataBaseScript : MonoBehaviour
 	{
 		int Get_Type = 0;
 
-		int level_ = UnityEngine.Random.Range (1, 101);
+		int roll_ = UnityEngine.Random.Range (1, 101);
 
 		// The roll is 1..100: 1..5 gives type 3, 6..10 gives 2, 11..15 gives 1, and 85% gives 0.
-		if (level_ <= 5) {
+		if (roll_ <= 5) {
 			Get_Type = 3;
-		} else if (5 < level_ && level_ <= 10) {
+		} else if (5 < roll_ && roll_ <= 10) {
 			Get_Type = 2;
-		} else if (10 < level_ && level_ <= 15) {
+		} else if (10 < roll_ && roll_ <= 15) {
 			Get_Type = 1;
 		} else {
 			Get_Type = 0;
@@ -380,17 +380,17 @@ public class DataBaseScript : MonoBehaviour
 	{
 		int get_gold = 1;
 		// Past a base of 800 (level 200 and up) the amount drops to a random 600..799, since Range
-		// with ints excludes the top. Level 200 gives 801, but level 201 can give less.
-		int minus_ = 1 + lv_enemy_ * 4;
-		if (minus_ > 800) {
-			minus_ = UnityEngine.Random.Range (600, 800);
+		// with ints excludes the top. Level 199 gives 797, and level 200 already rolls less.
+		int base_ = 1 + lv_enemy_ * 4;
+		if (base_ > 800) {
+			base_ = UnityEngine.Random.Range (600, 800);
 		}
 		float per_ = Total_Get_Gold_Per ();
 		// The gold percent bonus is truncated per drop; a base of 41 with 10% adds 4.
-		int get_per_ = (int)(minus_ * per_ * 0.01f);
+		int get_per_ = (int)(base_ * per_ * 0.01f);
 		int get_item = 0;
 	
-		get_gold = minus_ + get_per_ + get_item;
+		get_gold = base_ + get_per_ + get_item;
 
 		return get_gold;
 	}
@@ -398,15 +398,15 @@ public class DataBaseScript : MonoBehaviour
 	public int Get_Drop_Gold_by_enemy_boss (int lv_enemy_)
 	{
 		int get_gold = 1;
-		int minus_ = 1 + lv_enemy_ * 5;
-		if (minus_ > 800) {
-			minus_ = UnityEngine.Random.Range (600, 800);
+		int base_ = 1 + lv_enemy_ * 5;
+		if (base_ > 800) {
+			base_ = UnityEngine.Random.Range (600, 800);
 		}
 		float per_ = Total_Get_Gold_Per ();
-		int get_per_ = (int)(minus_ * per_ * 0.01f);
+		int get_per_ = (int)(base_ * per_ * 0.01f);
 		int get_item = 0;
 
-		get_gold = minus_ + get_per_ + get_item;
+		get_gold = base_ + get_per_ + get_item;
 		return get_gold;
 	}
 
@@ -1335,20 +1335,20 @@ public class DataBaseScript : MonoBehaviour
 
 	public int Get_Rush_Stage ()
 	{
-		int get_cool_ = 0;
+		int get_stage_ = 0;
 		int level_ = DataManager.Instance.gameData.Lab_Upgrade_Lv [9];
 		int level_2 = DataManager.Instance.gameData.Lab_Upgrade_Lv [29];
-		get_cool_ = (int)(instance.Get_Data_Lab_Value (9, level_) [0] + instance.Get_Data_Lab_Value (29, level_2) [0]);
-		return get_cool_;
+		get_stage_ = (int)(instance.Get_Data_Lab_Value (9, level_) [0] + instance.Get_Data_Lab_Value (29, level_2) [0]);
+		return get_stage_;
 	}
 
 	public int Get_Rush_Added_Stage ()
 	{
-		int get_cool_ = 0;
+		int get_stage_ = 0;
 		int level_ = DataManager.Instance.gameData.Lab_Upgrade_Lv [10];
 		int level_2 = DataManager.Instance.gameData.Lab_Upgrade_Lv [30];
-		get_cool_ = (int)(instance.Get_Data_Lab_Value (10, level_) [0] + instance.Get_Data_Lab_Value (30, level_2) [0]);
-		return get_cool_;
+		get_stage_ = (int)(instance.Get_Data_Lab_Value (10, level_) [0] + instance.Get_Data_Lab_Value (30, level_2) [0]);
+		return get_stage_;
 	}
 
 	public int Egg_To_Elemental_Mergemon ()
@@ -1558,33 +1558,33 @@ public class DataBaseScript : MonoBehaviour
 
 	public int GetData_FastMove_Stage ()
 	{
-		int cost_ = 0;
+		int stage_ = 0;
 		int raw_ = 10 * 1;
 		int get_ = Get_Rush_Stage () * 1; 
-		cost_ = raw_ + get_;
-		return cost_;
+		stage_ = raw_ + get_;
+		return stage_;
 	}
 
 	public int GetData_FastMove_Stage_Added ()
 	{
-		int cost_ = 0;
+		int stage_ = 0;
 		int raw_ = 1 * 1;
 		int get_ = Get_Rush_Added_Stage () * 1; 
-		cost_ = raw_ + get_;
-		return cost_;
+		stage_ = raw_ + get_;
+		return stage_;
 	}
 
 	public int GetData_FastMove_PlusStage (int differencestage_)
 	{
-		int cost_ = 0;
+		int stage_ = 0;
 		int maxbonus_ = GetData_FastMove_Stage_Added ();
 		// The bonus is random 0..max inclusive, and the total jump never goes past the stages
 		// left.
-		cost_ = GetData_FastMove_Stage () + UnityEngine.Random.Range (0, maxbonus_ + 1);
-		if (cost_ > differencestage_) {
-			cost_ = differencestage_;
+		stage_ = GetData_FastMove_Stage () + UnityEngine.Random.Range (0, maxbonus_ + 1);
+		if (stage_ > differencestage_) {
+			stage_ = differencestage_;
 		}
-		return cost_;
+		return stage_;
 	}
 
 	public int MAX_TIME_TICKET_1 ()
@@ -2370,7 +2370,7 @@ public class DataBaseScript : MonoBehaviour
 		int get_dam = 0;
 		// Integer maths: dam_*lv_ is divided by 33 and truncated, so level 33 doubles the base;
 		// base 100 at level 10 gives 100+30=130. A large base times level could overflow int.
-		get_dam = dam_ + (int)(dam_ * lv_ / 33); 
+		get_dam = dam_ + (dam_ * lv_ / 33); 
 		return get_dam;
 	}
 
@@ -2416,7 +2416,7 @@ public class DataBaseScript : MonoBehaviour
 	public double Get_Hp_Up_By_Lv (int hp_, int lv_)
 	{
 		double get_hp = 0;
-		get_hp = hp_ + (int)(hp_ * lv_ / 33); 
+		get_hp = hp_ + (hp_ * lv_ / 33); 
 		return get_hp;
 	}
 
@@ -2449,49 +2449,49 @@ public class DataBaseScript : MonoBehaviour
 
 	public int Get_Defense_By_Lv (int index_, int lv_)
 	{
-		int get_dam = 0;
+		int get_def = 0;
 		
 		int raw = DataTableManager.Instance.refMergemon [index_].MM_DEFENSE;
 		
-		get_dam = Get_Defense_Up_By_Lv (raw, lv_);
+		get_def = Get_Defense_Up_By_Lv (raw, lv_);
 
-		return get_dam;
+		return get_def;
 		
 	}	
 	
 	public int Get_Defense_Up_By_Lv (int def_, int lv_)
 	{
 		int get_def = 0;
-		get_def = def_ + (int)(def_ * lv_ / 33); 
+		get_def = def_ + (def_ * lv_ / 33); 
 		return get_def;
 	}
 	
 	public float Get_Plus_Defense_Persent_By_Upgrade (int index_)
 	{
-		float get_dam = 0;
+		float get_def = 0;
 		int mm_plus_up = DataManager.Instance.gameData.MergeMon_Plus_4 [index_];
 		
-		get_dam = Get_Plus_Defense_Persent_By_Lv (mm_plus_up);
+		get_def = Get_Plus_Defense_Persent_By_Lv (mm_plus_up);
 		
-		return get_dam;
+		return get_def;
 	}
 	
 	public float Get_Plus_Defense_Persent_By_Lv (int lv_)
 	{
-		float get_dam = 0;
-		get_dam = 0.6f * lv_;
-		return get_dam;
+		float get_def = 0;
+		get_def = 0.6f * lv_;
+		return get_def;
 	}
 
 
 	public float Get_Plus_True_Dam_Persent_By_Upgrade (int index_)
 	{
-		float get_cri_per = 0;
+		float get_true_dam = 0;
 		int mm_plus_up = DataManager.Instance.gameData.MergeMon_Plus_6 [index_];
 		
-		get_cri_per = Get_Plus_TrueDam_Persent_By_Lv (mm_plus_up);
+		get_true_dam = Get_Plus_TrueDam_Persent_By_Lv (mm_plus_up);
 		
-		return get_cri_per;
+		return get_true_dam;
 	}
 
 	public float Get_Plus_TrueDam_Persent_By_Lv (int lv_)
@@ -2514,10 +2514,10 @@ public class DataBaseScript : MonoBehaviour
 	
 	public float Get_Plus_Cri_Per_Persent_By_Lv (int lv_)
 	{
-		float get_dam = 0;
-		get_dam = 0.06f * lv_;
+		float get_cri_per = 0;
+		get_cri_per = 0.06f * lv_;
 		
-		return get_dam;
+		return get_cri_per;
 	}
 
 
@@ -2533,9 +2533,9 @@ public class DataBaseScript : MonoBehaviour
 	
 	public float Get_Plus_Cri_Dam_Persent_By_Lv (int lv_)
 	{
-		float get_dam = 0;
-		get_dam = 0.12f * lv_;
-		return get_dam;
+		float get_cri_dam = 0;
+		get_cri_dam = 0.12f * lv_;
+		return get_cri_dam;
 	}
 
 	public int Check_Have_Normal_Mergemon (int index_mm_)
@@ -4856,7 +4856,7 @@ public class DataBaseScript : MonoBehaviour
 			// Level 4 gets 4x instead of 1.5x. Higher bands divide with integer truncation, and
 			// any result below 1 becomes 1.
 			if (playerlv_ == 4) {
-				resultexp_ = (int)(getexp_ * 4);
+				resultexp_ = getexp_ * 4;
 			}
 		} else if (10 < playerlv_ && playerlv_ <= 20) {
 			resultexp_ = getexp_ / 3;		
@@ -4888,7 +4888,7 @@ public class DataBaseScript : MonoBehaviour
 		return get_numb_;
 	}
 
-	public Color Get_Color_Orange ()
+	public Color Get_Color_Green ()
 	{
 		Color getcolor = Color.green;
 		

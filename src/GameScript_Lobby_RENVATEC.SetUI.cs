@@ -81,7 +81,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             Rune_Selected_Type_Top [i].SetActive (false);
         }
         UI_INVEN_RUNE[State_Rune_T_Top].SetActive (true);
-        Sprite_Btn_Rune_Selected_Type_Middle [State_Rune_T_Top].color = DataBaseScript.instance.Get_Color_Orange();
+        Sprite_Btn_Rune_Selected_Type_Middle [State_Rune_T_Top].color = DataBaseScript.instance.Get_Color_Green();
         Rune_Selected_Type_Top [State_Rune_T_Top].SetActive (true);
         
         for (int i = 0; i < UI_INVEN_RUNE_POPUP.Length; i++)
@@ -99,7 +99,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_MERGEMON_WAREHOUSE[i].color = Color.gray;
         }
         UI_INVEN_MERGEMON_WAREHOUSE[State_UI_MERGEMON_WAREHOUSE].SetActive(true);
-        SPRITE_INVEN_MERGEMON_WAREHOUSE[State_UI_MERGEMON_WAREHOUSE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_MERGEMON_WAREHOUSE[State_UI_MERGEMON_WAREHOUSE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_TRAINER.Length; i++)
         {
@@ -108,7 +108,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_TRAINER[i].color = Color.gray;
         }
         UI_INVEN_TRAINER[State_UI_TRAINER].SetActive(true);
-        SPRITE_INVEN_TRAINER[State_UI_TRAINER].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_TRAINER[State_UI_TRAINER].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_TRAINER_1_Lab.Length; i++)
         {
@@ -117,7 +117,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_TRAINER_1_Lab[i].color = Color.gray;
         }
         UI_INVEN_TRAINER_1_Lab[State_UI_TRAINER_1_Lab].SetActive(true);
-        SPRITE_INVEN_TRAINER_1_Lab[State_UI_TRAINER_1_Lab].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_TRAINER_1_Lab[State_UI_TRAINER_1_Lab].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_TRAINER_4_Lab_Rush.Length; i++)
         {
@@ -126,7 +126,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_TRAINER_4_Lab_Rush[i].color = Color.gray;
         }
         UI_INVEN_TRAINER_4_Lab_Rush[State_UI_TRAINER_4_Lab_Rush].SetActive(true);
-        SPRITE_INVEN_TRAINER_4_Lab_Rush[State_UI_TRAINER_4_Lab_Rush].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_TRAINER_4_Lab_Rush[State_UI_TRAINER_4_Lab_Rush].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SKIN.Length; i++)
         {
@@ -135,7 +135,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_SKIN[i].color = Color.gray;
         }
         UI_INVEN_SKIN[State_UI_SKIN].SetActive(true);
-        SPRITE_INVEN_SKIN[State_UI_SKIN].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SKIN[State_UI_SKIN].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SKIN_1_Skin.Length; i++)
         {
@@ -144,7 +144,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_SKIN_1_Skin[i].color = Color.gray;
         }
         UI_INVEN_SKIN_1_Skin[State_UI_SKIN_1_Skin].SetActive(true);
-        SPRITE_INVEN_SKIN_1_Skin[State_UI_SKIN_1_Skin].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SKIN_1_Skin[State_UI_SKIN_1_Skin].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SKIN_2_mix.Length; i++)
         {
@@ -161,7 +161,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
         {
             SPRITE_INVEN_SKIN_2_star[i].color = Color.gray;
         }
-        SPRITE_INVEN_SKIN_2_star[State_UI_SKIN_2_star].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SKIN_2_star[State_UI_SKIN_2_star].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_OPTION.Length; i++)
         {
@@ -170,7 +170,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_OPTION[i].color = Color.gray;
         }
         UI_INVEN_OPTION[State_UI_OPTION].SetActive(true);
-        SPRITE_INVEN_OPTION[State_UI_OPTION].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_OPTION[State_UI_OPTION].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_INFOR.Length; i++)
         {
@@ -179,7 +179,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_INFOR[i].color = Color.gray;
         }
         UI_INVEN_INFOR[State_UI_INFOR].SetActive(true);
-        SPRITE_INVEN_INFOR[State_UI_INFOR].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_INFOR[State_UI_INFOR].color = DataBaseScript.instance.Get_Color_Green();
         
         for (int i = 0; i < UI_INVEN_BATTLE.Length; i++)
         {
@@ -188,7 +188,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BATTLE[i].color = Color.gray;
         }
         UI_INVEN_BATTLE[State_UI_BATTLE].SetActive(true);
-        SPRITE_INVEN_BATTLE[State_UI_BATTLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BATTLE[State_UI_BATTLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_BATTLE_1_MIDDLE.Length; i++)
         {
@@ -197,7 +197,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BATTLE_1_MIDDLE[i].color = Color.gray;
         }
         UI_INVEN_BATTLE_1_MIDDLE[State_UI_BATTLE_1_MIDDLE].SetActive(true);
-        SPRITE_INVEN_BATTLE_1_MIDDLE[State_UI_BATTLE_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BATTLE_1_MIDDLE[State_UI_BATTLE_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_BATTLE_2_MIDDLE.Length; i++)
         {
@@ -206,7 +206,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BATTLE_2_MIDDLE[i].color = Color.gray;
         }
         UI_INVEN_BATTLE_2_MIDDLE[State_UI_BATTLE_2_MIDDLE].SetActive(true);
-        SPRITE_INVEN_BATTLE_2_MIDDLE[State_UI_BATTLE_2_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BATTLE_2_MIDDLE[State_UI_BATTLE_2_MIDDLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_BATTLE_3_MIDDLE.Length; i++)
         {
@@ -215,7 +215,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BATTLE_3_MIDDLE[i].color = Color.gray;
         }
         UI_INVEN_BATTLE_3_MIDDLE[State_UI_BATTLE_3_MIDDLE].SetActive(true);
-        SPRITE_INVEN_BATTLE_3_MIDDLE[State_UI_BATTLE_3_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BATTLE_3_MIDDLE[State_UI_BATTLE_3_MIDDLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_BATTLE_5_MIDDLE.Length; i++)
         {
@@ -224,7 +224,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BATTLE_5_MIDDLE[i].color = Color.gray;
         }
         UI_INVEN_BATTLE_5_MIDDLE[State_UI_BATTLE_5_MIDDLE].SetActive(true);
-        SPRITE_INVEN_BATTLE_5_MIDDLE[State_UI_BATTLE_5_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BATTLE_5_MIDDLE[State_UI_BATTLE_5_MIDDLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SHOP.Length; i++)
         {
@@ -233,7 +233,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_SHOP[i].color = Color.gray;
         }
         UI_INVEN_SHOP[State_UI_SHOP].SetActive(true);
-        SPRITE_INVEN_SHOP[State_UI_SHOP].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SHOP[State_UI_SHOP].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SHOP_1_GEMSHOP.Length; i++)
         {
@@ -242,7 +242,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_SHOP_1_GEMSHOP[i].color = Color.gray;
         }
         UI_INVEN_SHOP_1_GEMSHOP[State_UI_SHOP_1_GEMSHOP].SetActive(true);
-        SPRITE_INVEN_SHOP_1_GEMSHOP[State_UI_SHOP_1_GEMSHOP].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SHOP_1_GEMSHOP[State_UI_SHOP_1_GEMSHOP].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SHOP_2_ITEMSHOP.Length; i++)
         {
@@ -251,7 +251,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_SHOP_2_ITEMSHOP[i].color = Color.gray;
         }
         UI_INVEN_SHOP_2_ITEMSHOP[State_UI_SHOP_2_ITEMSHOP].SetActive(true);
-        SPRITE_INVEN_SHOP_2_ITEMSHOP[State_UI_SHOP_2_ITEMSHOP].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SHOP_2_ITEMSHOP[State_UI_SHOP_2_ITEMSHOP].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SHOP_3_MM.Length; i++)
         {
@@ -260,7 +260,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_SHOP_3_MM[i].color = Color.gray;
         }
         UI_INVEN_SHOP_3_MM[State_UI_SHOP_3_MM].SetActive(true);
-        SPRITE_INVEN_SHOP_3_MM[State_UI_SHOP_3_MM].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SHOP_3_MM[State_UI_SHOP_3_MM].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_SHOP_4_Mileage.Length; i++)
         {
@@ -269,7 +269,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_SHOP_4_Mileage[i].color = Color.gray;
         }
         UI_INVEN_SHOP_4_Mileage[State_UI_SHOP_4_Mileage].SetActive(true);
-        SPRITE_INVEN_SHOP_4_Mileage[State_UI_SHOP_4_Mileage].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_SHOP_4_Mileage[State_UI_SHOP_4_Mileage].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_QUEST.Length; i++)
         {
@@ -278,7 +278,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_QUEST[i].color = Color.gray;
         }
         UI_INVEN_QUEST[State_UI_QUEST].SetActive(true);
-        SPRITE_INVEN_QUEST[State_UI_QUEST].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_QUEST[State_UI_QUEST].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_QUEST_1_MIDDLE.Length; i++)
         {
@@ -287,7 +287,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_QUEST_1_MIDDLE[i].color = Color.gray;
         }
         UI_INVEN_QUEST_1_MIDDLE[State_UI_QUEST_1_MIDDLE].SetActive(true);
-        SPRITE_INVEN_QUEST_1_MIDDLE[State_UI_QUEST_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_QUEST_1_MIDDLE[State_UI_QUEST_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_BOOK.Length; i++)
         {
@@ -296,7 +296,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BOOK[i].color = Color.gray;
         }
         UI_INVEN_BOOK[State_UI_BOOK].SetActive(true);
-        SPRITE_INVEN_BOOK[State_UI_BOOK].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BOOK[State_UI_BOOK].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_BOOK_1_MIDDLE.Length; i++)
         {
@@ -305,7 +305,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BOOK_1_MIDDLE[i].color = Color.gray;
         }
         UI_INVEN_BOOK_1_MIDDLE[State_UI_BOOK_1_MIDDLE].SetActive(true);
-        SPRITE_INVEN_BOOK_1_MIDDLE[State_UI_BOOK_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BOOK_1_MIDDLE[State_UI_BOOK_1_MIDDLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_BOOK_2_MIDDLE.Length; i++)
         {
@@ -314,7 +314,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_BOOK_2_MIDDLE[i].color = Color.gray;
         }
         UI_INVEN_BOOK_2_MIDDLE[State_UI_BOOK_2_MIDDLE].SetActive(true);
-        SPRITE_INVEN_BOOK_2_MIDDLE[State_UI_BOOK_2_MIDDLE].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_BOOK_2_MIDDLE[State_UI_BOOK_2_MIDDLE].color = DataBaseScript.instance.Get_Color_Green();
 
         for (int i = 0; i < UI_INVEN_MERGEMON.Length; i++)
         {
@@ -325,7 +325,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
         // This merge monster group uses State_Mergemon_T_Top instead of a State_UI_ field. Value 4
         // is the rune tab checked below.
         UI_INVEN_MERGEMON[State_Mergemon_T_Top].SetActive(true);
-        SPRITE_INVEN_MERGEMON[State_Mergemon_T_Top].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_MERGEMON[State_Mergemon_T_Top].color = DataBaseScript.instance.Get_Color_Green();
         for (int i = 0; i < UI_INVEN_MERGEMON_IN_INVEN.Length; i++)
         {
             UI_INVEN_MERGEMON_IN_INVEN[i].SetActive(false);
@@ -333,7 +333,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             SPRITE_INVEN_MERGEMON_IN_INVEN[i].color = Color.gray;
         }
         UI_INVEN_MERGEMON_IN_INVEN[State_Mergemon_T_Select_Inven].SetActive(true);
-        SPRITE_INVEN_MERGEMON_IN_INVEN[State_Mergemon_T_Select_Inven].color = DataBaseScript.instance.Get_Color_Orange();
+        SPRITE_INVEN_MERGEMON_IN_INVEN[State_Mergemon_T_Select_Inven].color = DataBaseScript.instance.Get_Color_Green();
 
         CheckUI_Mergemon_Rare();
         CheckUI_Skin();

@@ -38,7 +38,7 @@ public class GrowthTests : GameTest
 		}
 		Assert.Equal(DataBaseScript.instance.Get_String_Mode(4) + " " + Lobby.NowStage_Tower[1], Label("Label_Tower_Label"));
 		Do(L + "Select_UI_SKIN_2_star 2");
-		Assert.Equal(DataBaseScript.instance.Get_Color_Orange(), Lobby.SPRITE_INVEN_SKIN_2_star[2].color);
+		Assert.Equal(DataBaseScript.instance.Get_Color_Green(), Lobby.SPRITE_INVEN_SKIN_2_star[2].color);
 		Do(L + "CloseUI");
 		Assert.True(Lobby.UI_ALL[0].activeSelf && !Lobby.UI_ALL[1].activeSelf);
 		Do("back");
