@@ -69,14 +69,14 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 	public void PlayerData_Save()
 	{
 		//Data Save
-		Singleton<DataManager>.Instance.gameData.playerLevel = (int)LV;
+		Singleton<DataManager>.Instance.gameData.playerLevel = LV;
 		Singleton<DataManager>.Instance.gameData.playerExp = (int)EXP;
-		Singleton<DataManager>.Instance.gameData.Gold = (double)GOLD;
-		Singleton<DataManager>.Instance.gameData.Gem = (int)GEM;
-		Singleton<DataManager>.Instance.gameData.Mileage = (int)MILEAGE;
+		Singleton<DataManager>.Instance.gameData.Gold = GOLD;
+		Singleton<DataManager>.Instance.gameData.Gem = GEM;
+		Singleton<DataManager>.Instance.gameData.Mileage = MILEAGE;
 		Singleton<DataManager>.Instance.gameData.Ruby = (int)RUBY;
-		Singleton<DataManager>.Instance.gameData.SoulStone = (double)SOULSTONE;
-		Singleton<DataManager>.Instance.gameData.Now_Stage = (int)NOW_STAGE;
+		Singleton<DataManager>.Instance.gameData.SoulStone = SOULSTONE;
+		Singleton<DataManager>.Instance.gameData.Now_Stage = NOW_STAGE;
 		// Max_Stage only ever grows. Moving back to a lower stage leaves the best record
 		// unchanged.
 		if(Singleton<DataManager>.Instance.gameData.Max_Stage < NOW_STAGE) Singleton<DataManager>.Instance.gameData.Max_Stage = NOW_STAGE;
@@ -167,7 +167,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 		Label_Mileage.text = string.Empty + DataBaseScript.instance.Get_String_Number_Gold(MILEAGE);
 		Label_Lv.text = string.Empty + LV;
 		Now_Exp = (float)EXP;
-		Need_Exp = DataBaseScript.instance.Need_Exp((int)LV);
+		Need_Exp = DataBaseScript.instance.Need_Exp(LV);
 		// This assumes Need_Exp is never 0. Now_Exp and Need_Exp take part in a float division
 		// here.
 		Sprite_Bar_Exp.fillAmount = Now_Exp/Need_Exp;
@@ -179,9 +179,9 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 
 		// Only one level is gained per call. Extra experience beyond the next threshold stays in
 		// EXP until the next GetExp call.
-		if(EXP >= DataBaseScript.instance.Need_Exp((int)LV))
+		if(EXP >= DataBaseScript.instance.Need_Exp(LV))
 		{
-			EXP -= DataBaseScript.instance.Need_Exp((int)LV);
+			EXP -= DataBaseScript.instance.Need_Exp(LV);
 			//레벨업
 			EffectManager.instance.SystemMessage_Lvup(LV);
 			LV++;
@@ -618,8 +618,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
 				Singleton<DataManager>.Instance.gameData.MergeMon_Bool[outtier] = true;
 				// The gem reward for a new collection entry is granted once, because MergeMon_Bool
 				// is set first and guards the block.
-				int gemIndex_ = DataBaseScript.instance.Get_Gem_Book_by_mm_index(outtier);
-				GetGem_NotSave(gemIndex_);
+				int gem_ = DataBaseScript.instance.Get_Gem_Book_by_mm_index(outtier);
+				GetGem_NotSave(gem_);
 				Singleton<DataManager>.Instance.gameData.MergeMon_Book_Reward[outtier] = true;
 				PlayerData_Save();
 				//Smoke(해금이펙트)를 생성

@@ -384,13 +384,13 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour {
 		return Ticket_FastMove;
 	}
 	
-	public void Plus_Ticket_Fast(int plusgem_)
+	public void Plus_Ticket_Fast(int plusticket_)
 	{
-		Ticket_FastMove += plusgem_;
+		Ticket_FastMove += plusticket_;
 	}
-	public void Minus_Ticket_Fast(int minusgem_)
+	public void Minus_Ticket_Fast(int minusticket_)
 	{
-		Ticket_FastMove -= minusgem_;
+		Ticket_FastMove -= minusticket_;
 	}
 	
 	public int Now_in_Stage()

@@ -89,7 +89,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
         // index 0 even when nothing is selected.
         int Numb_Lv = Singleton<DataManager>.Instance.gameData.MergeMon_Lv[Numb_Select];
         int Numb_Star = Singleton<DataManager>.Instance.gameData.MergeMon_Grade[Numb_Select];
-        int Numb_Rare = 0;
+        int Numb_Name = 0;
         double upgrade_price = DataBaseScript.instance.Get_Price_Lvup_Mergemon_Rare(Numb_Lv);
 
         int Numb_mm_type = 0;
@@ -162,8 +162,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
                 SELECTED_Label_Plus_Rare_MM.text = "";
             }
 
-            Numb_Rare = DataTableManager.Instance.refMergemon[State_Mergemon_T_Select_Numb].MM_NAME_INT;
-            SELECTED_Label_NAME.text = "" + DataTableManager.Instance.GetData_Name(Numb_Rare);
+            Numb_Name = DataTableManager.Instance.refMergemon[State_Mergemon_T_Select_Numb].MM_NAME_INT;
+            SELECTED_Label_NAME.text = "" + DataTableManager.Instance.GetData_Name(Numb_Name);
             SELECTED_Label_NAME.color = DataBaseScript.instance.Get_Color_By_Star(mm_rare);
             SELECTED_Label_RARE.text = "" + DataBaseScript.instance.Get_Name_Rare(mm_rare);
             SELECTED_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star(mm_rare);
@@ -228,7 +228,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             {
                 UPGRADE_Label_Plus_Rare_MM.text = "";
             }
-            UPGRADE_Label_NAME.text = "" + DataTableManager.Instance.GetData_Name(Numb_Rare);
+            UPGRADE_Label_NAME.text = "" + DataTableManager.Instance.GetData_Name(Numb_Name);
             UPGRADE_Label_NAME.color = DataBaseScript.instance.Get_Color_By_Star(mm_rare);
             UPGRADE_Label_RARE.text = "" + DataBaseScript.instance.Get_Name_Rare(mm_rare);
             UPGRADE_Label_RARE.color = DataBaseScript.instance.Get_Color_By_Star(mm_rare);
@@ -273,7 +273,7 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
             Evol_OB_STAR_Now.SendMessage(Send_Message_2, Numb_Star, SendMessageOptions.DontRequireReceiver);
             Evol_OB_STAR_Next.SendMessage(Send_Message_2, Numb_Star + 1, SendMessageOptions.DontRequireReceiver);
 
-            Evol_Label_Name.text = "" + DataTableManager.Instance.GetData_Name(Numb_Rare);
+            Evol_Label_Name.text = "" + DataTableManager.Instance.GetData_Name(Numb_Name);
             Evol_Label_Name.color = DataBaseScript.instance.Get_Color_By_Star(mm_rare);
             Evol_Label_RARE.text = "" + DataBaseScript.instance.Get_Name_Rare(mm_rare);
             Evol_Label_RARE_Next.text = "" + DataBaseScript.instance.Get_Name_Rare(mm_rare);
@@ -434,8 +434,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
     void tolvup_mm()
     {
         // The price is looked up at the current level, before the increment.
-        int Numb_Array = Singleton<DataManager>.Instance.gameData.MergeMon_Lv[State_Mergemon_T_Select_Numb];
-        double upgrade_price = DataBaseScript.instance.Get_Price_Lvup_Mergemon_Rare(Numb_Array);
+        int Numb_Lv = Singleton<DataManager>.Instance.gameData.MergeMon_Lv[State_Mergemon_T_Select_Numb];
+        double upgrade_price = DataBaseScript.instance.Get_Price_Lvup_Mergemon_Rare(Numb_Lv);
         // With too little gold nothing changes and no feedback is given.
         if(GOLD >= upgrade_price)
         {
@@ -462,8 +462,8 @@ public partial class GameScript_Lobby_RENVATEC : MonoBehaviour
     /// </summary>
     void tolvup_mm_normal(int index_)
     {
-        int Numb_Array = Singleton<DataManager>.Instance.gameData.MergeMon_Lv[index_];
-        double upgrade_price = DataBaseScript.instance.Get_Price_Lvup_Mergemon_Normal(Numb_Array);
+        int Numb_Lv = Singleton<DataManager>.Instance.gameData.MergeMon_Lv[index_];
+        double upgrade_price = DataBaseScript.instance.Get_Price_Lvup_Mergemon_Normal(Numb_Lv);
         if (GOLD >= upgrade_price)
         {
             GOLD -= upgrade_price;

@@ -34,9 +34,9 @@ private void toconversion()
 {
     if(Singleton<DataManager>.Instance.gameData.MergeMon_Have[Selected_Mergemon_Book_Index] > 0)
     {
-        int mmsflag = DataTableManager.Instance.refMergemon[Selected_Mergemon_Book_Index].MM_RARE;
+        int mm_rare = DataTableManager.Instance.refMergemon[Selected_Mergemon_Book_Index].MM_RARE;
 
-        int soul = DataBaseScript.instance.Get_Soul_By_Rare(mmsflag);
+        int soul = DataBaseScript.instance.Get_Soul_By_Rare(mm_rare);
         
         // Only one copy is consumed per call. The soul amount is read from the rarity before the
         // count changes.

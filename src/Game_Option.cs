@@ -122,8 +122,8 @@ public class Game_Option : MonoBehaviour {
 
 		// Fill is elapsed time over the period. With Max_Auto_Hatch 60 and 15 s elapsed, the bar
 		// is 0.25 full.
-		Sprite_Bar_Auto_Hatch.fillAmount = (float) Stream_Auto_Hatch / Max_Auto_Hatch;
-		Sprite_Bar_Auto_Merge.fillAmount = (float) Stream_Auto_Merge / Max_Auto_Merge;
+		Sprite_Bar_Auto_Hatch.fillAmount = Stream_Auto_Hatch / Max_Auto_Hatch;
+		Sprite_Bar_Auto_Merge.fillAmount = Stream_Auto_Merge / Max_Auto_Merge;
 
 		if ( Stream_Auto_Hatch >= Max_Auto_Hatch ) {
 

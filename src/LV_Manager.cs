@@ -14,8 +14,7 @@ public class LV_Manager : MonoBehaviour
     //////////////////////////////////////////////// for Exp
     public int lv_Cal(double exp)
     {
-        float temp = Mathf.Sqrt((((float)exp + 100.0f) * 0.01f));
-        int lv = (int)temp;
+        int lv = (int)Mathf.Sqrt((((float)exp + 100.0f) * 0.01f));
 
         if (lv > 30)
         {

@@ -10,11 +10,9 @@ public class Loading_PlayerTeam : MonoBehaviour {
 
 	void Start () {
 
-		int a = Singleton<DataManager>.Instance.gameData.Selected_Trainer;
-		OB_SKIN.SendMessage("SetSkin",a,SendMessageOptions.DontRequireReceiver);
+		OB_SKIN.SendMessage("SetSkin",Singleton<DataManager>.Instance.gameData.Selected_Trainer,SendMessageOptions.DontRequireReceiver);
 
-		int b = Singleton<DataManager>.Instance.gameData.Index_MM_Rare[0];
-		OB_MERGEMON.SendMessage("Set_Ob_Enemy",b,SendMessageOptions.DontRequireReceiver);
+		OB_MERGEMON.SendMessage("Set_Ob_Enemy",Singleton<DataManager>.Instance.gameData.Index_MM_Rare[0],SendMessageOptions.DontRequireReceiver);
 
 		
 

@@ -46,8 +46,7 @@ public class PlayerPrefsPro2
 		var encryptor = tDes.CreateEncryptor();
 		var encrypted = encryptor.TransformFinalBlock(toEncrypt, 0, toEncrypt.Length);
 		
-		string xd= Convert.ToBase64String(encrypted);
-		return xd;
+		return Convert.ToBase64String(encrypted);
 		
 	}
 	

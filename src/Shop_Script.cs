@@ -539,18 +539,18 @@ public class Shop_Script : MonoBehaviour {
 			break;
 		
 		case 3:
-			int Mana_2 = 15;
-			EffectManager.instance.SystemMessage_Gem ("+" + Mana_2 + "",0);
-			GameScript_Lobby_RENVATEC.instance.Plus_Gem(Mana_2);
+			int Gem_2 = 15;
+			EffectManager.instance.SystemMessage_Gem ("+" + Gem_2 + "",0);
+			GameScript_Lobby_RENVATEC.instance.Plus_Gem(Gem_2);
 			DataStreamManager.instance.TimeBuff [3] = 900.0f;
 			DataStreamManager.instance.BuffBool [3] = true;
 			GameScript_Lobby_RENVATEC.instance.PlayerData_Save ();
 			GameScript_Lobby_RENVATEC.instance.SetUI ();
 			break;
 		case 4:
-			int Gold_2 = 10;
-			EffectManager.instance.SystemMessage_Ruby ("+" + Gold_2 + "",0);
-			GameScript_Lobby_RENVATEC.instance.Plus_Ruby (Gold_2);
+			int Ruby_2 = 10;
+			EffectManager.instance.SystemMessage_Ruby ("+" + Ruby_2 + "",0);
+			GameScript_Lobby_RENVATEC.instance.Plus_Ruby (Ruby_2);
 			DataStreamManager.instance.TimeBuff [4] = 900.0f;
 			DataStreamManager.instance.BuffBool [4] = true;
 			GameScript_Lobby_RENVATEC.instance.PlayerData_Save ();
@@ -769,13 +769,13 @@ public class Shop_Script : MonoBehaviour {
 		}
 	}
 	private void tobuy_skin_gem(){
-		int Price_Gold = DataBaseScript.instance.Get_Price_Skin_1x_gem();
-		if (GameScript_Lobby_RENVATEC.instance.Now_Gem () >= Price_Gold) {
+		int Price_Gem = DataBaseScript.instance.Get_Price_Skin_1x_gem();
+		if (GameScript_Lobby_RENVATEC.instance.Now_Gem () >= Price_Gem) {
 
 			UIEF_W_Script.instance.Make_UI_Effect(0);
-			GameScript_Lobby_RENVATEC.instance.Minus_Gem(Price_Gold);
+			GameScript_Lobby_RENVATEC.instance.Minus_Gem(Price_Gem);
 
-			GameScript_Lobby_RENVATEC.instance.Plus_Mileage (DataBaseScript.instance.Get_Mileage_by_use_gem (Price_Gold));
+			GameScript_Lobby_RENVATEC.instance.Plus_Mileage (DataBaseScript.instance.Get_Mileage_by_use_gem (Price_Gem));
 
 			int random_tempnum = DataBaseScript.instance.Get_Star_Draw_Skin_Rare ();
 			int Drawn_Skin = DataBaseScript.instance.Get_Index_Skin_By_Star (random_tempnum);
@@ -1272,10 +1272,10 @@ public class Shop_Script : MonoBehaviour {
 		case 1: // tobuy_skin_video 
 			tobuy_skin_video_end ();
 			break;
-		case 3: // tofree_mana
+		case 3: // tofree_video (3), gems
 			tofree_end (3);
 			break;
-		case 4: // tofree_gold
+		case 4: // tofree_video (4), ruby
 			tofree_end (4);
 			break;
 		}

@@ -9,8 +9,7 @@ public class Skin_One : MonoBehaviour {
 	
 	void Start () {
 		
-		int a = Singleton<DataManager>.Instance.gameData.Selected_Trainer;
-		OB_SKIN.SendMessage("SetSkin",a,SendMessageOptions.DontRequireReceiver);
+		OB_SKIN.SendMessage("SetSkin",Singleton<DataManager>.Instance.gameData.Selected_Trainer,SendMessageOptions.DontRequireReceiver);
 		
 	}
 	

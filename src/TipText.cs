@@ -6,10 +6,10 @@ public class TipText : MonoBehaviour {
     public int TipTextNumber;
     void Start()
     {
-        int BestTip = 0;
+        int TipNumb = 0;
 
-        BestTip = Random.Range(110,115);
-        Label_TipText.text = DataTableManager.Instance.GetLanguageData(BestTip);
+        TipNumb = Random.Range(110,115);
+        Label_TipText.text = DataTableManager.Instance.GetLanguageData(TipNumb);
 
 
     }
