@@ -14,9 +14,9 @@ namespace UnityEngine
 	{
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
 		internal Vector2 Scale { get { Vector3 s = transform.root.localScale; return new Vector2(Math.Abs(s.x), Math.Abs(s.y)); } }
-		internal virtual Vector2 Center { get { return transform.position; } }
+		internal Vector2 Center { get { return transform.position; } }
 		/// <summary>Half extents of the box (for a circle: of the square around it).</summary>
-		internal virtual Vector2 Half { get { return new Vector2(0.5f * Scale.x, 0.5f * Scale.y); } }
+		internal Vector2 Half { get { return new Vector2(0.5f * Scale.x, 0.5f * Scale.y); } }
 		internal virtual float Radius { get { return -1f; } }
 
 		internal bool Contains(Vector2 p)
@@ -41,12 +41,8 @@ namespace UnityEngine
 		}
 	}
 
-	public class BoxCollider2D : Collider2D
-	{
-		/// <summary>A unit box around the transform, scaled with it (no scene sets a size or offset).</summary>
-		internal override Vector2 Center { get { return transform.position; } }
-		internal override Vector2 Half { get { return new Vector2(0.5f * Scale.x, 0.5f * Scale.y); } }
-	}
+	/// <summary>A unit box around the transform, scaled with it (no scene sets a size or offset).</summary>
+	public class BoxCollider2D : Collider2D { }
 
 	public class CircleCollider2D : Collider2D
 	{
