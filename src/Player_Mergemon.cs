@@ -596,9 +596,9 @@ public class Player_Mergemon : MonoBehaviour
 			{
 				// An active condition is not refreshed, so a repeat hit neither restarts nor
 				// extends its timer.
-				if (!BOOL_CONDITION[(int)getfloatarray_[0]])
+				if (!BOOL_CONDITION[sp_])
 				{
-					BOOL_CONDITION[(int)getfloatarray_[0]] = true;
+					BOOL_CONDITION[sp_] = true;
 					StartCoroutine("WaitCondition", getfloatarray_);
 					if (sp_ == 6)
 					{
@@ -613,9 +613,9 @@ public class Player_Mergemon : MonoBehaviour
 		}
 		else if (16 < sp_ && sp_ <= 22)
 		{
-			if (!BOOL_CONDITION[(int)getfloatarray_[0]])
+			if (!BOOL_CONDITION[sp_])
 			{
-				BOOL_CONDITION[(int)getfloatarray_[0]] = true;
+				BOOL_CONDITION[sp_] = true;
 				StartCoroutine("WaitCondition", getfloatarray_);
 			}
 		}
